@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class script_vuno : MonoBehaviour {
+
+     /// <summary>
+     /// A name can match several branches; each match queues its own Invoke, so the shortest delay
+     /// fires first.
+     /// </summary>
+     void Start () {
+	if (this.name == "chay_nho(Clone)"||this.name == "boom_new2(Clone)")
+		   {Invoke ("hjh", 3);}
+		if (this.name == "duongbay" )
+	{Invoke ("hjh", 20);}
+		if (this.name == "maybay(Clone)"||this.name == "maybay1(Clone)"||this.name == "maybay2(Clone)"||this.name == "maybay_demo(Clone)"||this.name == "maybay_demo_2(Clone)" )
+	{Invoke ("hjh", 20);}
+		// The demo planes match both this and the 20-second branch, so they are removed after 15
+		// seconds.
+		if (this.name == "maybay_demo(Clone)"||this.name == "maybay_demo_2(Clone)"||this.name == "maybay_demo_mbRac(Clone)" )
+		{Invoke ("hjh", 15); }
+		if (this.name == "DUONGBAY_TEST9(Clone)")
+		{Invoke ("hjh", 15);}
+		if (this.name == "text1(Clone)" ||this.name == "text2(Clone)" ||this.name == "text3(Clone)")
+		{Invoke ("hjh", 2);}
+	}
+ 	
+      void Update () {
+	
+	}
+	void hjh()
+	{
+		// If paused when the timer fires, the object is never destroyed, because nothing queues
+		// the call again.
+		if(!click_main.check_stop)
+		{Destroy(this.gameObject);}
+	}
+}
