@@ -33,7 +33,7 @@ public class controll_dich : MonoBehaviour
     public static bool time_bom_boss = false;
     private int fix_random = 0;
     // Use this for initialization
-    void Start()
+    protected void Start()
     {
         // Unity's integer Random.Range excludes the max, so the first volley comes after 3 or 4
         // seconds.
@@ -231,7 +231,7 @@ public class controll_dich : MonoBehaviour
     /// <summary>
     /// Collisions count only in scene "main1".
     /// </summary>
-    void OnTriggerEnter2D(Collider2D other)
+    protected void OnTriggerEnter2D(Collider2D other)
     {
         
         if (Application.loadedLevelName == "main1")

@@ -226,8 +226,8 @@ public class controll_phao : MonoBehaviour {
 				transform.parent.gameObject.GetComponent<Animator>().enabled = false;
 
 				if(scipt_boss2.soluong_trusung == 0){
-					Transform aaa_boss = GameObject.Find("aaa_boss2").transform;
-					aaa_boss.gameObject.GetComponent<Collider2D>().enabled = true;
+					Transform aaa_boss_2 = GameObject.Find("aaa_boss2").transform;
+					aaa_boss_2.gameObject.GetComponent<Collider2D>().enabled = true;
 				}
 			}
 			if(transform.name == "tru_phao3") {
@@ -303,8 +303,8 @@ public class controll_phao : MonoBehaviour {
 				transform.parent.gameObject.GetComponent<Animator>().enabled = false;
 				
 				if(scipt_boss3.soluong_trusung == 0){
-					Transform aaa_boss = GameObject.Find("aaa_boss3").transform;
-					aaa_boss.gameObject.GetComponent<Collider2D>().enabled = true;
+					Transform aaa_boss_3 = GameObject.Find("aaa_boss3").transform;
+					aaa_boss_3.gameObject.GetComponent<Collider2D>().enabled = true;
 				}
 			}
 

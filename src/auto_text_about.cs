@@ -1,0 +1,97 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Plays the about panel's entrance on "setting_about" in main. bandau prepares the staged reveal
+/// and start_about starts it; all timings are delays from when each coroutine starts, so the
+/// background and the texts overlap rather than queue.
+/// </summary>
+public class auto_text_about : MonoBehaviour {
+
+	/// <summary>
+	/// False while the about screen shows. Once it is true the staged reveal stops at its next step.
+	/// </summary>
+	public static bool oaoao = true;
+	private IEnumerator coroutine_rac;
+	private IEnumerator coroutine;
+
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Restarts the same stored enumerator objects, not fresh ones.
+	/// </summary>
+	public void start_about()
+	{
+		if(coroutine!=null)StartCoroutine(coroutine);
+		if(coroutine_rac!=null)StartCoroutine(coroutine_rac);
+	}
+
+	public void bandau()
+	{
+		// Every panel part is made fully transparent at once, so the later fades start from
+		// invisible.
+		Transform ab2 = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
+		iTween.FadeTo (ab2.gameObject, 0, 0);
+		Transform ab3 = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
+		iTween.FadeTo (ab3.gameObject, 0, 0);
+
+		// Stored only; start_about starts them.
+		coroutine_rac = vaoabout1 (0.1f);
+		coroutine = text (0.3f);
+	}
+
+	IEnumerator vaoabout1(float times)
+	{
+		yield  return new WaitForSeconds(times);
+		if (!oaoao) {
+			Transform ab211 = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
+			ab211.gameObject.SetActive (true);
+			// It was faded to 0 in bandau, so FadeTo 1 rather than FadeFrom brings it back.
+			iTween.FadeTo (ab211.gameObject, 1, 0.2f);
+		}
+	}
+
+	/// <summary>
+	/// Types the texts under setting_about/Canvas_about one after another, then shows the resume
+	/// button.
+	/// </summary>
+	IEnumerator text (float times)
+	{
+		yield  return new WaitForSeconds(times);
+		if (!oaoao) {
+			Transform abc = GameObject.Find ("setting_about").transform.FindChild ("Canvas_about").transform;
+			abc.gameObject.SetActive (true);
+			foreach (Transform chu in abc) {
+				if (!oaoao) {
+					// The object is activated before its uiTextRun method is called.
+					chu.gameObject.SetActive (true);
+					chu.gameObject.GetComponent <uiTextRun>().goilai_chaychu();
+					yield  return new WaitForSeconds(0.5f);
+				}
+			}
+			if (!oaoao) {
+				coroutine_rac = abc3 (0.2f);
+				StartCoroutine (coroutine_rac);
+			}
+		}
+	}
+
+	IEnumerator abc3 (float times)
+	{
+		yield  return new WaitForSeconds(times);
+		if (!oaoao) {
+			Transform ab4 = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
+			ab4.gameObject.SetActive (true);
+			// The collider is enabled only when the button shows, so it cannot be tapped earlier.
+			ab4.gameObject.GetComponent<Collider2D> ().enabled = true;
+			iTween.FadeTo (ab4.gameObject, 1, 0.16f);
+		}
+	}
+}
