@@ -1019,9 +1019,7 @@ public class script_char : MonoBehaviour {
 				if(giap_nangluong >0)
 				{
 					giap_nangluong -=other.gameObject.GetComponent<rocket_dich>().dame_tenlua;
-					// Here phantram_Giap is set to the raw shield value, not scaled against 200 as
-					// on the other hit paths, so a full 200 shield shows as 200.
-					phantram_Giap=giap_nangluong;
+					phantram_Giap=giap_nangluong*100/200;
 						Transform objj5 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform;
 						objj5.gameObject.GetComponent<Giap_loading_scrip>().changeSprite ();
 				}
