@@ -266,6 +266,42 @@ public class scipt_boss3 : controll_dich {
 		
 		
 			}
+	void sound_1()
+	{
+		Transform nhactango3 = GameObject.Find("sound_boss_no1").transform;
+		if (btnSound.sound_pau == false)
+		{
+			if (nhactango3.gameObject.GetComponent<AudioSource>().isPlaying == false)
+			{
+				nhactango3.GetComponent<AudioSource>().volume = 1f;
+				nhactango3.gameObject.GetComponent<AudioSource>().Play();
+			}
+		}
+	}
+	void sound_2()
+	{
+		Transform nhactango3 = GameObject.Find("sound_boss_no2").transform;
+		if (btnSound.sound_pau == false)
+		{
+			if (nhactango3.gameObject.GetComponent<AudioSource>().isPlaying == false)
+			{
+				nhactango3.GetComponent<AudioSource>().volume = 1f;
+				nhactango3.gameObject.GetComponent<AudioSource>().Play();
+			}
+		}
+	}
+	void sound_3()
+	{
+		Transform nhactango4 = GameObject.Find("sound_boss_no3").transform;
+		if (btnSound.sound_pau == false)
+		{
+			if (nhactango4.gameObject.GetComponent<AudioSource>().isPlaying == false)
+			{
+				nhactango4.GetComponent<AudioSource>().volume = 1f;
+				nhactango4.gameObject.GetComponent<AudioSource>().Play();
+			}
+		}
+	}
 	/// <summary>
 	/// Runs 10 seconds after death: it turns off the player script, opens the game-over screen and
 	/// saves.
