@@ -110,6 +110,10 @@ public class Giap_loading_scrip : MonoBehaviour
         {
             Giap_load = script_char.phantram_Giap;
         }
+        if (Application.loadedLevelName == "main_demo" && script_char_demo.phantram_Giap != 0)
+        {
+            Giap_load = script_char_demo.phantram_Giap;
+        }
 
         num1.SetActive(false); num2.SetActive(false);
 

@@ -784,6 +784,7 @@ public class click_main : MonoBehaviour {
 				code_roi_free.a = 0;
 				
 				check_nguyentu = false;
+				scrip_dich_demo.hien_tb_adddame = false;
 				
 				GameObject sound_controll = GameObject.Find("sound_controll");
 				if(sound_controll  != null){
@@ -1057,6 +1058,7 @@ public class click_main : MonoBehaviour {
 				code_roi_free.a = 0;
 				
 				check_nguyentu = false;
+				scrip_dich_demo.hien_tb_adddame = false;
 
 				StartCoroutine (loading_run.gameObject.GetComponent<loading_run_scennes> ().loadScene (5));
 				loading_run.gameObject.SetActive(true);

@@ -70,7 +70,7 @@ public class scrip_dich_demo : MonoBehaviour {
              if(amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 3)
              {
                //Khu A
-               controll_game.check_hientext = 3;
+               controll_game_demo.check_hientext = 3;
                // Reaching the zone threshold shows the message for the flight path, then clears
                // the kill count so the threshold can be reached again on a later wave.
                Transform vaokhu = GameObject.Find("game_controll").transform;
@@ -212,7 +212,7 @@ public class scrip_dich_demo : MonoBehaviour {
 	if(transform.parent.name == "maybay_demo_2(Clone)")
 	{
 	  // hien_tb_adddame is static, so the slow-motion hint appears only on the first wave 2 coin
-	  // drop for the whole session.
+	  // drop of a run; the tutorial's replay buttons clear it.
 	  if(hien_tb_adddame == false)
 	  {
 	    hien_tb_adddame = true;

@@ -514,6 +514,7 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 				}
 
 			}
+		}
 
 			// Enemy contact. Each contact drains 10 shield energy, and phantram_Giap is energy out
 			// of 200 (150 gives 75).
@@ -586,7 +587,6 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 					}
 				}
 			}
-		}
 	}
 
 	/// <summary>
