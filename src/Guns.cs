@@ -55,11 +55,7 @@ public class Guns : MonoBehaviour {
 		check_manhinh = true;
 		
 	}
-	/// <summary>
-	/// Unity's callback is spelled OnBecameInvisible, so this method is not called by the engine,
-	/// and check_manhinh is never reset to false here.
-	/// </summary>
-	public void OnBecameInVisible() 
+	public void OnBecameInvisible() 
 	{
 		check_manhinh = false;
 	}

@@ -56,7 +56,7 @@ public class Guns_truboss : MonoBehaviour {
 		check_manhinh = true;
 		
 	}
-	public void OnBecameInVisible() 
+	public void OnBecameInvisible() 
 	{
 		check_manhinh = false;
 	}

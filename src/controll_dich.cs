@@ -224,7 +224,7 @@ public class controll_dich : MonoBehaviour
         canShoot = true;
     }
     // This function is called when this object becomes invisible.
-    void OnBecameInVisible()
+    void OnBecameInvisible()
     {
         canShoot = false;
     }
@@ -603,7 +603,7 @@ public class controll_dich : MonoBehaviour
                 float x = Random.Range(-3f, 3f);
                 float y = Random.Range(-3f, 3f);
                 GameObject n = (GameObject)Instantiate(tien[0], new Vector3(transform.localPosition.x + x, transform.localPosition.y + y, 0), Quaternion.identity);
-                controll_game.tien_sinh_ra = controll_game.tien_sinh_ra + i;
+                controll_game.tien_sinh_ra = controll_game.tien_sinh_ra + 1;
             }
         }
         if (gameObject.name == "USUNG_XEOHOADOC(Clone)" || gameObject.name == "USUNG_XEOHOANGANG(Clone)")
@@ -616,7 +616,7 @@ public class controll_dich : MonoBehaviour
                 float x = Random.Range(-3f, 3f);
                 float y = Random.Range(-3f, 3f);
                 GameObject n = (GameObject)Instantiate(tien[0], new Vector3(transform.localPosition.x + x, transform.localPosition.y + y, 0), Quaternion.identity);
-                controll_game.tien_sinh_ra = controll_game.tien_sinh_ra + i;
+                controll_game.tien_sinh_ra = controll_game.tien_sinh_ra + 1;
             }
         }
         if (gameObject.name == "phithuyento(Clone)")
