@@ -188,7 +188,7 @@ public class click_nangcap : MonoBehaviour {
 				
 				// This displayed price label is a child of this button, at gia_nc/score_nc.
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 250;
 				sc.gameObject.GetComponent<score_dknang>().addScore(250);
 
 				// These add 50 per purchase, matching the /50 used to rebuild the price in Awake.
@@ -300,7 +300,7 @@ public class click_nangcap : MonoBehaviour {
 				dk_update += 350;
 				
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 350;
 				sc.gameObject.GetComponent<score_dknang>().addScore(350);
 
 				Transform hpvs = GameObject.Find("nangcap_main").transform.FindChild("Dan").transform;
@@ -397,7 +397,7 @@ public class click_nangcap : MonoBehaviour {
 				dk_update += 350;
 				
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 350;
 				sc.gameObject.GetComponent<score_dknang>().addScore(350);
 
 				Transform hpvs = GameObject.Find("nangcap_main").transform.FindChild("tenlua").transform;
@@ -496,7 +496,7 @@ public class click_nangcap : MonoBehaviour {
 				dk_update += 250;
 				
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 250;
 				sc.gameObject.GetComponent<score_dknang>().addScore(250);
 
 				Transform hpvs = GameObject.Find("nangcap_main").transform.FindChild("dancanh").transform;
@@ -593,7 +593,7 @@ public class click_nangcap : MonoBehaviour {
 				dk_update += 250;
 				
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 250;
 				sc.gameObject.GetComponent<score_dknang>().addScore(250);
 
 				Transform hpvs = GameObject.Find("nangcap_main").transform.FindChild("laze").transform;
@@ -688,7 +688,7 @@ public class click_nangcap : MonoBehaviour {
 				dk_update += 150;
 				
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 150;
 				sc.gameObject.GetComponent<score_dknang>().addScore(150);
 
 				// Each magnet purchase sets suchut_item to the fixed value 5, not an increment.
@@ -788,7 +788,7 @@ public class click_nangcap : MonoBehaviour {
 				dk_update += 300;
 				
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 300;
 				sc.gameObject.GetComponent<score_dknang>().addScore(300);
 
 				// This adds 4 per purchase, matching the /4 used in Awake.
@@ -887,7 +887,7 @@ public class click_nangcap : MonoBehaviour {
 				dk_update += 500;
 				
 				Transform sc = transform.FindChild("gia_nc").transform.FindChild("score_nc").transform;
-				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update;
+				sc.gameObject.GetComponent<score_dknang>().score_hienthi = dk_update - 500;
 				sc.gameObject.GetComponent<score_dknang>().addScore(500);
 
 				// This adds 10 per purchase, matching the /10 used in Awake.
