@@ -1026,6 +1026,7 @@ public class click_main : MonoBehaviour {
 			loading.cuusos_ok = 0;
 			score_sos_co.score = 0;
 			time_game.solan_sinhsos = 0;
+			time_game.stoptime = false;
 			script_char.HP_char_save = false;
 			controll_game.check_mau100 = false;
 

@@ -805,7 +805,7 @@ public class controll_game : MonoBehaviour {
 			float rrx = UnityEngine.Random.Range (-bankinhx, bankinhx);
 			float rry = UnityEngine.Random.Range (0,bankinhy);
 			GameObject a = Instantiate (phanthuong [0], new Vector3 (toado.x + rrx, toado.y + rry+21, 0), Quaternion.identity) as GameObject;
-			tien_sinh_ra = tien_sinh_ra + abc_soluong;
+			tien_sinh_ra = tien_sinh_ra + 1;
 		}
 	}
 }
