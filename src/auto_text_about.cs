@@ -15,15 +15,6 @@ public class auto_text_about : MonoBehaviour {
 	private IEnumerator coroutine_rac;
 	private IEnumerator coroutine;
 
-	void Start () {
-	
-	}
-	
-	// Update is called once per frame
-	void Update () {
-	
-	}
-
 	/// <summary>
 	/// Restarts the same stored enumerator objects, not fresh ones.
 	/// </summary>

@@ -70,10 +70,6 @@ public class controll_game_demo : MonoBehaviour {
 		InvokeRepeating ("countTime", 1.0f, 1.0f);
 	}
 	
-	// Update is called once per frame
-	void Update () {
-	}
-
 	void bat_dan(){
 		script_char_demo.tatdan = false;
 		Transform control = GameObject.Find ("control").transform;
@@ -162,7 +158,7 @@ public class controll_game_demo : MonoBehaviour {
 	// The step's box appears just above the player.
 	void sinh_hop(GameObject hop){
 		Transform char_main = GameObject.Find ("char_main (1)").transform;
-		GameObject dklk = Instantiate (hop, char_main.position + new Vector3 (0, 5, 0), Quaternion.identity) as GameObject;
+		Instantiate (hop, char_main.position + new Vector3 (0, 5, 0), Quaternion.identity);
 	}
 
 	/// <summary>
@@ -204,7 +200,7 @@ public class controll_game_demo : MonoBehaviour {
 	void vaodemo9_1(){
 		buoc = 3;
 		hien_huongdan ("9_1");
-		GameObject so = Instantiate (sos, new Vector3 (0, 21, 0), transform.rotation) as GameObject;
+		Instantiate (sos, new Vector3 (0, 21, 0), transform.rotation);
 		sos_sinh_num++;
 	}
 
@@ -228,23 +224,23 @@ public class controll_game_demo : MonoBehaviour {
 	/// The chain fires at 0, 0.5, 1.5, 2.5 and 3.5 seconds, using prefabs 0, 1, 0, 0 and then 2.
 	/// </summary>
 	public void nguyentu_no1(){
-		GameObject dklk = Instantiate (nguyentu [0], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
+		Instantiate (nguyentu [0], new Vector3 (0, 0, 0), transform.rotation);
 		Invoke ("nguyentu_no2", 0.5f);
 	}
 	void nguyentu_no2(){
-		GameObject dklk = Instantiate (nguyentu [1], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
+		Instantiate (nguyentu [1], new Vector3 (0, 0, 0), transform.rotation);
 		Invoke ("nguyentu_no3", 1f);
 	}
 	void nguyentu_no3(){
-		GameObject dklk = Instantiate (nguyentu [0], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
+		Instantiate (nguyentu [0], new Vector3 (0, 0, 0), transform.rotation);
 		Invoke ("nguyentu_no4", 1f);
 	}
 	void nguyentu_no4(){
-		GameObject dklk = Instantiate (nguyentu [0], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
+		Instantiate (nguyentu [0], new Vector3 (0, 0, 0), transform.rotation);
 		Invoke ("nguyentu_no5", 1f);
 	}
 	void nguyentu_no5(){
-		GameObject dklk = Instantiate (nguyentu [2], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
+		Instantiate (nguyentu [2], new Vector3 (0, 0, 0), transform.rotation);
 	}
 
 	/// <summary>
@@ -252,67 +248,41 @@ public class controll_game_demo : MonoBehaviour {
 	/// sound.
 	/// </summary>
 	public void thongbao_clgt(){
-		Transform MB_music = GameObject.Find ("sound_small text showup done").transform;
-
-		if (!btnSound.sound_pau) {
-			if (!MB_music.gameObject.GetComponent<AudioSource> ().isPlaying) {
-				MB_music.GetComponent<AudioSource> ().volume = 1.0f;
-				MB_music.gameObject.GetComponent<AudioSource> ().Play ();
-			}
-		}
-		if (check_hientext == 1) {
-			GameObject dklk = Instantiate (thong_bao [0], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
-		}
-		if (check_hientext == 2) {
-			GameObject dklk = Instantiate (thong_bao [1], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
-		}
-		if (check_hientext == 3) {
-			GameObject dklk = Instantiate (thong_bao [2], new Vector3 (0, 0, 0), transform.rotation) as GameObject;
+		phat ("sound_small text showup done");
+		if (check_hientext >= 1 && check_hientext <= 3) {
+			Instantiate (thong_bao [check_hientext - 1], new Vector3 (0, 0, 0), transform.rotation);
 		}
 		Invoke ("amthanh1", 1.5f);
 	}
 	void amthanh1(){
 		if (check_hientext == 1) {
-			Transform MB_music = GameObject.Find ("dialogue_khen nice").transform;
-			if (!btnSound.sound_pau) {
-				if (!MB_music.gameObject.GetComponent<AudioSource> ().isPlaying) {
-					MB_music.GetComponent<AudioSource> ().volume = 1.0f;
-					MB_music.gameObject.GetComponent<AudioSource> ().Play ();
-				}
-			}
+			phat ("dialogue_khen nice");
 		}
 		if (check_hientext == 2) {
-			Transform MB_music = GameObject.Find ("dialogue_khen_Bravo").transform;
-			if (!btnSound.sound_pau) {
-				if (!MB_music.gameObject.GetComponent<AudioSource> ().isPlaying) {
-					MB_music.GetComponent<AudioSource> ().volume = 1.0f;
-					MB_music.gameObject.GetComponent<AudioSource> ().Play ();
-				}
-			}
+			phat ("dialogue_khen_Bravo");
 		}
 		if (check_hientext == 3) {
-			Transform MB_music = GameObject.Find ("dialogue_khen perfect").transform;
-			if (!btnSound.sound_pau) {
-				if (!MB_music.gameObject.GetComponent<AudioSource> ().isPlaying) {
-					MB_music.GetComponent<AudioSource> ().volume = 1.0f;
-					MB_music.gameObject.GetComponent<AudioSource> ().Play ();
-				}
-			}
+			phat ("dialogue_khen perfect");
 		}
 	}
 
-	public void vacham_no_mb(Vector3 a){ 
-		GameObject dklk = Instantiate (no_vacham, a, Quaternion.identity) as GameObject;
-	}
-
-	public void vacham_tenlua(Vector3 a){ 
-		GameObject dklk = Instantiate (no_tenlua, a, Quaternion.identity) as GameObject;
-		Transform MB_music = GameObject.Find ("sound_u sung phat no").transform;
+	// Plays the named sound unless sound is off or it is already playing.
+	void phat(string ten){
+		Transform MB_music = GameObject.Find (ten).transform;
 		if (!btnSound.sound_pau) {
 			if (!MB_music.gameObject.GetComponent<AudioSource> ().isPlaying) {
 				MB_music.GetComponent<AudioSource> ().volume = 1.0f;
 				MB_music.gameObject.GetComponent<AudioSource> ().Play ();
 			}
 		}
+	}
+
+	public void vacham_no_mb(Vector3 a){ 
+		Instantiate (no_vacham, a, Quaternion.identity);
+	}
+
+	public void vacham_tenlua(Vector3 a){ 
+		Instantiate (no_tenlua, a, Quaternion.identity);
+		phat ("sound_u sung phat no");
 	}
 }

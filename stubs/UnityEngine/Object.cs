@@ -70,8 +70,6 @@ namespace UnityEngine
         internal bool keep;
         string tagName = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -253,8 +251,6 @@ namespace UnityEngine
         public Transform FindChild(string name) { return Find(name); }
 
         public Transform GetChild(int index) { return children[index]; }
-
-        internal int childCount { get { return children.Count; } }
 
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 

@@ -440,7 +440,6 @@ namespace UnityEngine
             co.frame = frame;
             co.waitFor = w;
             if (w is WaitForSeconds s) co.until = scaledTime + s.seconds;
-            else if (w is IEnumerator nested) co.waitFor = StartCoroutine(co.owner, nested);
         }
 
         static void RunCoroutines()
@@ -453,8 +452,6 @@ namespace UnityEngine
                 if (w is WaitForEndOfFrame) ready = endOfFrame;
                 else if (endOfFrame || co.frame >= frame) ready = false;
                 else if (w is WaitForSeconds) ready = scaledTime >= co.until - 1e-6;
-                else if (w is Coroutine other) ready = other.done;
-                else if (w is AsyncOperation op) ready = op.isDone;
                 else ready = true;
                 if (ready) Step(co);
             }
