@@ -782,6 +782,7 @@ public class click_main : MonoBehaviour {
 				script_char_demo.an_tien = 0;
 				
 				code_roi_free.a = 0;
+				loading.cuusos_ok = 0;
 				
 				check_nguyentu = false;
 				scrip_dich_demo.hien_tb_adddame = false;

@@ -53,9 +53,9 @@ public class controll_dokho : MonoBehaviour
 
 
 
-            // Level 5 at type 1 opens all three. Any other type 1 level falls through and unlocks
-            // nothing here.
-            if (max.type == 1 && max.level_map == 5)
+            // Level 5 at type 1 or 2 opens all three. Any other type 1 level falls through and
+            // unlocks nothing here.
+            if ((max.type == 1 || max.type == 2) && max.level_map == 5)
             {
                 Transform dokho_easy = GameObject.Find("NUT_DOKHO1").transform;
                 foreach (Transform n in dokho_easy.transform)
@@ -143,7 +143,7 @@ public class controll_dokho : MonoBehaviour
 
 
 
-            if (max.type == 1 && max.level_map == 5)
+            if ((max.type == 1 || max.type == 2) && max.level_map == 5)
             {
                 Transform dokho_easy = GameObject.Find("NUT_DOKHO1").transform;
                 foreach (Transform n in dokho_easy.transform)

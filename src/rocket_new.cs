@@ -307,6 +307,14 @@ public class rocket_new : MonoBehaviour
             {
                 other.GetComponent<controll_phao>().reduceHP(dame_tenlua);
             }
+            else if (other.gameObject.GetComponent<Guns>() != null)
+            {
+                other.GetComponent<Guns>().reduceHP(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<dan_ngang>() != null)
+            {
+                other.GetComponent<dan_ngang>().reduceHP(dame_tenlua);
+            }
             else if (other.transform.parent != null && other.transform.parent.parent != null && other.transform.parent.parent.name == "boooosss(Clone)")
             {
                 Debug.Log(12333333333333333333);

@@ -1042,10 +1042,9 @@ public class script_char : MonoBehaviour {
 						giap_an=false;
 				}
 			}
-				// Runs when the shield is smaller than the rocket's damage but HP can take the
-				// overflow; if HP is below the overflow, this block is skipped and only the
-				// giap_nangluong == 0 branch below can apply.
-				if(giap_nangluong <other.gameObject.GetComponent<rocket_dich>().dame_tenlua && HP_char>= other.gameObject.GetComponent<rocket_dich>().dame_tenlua- giap_nangluong)
+				// Runs when some shield is left but less than the rocket's damage and HP can take
+				// the overflow; with no shield, only the giap_nangluong == 0 branch below applies.
+				if(giap_nangluong >0 && giap_nangluong <other.gameObject.GetComponent<rocket_dich>().dame_tenlua && HP_char>= other.gameObject.GetComponent<rocket_dich>().dame_tenlua- giap_nangluong)
 				{
 					Transform objj2 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform;
 					objj2.gameObject.SetActive (false);

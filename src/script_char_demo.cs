@@ -287,12 +287,11 @@ public float time_giap_an;
 			vacham_HP = true;
 			controll_game_demo.stoptime_demo = true;
 			GameObject.Find("game_controll").gameObject.GetComponent<controll_game_demo> ().chay_add_hp ();
-			// Shield covers the whole rocket. phantram_Giap is set straight from energy here, not
-			// scaled by 200.
+			// Shield covers the whole rocket.
 			if (giap_nangluong >= other.gameObject.GetComponent<rocket_dich> ().dame_tenlua) {
 				if (giap_nangluong > 0) {
 					giap_nangluong -= other.gameObject.GetComponent<rocket_dich> ().dame_tenlua;
-					phantram_Giap = giap_nangluong;
+					phantram_Giap = giap_nangluong * 100 / 200;
 					Transform hpp_loader1 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform ;
 					hpp_loader1.gameObject.GetComponent<Giap_loading_scrip> ().changeSprite();
 				}
@@ -321,9 +320,9 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 
 				}
 			}
-			// Shield covers only part of the rocket. Example: shield 30, rocket 50, khien_maybay 0
-			// gives an HP loss of 20, and the shield is emptied.
-			if (giap_nangluong < other.gameObject.GetComponent<rocket_dich> ().dame_tenlua &&
+			// Some shield is left but covers only part of the rocket. Example: shield 30, rocket 50,
+			// khien_maybay 0 gives an HP loss of 20, and the shield is emptied.
+			if (giap_nangluong > 0 && giap_nangluong < other.gameObject.GetComponent<rocket_dich> ().dame_tenlua &&
 				HP_char >= other.gameObject.GetComponent<rocket_dich> ().dame_tenlua - giap_nangluong) {
 
 

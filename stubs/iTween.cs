@@ -1,6 +1,7 @@
 // Stand-in for the iTween tweening plug-in (not iTween): FadeTo and FadeFrom change the alpha of the
 // SpriteRenderers of an object and its children, and MoveTo moves an object, over scaled frames.
-// A new fade or move on an object replaces the one running there.
+// A new fade or move on an object replaces the one running or waiting there; on an object that is
+// not active, it waits as its component until the object is active.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,39 +12,56 @@ public class iTween : MonoBehaviour
     float time;
     float elapsed;
     bool stopped;
+    bool begun;
+    float? fromAlpha;
+    float? toAlpha;
     SpriteRenderer[] renderers;
     float[] from;
     float[] to;
     Vector3 start;
     Vector3 end;
 
-    public static void FadeTo(GameObject target, float alpha, float time) { Fade(target, null, alpha, time); }
+    public static void FadeTo(GameObject target, float alpha, float time) { Launch(target, false, time, null, alpha, Vector3.zero); }
 
     // From the given alpha back to the current one.
-    public static void FadeFrom(GameObject target, float alpha, float time) { Fade(target, alpha, null, time); }
+    public static void FadeFrom(GameObject target, float alpha, float time) { Launch(target, false, time, alpha, null, Vector3.zero); }
 
-    public static void MoveTo(GameObject target, Vector3 position, float time)
+    public static void MoveTo(GameObject target, Vector3 position, float time) { Launch(target, true, time, null, null, position); }
+
+    static void Launch(GameObject target, bool move, float time, float? fromAlpha, float? toAlpha, Vector3 end)
     {
-        iTween tween = Launch(target, true, time);
-        tween.start = target.transform.position;
-        tween.end = position;
-        tween.Apply(time <= 0f ? 1f : 0f);
+        foreach (Component c in target.components)
+            if (c is iTween old && old.move == move && !old.stopped) old.Finish();
+        bool waits = !target.activeInHierarchy;
+        iTween tween = time <= 0f && !waits ? new iTween() : target.AddComponent<iTween>();
+        tween.target = target;
+        tween.move = move;
+        tween.time = time;
+        tween.fromAlpha = fromAlpha;
+        tween.toAlpha = toAlpha;
+        tween.end = end;
+        if (!waits) tween.Begin();
     }
 
-    static void Fade(GameObject target, float? fromAlpha, float? toAlpha, float time)
+    void Begin()
     {
-        List<SpriteRenderer> found = new List<SpriteRenderer>();
-        Collect(target.transform, found);
-        iTween tween = Launch(target, false, time);
-        tween.renderers = found.ToArray();
-        tween.from = new float[found.Count];
-        tween.to = new float[found.Count];
-        for (int i = 0; i < found.Count; i++)
+        begun = true;
+        if (move)
+            start = target.transform.position;
+        else
         {
-            tween.from[i] = fromAlpha ?? found[i].color.a;
-            tween.to[i] = toAlpha ?? found[i].color.a;
+            List<SpriteRenderer> found = new List<SpriteRenderer>();
+            Collect(target.transform, found);
+            renderers = found.ToArray();
+            from = new float[found.Count];
+            to = new float[found.Count];
+            for (int i = 0; i < found.Count; i++)
+            {
+                from[i] = fromAlpha ?? found[i].color.a;
+                to[i] = toAlpha ?? found[i].color.a;
+            }
         }
-        tween.Apply(time <= 0f ? 1f : 0f);
+        Apply(time <= 0f ? 1f : 0f);
     }
 
     static void Collect(Transform t, List<SpriteRenderer> found)
@@ -51,17 +69,6 @@ public class iTween : MonoBehaviour
         SpriteRenderer r = t.GetComponent<SpriteRenderer>();
         if (r != null) found.Add(r);
         foreach (Transform child in t) Collect(child, found);
-    }
-
-    static iTween Launch(GameObject target, bool move, float time)
-    {
-        foreach (Component c in target.components)
-            if (c is iTween old && old.move == move && !old.stopped) old.Finish();
-        iTween tween = time <= 0f ? new iTween() : target.AddComponent<iTween>();
-        tween.target = target;
-        tween.move = move;
-        tween.time = time;
-        return tween;
     }
 
     void Apply(float t)
@@ -88,6 +95,7 @@ public class iTween : MonoBehaviour
     void Update()
     {
         if (stopped) return;
+        if (!begun) { Begin(); return; }
         elapsed += Time.deltaTime;
         Apply(Mathf.Clamp01(elapsed / time));
     }

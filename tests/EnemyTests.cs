@@ -409,6 +409,12 @@ public class EnemyTests
         Assert.NotNull(spent);
         Host.RunSeconds(0.2f);
         Assert.True(spent == null);
+
+        GameObject gun = GunUnit().transform.Find("trusung_1").gameObject;
+        GameObject locked = Object.Instantiate(missile);
+        Host.Frame();
+        locked.SendMessage("OnTriggerEnter2D", gun.GetComponent<Collider2D>());
+        Assert.Equal(97f, gun.GetComponent<Guns>().HP_Phao);
     }
 
     [Fact]

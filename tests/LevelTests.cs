@@ -271,6 +271,7 @@ public class LevelTests
     {
         Lay.Scene("main1");
         script_char ship = Ship();
+        Controller(1, null);
         Host.Frame();
         Touch(ship.gameObject, "hop_giap", "box_giap");
         GameObject hp = GameObject.Find("HP_run").transform.Find("HP_loading").gameObject;
@@ -289,6 +290,12 @@ public class LevelTests
         Assert.Equal("80", Reads(hp));
         Assert.Null(GameObject.Find("Giap_loading"));
         Assert.True(GameObject.Find("mau22").activeSelf);
+        Touch(ship.gameObject, "tenlua_dich(Clone)", "box_rocket", go =>
+        {
+            go.AddComponent<Rigidbody2D>();
+            go.AddComponent<rocket_dich>().dame_tenlua = 40;
+        });
+        Assert.Equal(80, script_char.HP_char);
     }
 
     /// <summary>

@@ -173,6 +173,8 @@ public class MenuTests
         Assert.True(Piece("setting_click_all/setting_exxit_main").GetComponent<Collider2D>().enabled);
         Assert.Equal(1f, Piece("bg_den/duongngang").GetComponent<SpriteRenderer>().color.a);
         Assert.Equal(1f, Piece("setting_click_all/click_music_main1/setting_sound_music").GetComponent<SpriteRenderer>().color.a);
+        Assert.All(new[] { "bg_den", "setting_sound_options", "setting_click_all/setting_resume_main", "setting_click_all/setting_exxit_main" },
+            part => Assert.Equal(1f, Piece(part).GetComponent<SpriteRenderer>().color.a));
 
         Host.Tap(resume);
         Assert.False(Piece("bg_den").activeSelf);
@@ -324,6 +326,7 @@ public class MenuTests
         Lay.Hidden("setting_controll_EXIT/anm_saochay_op");
         GameObject yes = Collider("setting_controll_EXIT/click_YES", false).gameObject;
         GameObject no = Collider("setting_controll_EXIT/click_NO", false).gameObject;
+        foreach (GameObject part in new[] { dialog, yes, no }) part.AddComponent<SpriteRenderer>();
         yes.SetActive(false);
         no.SetActive(false);
         Lay.Obj("Canvas_abc");
@@ -344,6 +347,8 @@ public class MenuTests
         Host.RunSeconds(0.2f);
         Assert.True(yes.GetComponent<Collider2D>().enabled);
         Assert.True(no.GetComponent<Collider2D>().enabled);
+        Host.RunSeconds(0.2f);
+        Assert.All(new[] { dialog, yes, no }, part => Assert.Equal(1f, part.GetComponent<SpriteRenderer>().color.a));
 
         Host.Tap(yes);
         Assert.True(World.quitting);

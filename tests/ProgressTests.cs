@@ -24,6 +24,9 @@ public class ProgressTests
         Assert.Equal(new[] { true, true, false }, Difficulties(new levelClass { level_map = 5, type = 0 }));
         Assert.Equal(new[] { true, true, true }, Difficulties(
             new levelClass { level_map = 5, type = 0 }, new levelClass { level_map = 5, type = 1 }));
+        Assert.Equal(new[] { true, true, true }, Difficulties(new levelClass { level_map = 5, type = 0 },
+            new levelClass { level_map = 5, type = 1 }, new levelClass { level_map = 5, type = 2 },
+            new levelClass { level_map = 3, type = 2 }));
     }
 
     [Fact]

@@ -123,6 +123,8 @@ public class TutorialTests
         Assert.Equal(90, script_char_demo.HP_char);
         Touch(EnemyBullet(30));
         Assert.Equal(60, script_char_demo.HP_char);
+        Touch(Rocket(30));
+        Assert.Equal(30, script_char_demo.HP_char);
         Touch(Rocket(150));
         Assert.Equal(10, script_char_demo.HP_char);
         Assert.Empty(World.errors);
@@ -173,6 +175,8 @@ public class TutorialTests
         Assert.Equal("100", Shown("Giap_loading"));
         Touch(Thing("mb_b1", "box_quandich"));
         Assert.Equal("95", Shown("Giap_loading"));
+        Touch(Rocket(50));
+        Assert.Equal("70", Shown("Giap_loading"));
     }
 
     [Fact]
@@ -202,7 +206,9 @@ public class TutorialTests
         Assert.True(Sound("sound_stage complete").isPlaying);
         Assert.True(At("game_over/ok_win/click_next_game_demo").GetComponent<Collider2D>().enabled);
 
+        loading.cuusos_ok = 1;
         Host.Tap(At("game_over/replay"));
+        Assert.Equal(0, loading.cuusos_ok);
         Assert.True(At("loading_run").activeSelf);
         Host.RunFrames(5);
         Assert.True(game == null);
