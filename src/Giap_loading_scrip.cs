@@ -43,13 +43,13 @@ public class Giap_loading_scrip : MonoBehaviour
 
         // The display slides to diem_mau2 while the ship is on the right half (local x at or above
         // 0) and to diem_mau1 while it is on the left. It stops once it is within 1 unit of the
-        // opposite point.
-        if (tranformchar_main.transform.localPosition.x >= 0 && Vector3.Distance(transform.parent.position, vitri1.transform.position) > 1f)
+        // point it slides to.
+        if (tranformchar_main.transform.localPosition.x >= 0 && Vector3.Distance(transform.parent.position, vitri2.transform.position) > 1f)
         {
             transform.parent.position = Vector3.MoveTowards(transform.parent.position, vitri2.transform.position, 10f * Time.deltaTime);
             
         }
-        if (tranformchar_main.transform.localPosition.x < 0 && Vector3.Distance(transform.parent.position, vitri2.transform.position) > 1f)
+        if (tranformchar_main.transform.localPosition.x < 0 && Vector3.Distance(transform.parent.position, vitri1.transform.position) > 1f)
         {
             transform.parent.position = Vector3.MoveTowards(transform.parent.position, vitri1.transform.position, 10f * Time.deltaTime);
     

@@ -39,12 +39,12 @@ public class HP_loading : MonoBehaviour
 
         Transform vitri2 = GameObject.Find("diem_mau2").transform;
 
-        if (tranformchar_main.transform.localPosition.x >= 0 && Vector3.Distance(transform.parent.position, vitri1.transform.position) > 1f)
+        if (tranformchar_main.transform.localPosition.x >= 0 && Vector3.Distance(transform.parent.position, vitri2.transform.position) > 1f)
         {
             transform.parent.position = Vector3.MoveTowards(transform.parent.position, vitri2.transform.position, 10f * Time.deltaTime);
 
         }
-        if (tranformchar_main.transform.localPosition.x < 0 && Vector3.Distance(transform.parent.position, vitri2.transform.position) > 1f)
+        if (tranformchar_main.transform.localPosition.x < 0 && Vector3.Distance(transform.parent.position, vitri1.transform.position) > 1f)
         {
             transform.parent.position = Vector3.MoveTowards(transform.parent.position, vitri1.transform.position, 10f * Time.deltaTime);
 

@@ -40,9 +40,11 @@ public class LevelFlowTests
         Assert.Equal(new[] { Digits[9], Digits[5] }, new[] { Shown(shield[1]), Shown(shield[2]) });
         ship.transform.position = new Vector3(-4, -6, 0);
         Host.Frame();
-        Assert.Equal(point.transform.position, hpBar.GetComponent<LineRenderer>().positions[0]);
+        Assert.Equal(point.transform.position, shieldBar.GetComponent<LineRenderer>().positions[0]);
         Assert.Equal(ship.transform.position, hpBar.GetComponent<LineRenderer>().positions[1]);
         Assert.Equal(ship.transform.position, shieldBar.GetComponent<LineRenderer>().positions[1]);
+        Host.RunSeconds(1);
+        Assert.InRange(Vector3.Distance(hpBar.transform.parent.position, new Vector3(-8, 0, 0)), 0f, 1f);
         script_char.phantram_HP = 100;
         hpDisplay.changeSprite();
         Assert.Equal(new[] { Digits[1], Digits[0], Digits[0] }, hp.Select(Shown));
