@@ -109,11 +109,10 @@ public class controll_game : MonoBehaviour {
 			var savedMaps = SaveLoad.savedLevel
 				.Where(s=>s!=null && s.level_map == lever_game && s.type ==the_loai).ToList();
 
-			// Only the first of the matching entries is removed. With exactly two entries for this
-			// map and type, one is left, and SingleOrDefault below can return it. SingleOrDefault
-			// throws if more than one match still remains.
-			if (savedMaps.Count > 1) {
-				SaveLoad.savedLevel.Remove (savedMaps [0]);
+			// All but the last of the matching entries are removed, so SingleOrDefault below finds
+			// at most one.
+			for (int i = 0; i < savedMaps.Count - 1; i++) {
+				SaveLoad.savedLevel.Remove (savedMaps [i]);
 			}
 
 			levClass = SaveLoad.savedLevel

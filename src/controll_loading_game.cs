@@ -353,10 +353,10 @@ public class controll_loading_game : MonoBehaviour {
             if (SaveLoad.savedLevel.Count != 0)
             {
                 List<levelClass> indexEmpty = SaveLoad.savedLevel.Where(s => s != null && s.level_map == controll_dk_map.LV_thisMap && s.type == controll_game.the_loai).ToList();
-                // When duplicates exist only the first is removed, so the SingleOrDefault below
-                // still throws if three or more match.
-                if (indexEmpty.Count > 1) {
-                    SaveLoad.savedLevel.Remove(indexEmpty[0]);
+                // When duplicates exist all but the last are removed, so the SingleOrDefault below
+                // finds at most one.
+                for (int i = 0; i < indexEmpty.Count - 1; i++) {
+                    SaveLoad.savedLevel.Remove(indexEmpty[i]);
                 }
                 var col = SaveLoad.savedLevel.SingleOrDefault(s => s != null && s.level_map == controll_dk_map.LV_thisMap && s.type == controll_game.the_loai);
                 if (col == null)

@@ -61,6 +61,18 @@ public class LevelTests
     }
 
     [Fact]
+    public void LevelSetUpKeepsOneOfSeveralRecordsOfItsStage()
+    {
+        Lay.Scene("main1");
+        controll_game.the_loai = 0;
+        levelClass record = new levelClass { level_map = 3 };
+        Controller(3, new List<levelClass> { new levelClass { level_map = 3 }, new levelClass { level_map = 3 }, record });
+
+        Assert.Same(record, controll_game.levClass);
+        Assert.Single(SavedRecords());
+    }
+
+    [Fact]
     public void LevelOneTimelineSpawnsItsFirstWavesAndShowsProgress()
     {
         Lay.Scene("main1");
