@@ -345,7 +345,8 @@ public class controll_setting_game : MonoBehaviour {
 	}
 	/// <summary>
 	/// Hides every piece that bandau and the show sequence turned on, including all children of
-	/// setting_click_all, so the next bandau starts again from a hidden state.
+	/// setting_click_all, and turns off the colliders mobox turned on, so the next bandau starts
+	/// again from a hidden state.
 	/// </summary>
 	void aaa()
 	{
@@ -359,6 +360,9 @@ public class controll_setting_game : MonoBehaviour {
 		{
 			iTween.FadeTo (children_click_all.gameObject, 0f, 0.2f);
 			children_click_all.gameObject.SetActive (false);
+			if (children_click_all.name != "click_sound_main1" && children_click_all.name != "click_music_main1") {
+				children_click_all.gameObject.GetComponent<Collider2D> ().enabled = false;
+			}
 		}
 
 		Transform saochay = GameObject.Find ("setting_controll").transform.FindChild ("anm_saochay").transform;

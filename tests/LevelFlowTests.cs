@@ -151,7 +151,11 @@ public class LevelFlowTests
         Assert.True(Count("dan(Clone)") > fired);
 
         Host.PressKey(KeyCode.Escape);
-        Host.RunSeconds(2);
+        Host.RunSeconds(0.8f);
+        GameObject update = GameObject.Find("setting_update");
+        Assert.False(update.GetComponent<Collider2D>().enabled);
+        Host.RunSeconds(1.2f);
+        Assert.True(update.GetComponent<Collider2D>().enabled);
         fired = Count("dan(Clone)");
         Assert.Equal(0f, Time.timeScale);
         Assert.True(resume.activeSelf);
