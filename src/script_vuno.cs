@@ -28,9 +28,11 @@ public class script_vuno : MonoBehaviour {
 	}
 	void hjh()
 	{
-		// If paused when the timer fires, the object is never destroyed, because nothing queues
-		// the call again.
+		// If paused when the timer fires, the call is queued again, so the object goes once play
+		// resumes.
 		if(!click_main.check_stop)
 		{Destroy(this.gameObject);}
+		else
+		{Invoke ("hjh", 0.1f);}
 	}
 }

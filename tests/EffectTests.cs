@@ -69,13 +69,14 @@ public class EffectTests
         Host.RunSeconds(5f);
         Assert.Equal(new[] { "other_effect", "text1" }, Alive(all));
 
-        // A text whose time comes while the game is stopped stays, even after the game goes on.
+        // A text whose time comes while the game is stopped stays until the game goes on.
         GameObject paused = Spawn<script_vuno>("text2");
         click_main.check_stop = true;
         Host.RunSeconds(2.1f);
+        Assert.Single(Alive(paused));
         click_main.check_stop = false;
         Host.RunSeconds(3f);
-        Assert.Single(Alive(paused));
+        Assert.Empty(Alive(paused));
         Assert.Empty(World.errors);
     }
 
