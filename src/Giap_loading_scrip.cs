@@ -104,26 +104,24 @@ public class Giap_loading_scrip : MonoBehaviour
         {
             Giap_load = 100;
         }
-        // A zero from script_char keeps the local value, so a real 0 armour is never copied in
-        // here.
-        if (script_char.phantram_Giap != 0)
+        // Each scene's ship value is copied in, a 0 armour included.
+        if (Application.loadedLevelName != "main_demo")
         {
             Giap_load = script_char.phantram_Giap;
         }
-        if (Application.loadedLevelName == "main_demo" && script_char_demo.phantram_Giap != 0)
+        if (Application.loadedLevelName == "main_demo")
         {
             Giap_load = script_char_demo.phantram_Giap;
         }
 
         num1.SetActive(false); num2.SetActive(false);
 
-        // At 0 or below, num3 keeps whatever digit it showed last, because only num1 and num2 are
-        // hidden.
+        // At 0 or below, num3 shows 0 and num1 and num2 are hidden.
         if (Giap_load <= 0)
         {
 
             Giap_load = 0;
-      
+            num3.GetComponent<SpriteRenderer>().sprite = newSprite[0];
 
         }
         else if (Giap_load < 10)

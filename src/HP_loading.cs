@@ -103,12 +103,12 @@ public class HP_loading : MonoBehaviour
 
         num1.SetActive(false); num2.SetActive(false);
 		
-		// A value of 0 or less leaves the last ones digit visible.
+		// A value of 0 or less shows 0.
 		if (HP_load <= 0)
 		{
 			 
 			HP_load = 0;
- 
+			num3.GetComponent<SpriteRenderer>().sprite = newSprite[0];
 			
 		}
 		else if (HP_load < 10)

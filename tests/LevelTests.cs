@@ -276,6 +276,12 @@ public class LevelTests
         Assert.Equal("55", Reads(shield));
         Assert.Equal(150, script_char.HP_char);
         Assert.Equal(100, script_char.phantram_HP);
+        Touch(ship.gameObject, "tenlua_dich(Clone)", "box_rocket", go =>
+        {
+            go.AddComponent<Rigidbody2D>();
+            go.AddComponent<rocket_dich>().dame_tenlua = 110;
+        });
+        Assert.Equal("0", Reads(shield));
     }
 
     [Fact]
