@@ -31,14 +31,14 @@ public class AutoStretchSprite : MonoBehaviour {
     void scaleRate(float w,float h)
     {
        
-        // Bounds and position are measured at the current scale, before this call rescales.
-        getBound();
         float cameraHeight = Camera.main.orthographicSize;
         float cameraWidth = cameraHeight / Screen.height * Screen.width;
         // Example: orthographicSize 5 on 1080x1920 gives cameraWidth 2.8125, so 9:16 scales to 1
         // and 3:4 to 0.75.
         float renderRatio = h * cameraWidth / (w * cameraHeight);
         transform.localScale = new Vector3(renderRatio, renderRatio, 1f);
+        // Bounds and position are measured at the new scale.
+        getBound();
     } 
     void getBound() {
         // How far each child renderer reaches above and below this object's y; a child straddling

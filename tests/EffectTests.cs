@@ -88,9 +88,8 @@ public class EffectTests
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>().orthographicSize = 5f;
         camera.transform.position = new Vector3(0, 0, -10);
-        // The screen is 1080x1920: 9:16, so a 16:9 design keeps its size and a 3:4 one shrinks. The
-        // bottom bar is measured at its old scale on Start and settles on the next FixedUpdate; the
-        // top bar keeps its size, so Start alone places it.
+        // The screen is 1080x1920: 9:16, so a 16:9 design keeps its size and a 3:4 one shrinks. Each
+        // bar is measured at its new scale, so Start alone places it, even with ExecuteOnUpdate off.
         GameObject low = Lay.Obj("bottom_bar/nen");
         low.AddComponent<SpriteRenderer>();
         low.transform.localPosition = new Vector3(0, -1, 0);
@@ -105,6 +104,10 @@ public class EffectTests
             s.distanceY = 1f;
             s.ExecuteOnUpdate = false;
         });
+        GameObject still = Lay.Obj("still_bar/nen");
+        still.AddComponent<SpriteRenderer>();
+        still.transform.localPosition = new Vector3(0, -1, 0);
+        Lay.Script<AutoStretchSprite>("still_bar", s => { s.distanceY = 1f; s.ExecuteOnUpdate = false; });
 
         Host.Frame();
 
@@ -114,6 +117,8 @@ public class EffectTests
         Bounds highBounds = high.GetComponent<Renderer>().bounds;
         Assert.Equal(-4f, lowBounds.center.y - lowBounds.size.y / 2, 3);
         Assert.Equal(4f, highBounds.center.y + highBounds.size.y / 2, 3);
+        Bounds stillBounds = still.GetComponent<Renderer>().bounds;
+        Assert.Equal(-4f, stillBounds.center.y - stillBounds.size.y / 2, 3);
 
         bottom.transform.localScale = new Vector3(1, 1, 1);
         Host.Frame();
