@@ -31,8 +31,9 @@ public class time_camlang_bom : MonoBehaviour {
 		num1.SetActive (false);
 		num2.SetActive (false);
 		if (tttime <= 0) {
-			// Values at or below zero are clamped to 0. num3 keeps whatever sprite it had last.
+			// Values at or below zero are clamped to 0 and shown as 0.
 			tttime = 0;
+			num3.GetComponent<SpriteRenderer> ().sprite = newSprite [0];
 		} else if (tttime < 10) {
 			int so1 = tttime;
 			num3.SetActive (true);

@@ -74,7 +74,8 @@ public class time_loading_bom : MonoBehaviour
         else if (time_bom < 10)
         {
             int num11 = time_bom;
-            num1.GetComponent<SpriteRenderer>().sprite = newSprite[num11];
+            num1.GetComponent<SpriteRenderer>().sprite = newSprite[0];
+            num2.GetComponent<SpriteRenderer>().sprite = newSprite[num11];
         }
         else if (time_bom < 100)
         {

@@ -533,7 +533,7 @@ public class EnemyTests
         GameObject.Find("game_over_main").transform.Find("game_over").gameObject.SetActive(false);
         Host.RunSeconds(3);
         Assert.Equal(8, time_loading_bom.time_bom);
-        Assert.Same(digits[8], GameObject.Find("so1").GetComponent<SpriteRenderer>().sprite);
+        Assert.Equal(new[] { digits[0], digits[8] }, new[] { "so1", "so2" }.Select(n => GameObject.Find(n).GetComponent<SpriteRenderer>().sprite));
         Assert.False(button.GetComponent<Collider2D>().enabled);
 
         Host.RunSeconds(8);

@@ -233,7 +233,9 @@ public class LevelTests
         Host.RunSeconds(3.5f);
         Assert.Equal("6", Reads(countdown));
         Assert.Equal(shots, Count("dan_0(Clone)"));
-        Host.RunSeconds(8);
+        Host.RunSeconds(6);
+        Assert.Equal("0", Reads(countdown));
+        Host.RunSeconds(2);
         Assert.False(countdown.activeSelf);
         Assert.True(Count("dan_0(Clone)") > shots);
 
