@@ -788,9 +788,6 @@ public class controll_game : MonoBehaviour {
 			t.GetComponent<SpriteRenderer> ().sortingOrder = t.GetComponent<SpriteRenderer> ().sortingOrder + s;
 		}
 		foreach (Transform child in t) {
-			if (child.GetComponent<SpriteRenderer> () != null) {
-				child.GetComponent<SpriteRenderer> ().sortingOrder = child.GetComponent<SpriteRenderer> ().sortingOrder + s;
-			}
 			changeSpChild (child, s);
 		}
 	}

@@ -76,11 +76,15 @@ public class LevelTests
     public void LevelOneTimelineSpawnsItsFirstWavesAndShowsProgress()
     {
         Lay.Scene("main1");
-        Controller(1, null);
+        GameObject path = Controller(1, null).duong_bay_dep[4];
+        path.AddComponent<SpriteRenderer>();
+        Lay.Under(path, "mb").AddComponent<SpriteRenderer>().sortingOrder = 1;
         GameObject clock = Marks();
 
         Host.RunSeconds(4.5f);
         Assert.Equal(1, Count("DUONGBAY_TEST5(Clone)"));
+        GameObject wave = GameObject.Find("DUONGBAY_TEST5(Clone)");
+        Assert.Equal(1, wave.transform.Find("mb").GetComponent<SpriteRenderer>().sortingOrder - wave.GetComponent<SpriteRenderer>().sortingOrder);
         Assert.Equal(0, Count("DUONGBAY_TEST4(Clone)"));
         Assert.Equal(5, controll_game.maybay_sinh);
         Assert.Equal(146, time_game.time_life);
