@@ -61,11 +61,11 @@ public class FollowCamera11 : MonoBehaviour
 	{
 		// BORDER
 		if (_tranformThis.position.x <= xLeft) {
-            _tranformThis.position = new Vector3 (xLeft, _tranformThis.position.y, -10f);
+            _tranformThis.position = new Vector3 (xLeft, _tranformThis.position.y, _tranformThis.position.z);
 		}
 		
 		if (_tranformThis.position.x >= xRight) {
-            _tranformThis.position = new Vector3 (xRight, _tranformThis.position.y, -10f);				
+            _tranformThis.position = new Vector3 (xRight, _tranformThis.position.y, _tranformThis.position.z);				
 		}	
 	}
 
