@@ -119,8 +119,8 @@ public class script_char : MonoBehaviour {
 				Invoke ("xcxcxc",1);
 			}
 		}
-		// This method reschedules itself every second with no exit; a second call while one chain
-		// is running doubles the countdown speed.
+		// This method reschedules itself every second with no exit; a heat-seeker hit cancels the
+		// running chain before it starts a new one.
 		Invoke ("bandan",1);
 	}
 	void xcxcxc()
@@ -156,10 +156,9 @@ public class script_char : MonoBehaviour {
 				anhien_GiapMau=false;
 			}
 		}
-		// Game over happens on phantram_HP == 0, not on HP_char. The damage paths clamp HP and
-		// percent to 0 together; a small positive HP can still truncate to 0 percent. This block
-		// runs every frame while the condition holds.
-		if(phantram_HP == 0)
+		// Game over happens when HP_char reaches 0, not on a percent that truncates to 0. This
+		// block runs every frame while the condition holds.
+		if(HP_char <= 0)
 		{
 			khoadan_main1=true;
 			youaredie =true;
@@ -196,6 +195,8 @@ public class script_char : MonoBehaviour {
 				giap_an=false;
 				giap_nangluong=0;
 				phantram_Giap=0;
+				Transform objj5 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform;
+				objj5.gameObject.SetActive (false);
 				vongtron_giap_out();
 			}
 		}
@@ -790,7 +791,7 @@ public class script_char : MonoBehaviour {
 						giap_an=false;
 					}
 				}
-				if(giap_nangluong <= 0)
+				else
 				{
 					Transform objj2 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform;
 					objj2.gameObject.SetActive (false);
@@ -862,7 +863,7 @@ public class script_char : MonoBehaviour {
 						giap_an=false;
 					}
 				}
-				if(giap_nangluong<=0)
+				else
 				{
 					Transform objj2 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform;
 					objj2.gameObject.SetActive (false);
@@ -1002,6 +1003,7 @@ public class script_char : MonoBehaviour {
 			if(other.name =="TLtamnhiet_dich(Clone)")
 			{
 				khoadan=true;
+				CancelInvoke ("bandan");
 				bandan ();
 				Transform con = GameObject.Find ("game_controll").transform;
 				con.gameObject.GetComponent<controll_game>().vacham_tenlua (transform.position);
@@ -1013,8 +1015,7 @@ public class script_char : MonoBehaviour {
 				Transform con = GameObject.Find ("game_controll").transform;
 				con.gameObject.GetComponent<controll_game>().vacham_tenlua (transform.position);;
 				// If the shield can absorb the whole rocket, only the shield is reduced. The
-				// cleanup just after it runs only on a negative value, which this branch cannot
-				// produce.
+				// cleanup just after it runs when the shield is used up.
 				if(giap_nangluong>= other.gameObject.GetComponent<rocket_dich>().dame_tenlua){
 				if(giap_nangluong >0)
 				{
@@ -1023,7 +1024,7 @@ public class script_char : MonoBehaviour {
 						Transform objj5 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform;
 						objj5.gameObject.GetComponent<Giap_loading_scrip>().changeSprite ();
 				}
-				if(giap_nangluong <0){
+				if(giap_nangluong <=0){
 					Transform objj2 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform;
 					objj2.gameObject.SetActive (false);
 						Transform objk1 = GameObject.Find ("HP_run").transform.FindChild ("HP_loading").transform;
@@ -1042,9 +1043,9 @@ public class script_char : MonoBehaviour {
 						giap_an=false;
 				}
 			}
-				// Runs when some shield is left but less than the rocket's damage and HP can take
-				// the overflow; with no shield, only the giap_nangluong == 0 branch below applies.
-				if(giap_nangluong >0 && giap_nangluong <other.gameObject.GetComponent<rocket_dich>().dame_tenlua && HP_char>= other.gameObject.GetComponent<rocket_dich>().dame_tenlua- giap_nangluong)
+				// Runs when some shield is left but less than the rocket's damage; with no shield,
+				// only the giap_nangluong == 0 branch below applies.
+				else if(giap_nangluong >0 && giap_nangluong <other.gameObject.GetComponent<rocket_dich>().dame_tenlua)
 				{
 					Transform objj2 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform;
 					objj2.gameObject.SetActive (false);
@@ -1060,6 +1061,14 @@ public class script_char : MonoBehaviour {
 					int hp_chuophp = other.gameObject.GetComponent<rocket_dich>().dame_tenlua-giap_nangluong;
 					HP_mau_bi_mat = hp_chuophp - khien_maybay*40/100;
 					HP_char -=HP_mau_bi_mat;
+					phantram_HP=HP_char*100/hp_ould;
+					if(HP_char<0)
+					{
+						HP_char=0;
+						phantram_HP=0;
+					}
+					Transform obj2 = GameObject.Find ("HP_run").transform.FindChild ("HP_loading").transform;
+					obj2.gameObject.GetComponent<HP_loading>().changeSprite ();
 					giap_nangluong=0;
 					phantram_Giap=0;
 					Transform objj5 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform;
@@ -1071,7 +1080,7 @@ public class script_char : MonoBehaviour {
 					vongtron_giap_out();
 					giap_an=false;
 				}
-				if(giap_nangluong == 0)
+				else if(giap_nangluong == 0)
 				{
 					if(HP_char>0)
 					{

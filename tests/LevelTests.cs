@@ -264,6 +264,23 @@ public class LevelTests
         Assert.Equal("55", Reads(shield));
         Assert.Equal(150, script_char.HP_char);
         Assert.Equal(100, script_char.phantram_HP);
+
+        EnemyRocket(ship, 105);
+        enemy = Touch(ship.gameObject, "mb_b1", "box_quandich");
+        Assert.Equal(140, script_char.HP_char);
+        EnemyRocket(ship, 45);
+        Assert.Equal(100, script_char.HP_char);
+        Assert.Equal("66", Reads(GameObject.Find("HP_loading")));
+        Touch(ship.gameObject, "hop_giap", "box_giap");
+        EnemyRocket(ship, 200);
+        Assert.Equal(100, script_char.HP_char);
+        Assert.Null(GameObject.Find("giap223"));
+        Touch(ship.gameObject, "hop_giap", "box_giap");
+        EnemyRocket(ship, 195);
+        EnemyRocket(ship, 200);
+        Assert.Equal(0, script_char.HP_char);
+        Host.Frame();
+        Assert.False(GameObject.Find("game_over").GetComponent<script_game_over>().win);
     }
 
     [Fact]
@@ -495,6 +512,15 @@ public class LevelTests
         {
             go.AddComponent<Rigidbody2D>();
             go.AddComponent<danControll>().dame = damage;
+        });
+    }
+
+    static void EnemyRocket(script_char ship, int damage)
+    {
+        Touch(ship.gameObject, "tenlua_dich(Clone)", "box_rocket", go =>
+        {
+            go.AddComponent<Rigidbody2D>();
+            go.AddComponent<rocket_dich>().dame_tenlua = damage;
         });
     }
 
