@@ -62,12 +62,12 @@ Color32 xxx = (Color32)p.GetComponent<ParticleSystem>().startColor;
 			yield return new WaitForSeconds(times/10f);
 		}
 
-		p.GetComponent<ParticleSystem>().startColor = new Color(    (float)xxx.r, (float)xxx.g, (float)xxx.b,   0);
+		p.GetComponent<ParticleSystem>().startColor = new Color32(xxx.r, xxx.g, xxx.b, 0);
 	}
 	else {
 		// Subtracting the current alpha makes the fade-in always start from 0, whatever the
 		// previous fade left behind.
-		p.GetComponent<ParticleSystem>().startColor = (Color)xxx - new Color(0,0,0, xxx.a );
+		p.GetComponent<ParticleSystem>().startColor = (Color)xxx - new Color(0,0,0, xxx.a/255f );
 		for(int i =0; i< 10; i ++) {
 		
 			changeeColor(p, maxC/10*num);
@@ -114,6 +114,8 @@ public float time_giap_an;
 					giap_an = false;
 					giap_nangluong = 0;
 					phantram_Giap = 0;
+					Transform hp_load3555 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+					hp_load3555.gameObject.SetActive(false);
 						vongtron_giap_out();
 				}
 		}
@@ -295,7 +297,7 @@ public float time_giap_an;
 					Transform hpp_loader1 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform ;
 					hpp_loader1.gameObject.GetComponent<Giap_loading_scrip> ().changeSprite();
 				}
-				if (giap_nangluong < 0) {
+				if (giap_nangluong <= 0) {
 					Transform hp_load3_1 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform ;
 					hp_load3_1.gameObject.SetActive(false);
 
@@ -322,8 +324,7 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			}
 			// Some shield is left but covers only part of the rocket. Example: shield 30, rocket 50,
 			// khien_maybay 0 gives an HP loss of 20, and the shield is emptied.
-			if (giap_nangluong > 0 && giap_nangluong < other.gameObject.GetComponent<rocket_dich> ().dame_tenlua &&
-				HP_char >= other.gameObject.GetComponent<rocket_dich> ().dame_tenlua - giap_nangluong) {
+			else if (giap_nangluong > 0 && giap_nangluong < other.gameObject.GetComponent<rocket_dich> ().dame_tenlua) {
 
 
 					Transform hp_loader2 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform ;
@@ -341,6 +342,13 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 						int asd =other.gameObject.GetComponent<rocket_dich> ().dame_tenlua - giap_nangluong;
 						HP_mau_bi_mat = asd - khien_maybay * 40 / 100;
 						HP_char -= HP_mau_bi_mat;
+						phantram_HP = HP_char * 100 / hp_ould;
+						if (HP_char <= 0) {
+							phantram_HP = 10;
+							HP_char = 10;
+						}
+				Transform hp_loader1 = GameObject.Find ("HP_run").transform.FindChild ("HP_loading").transform ;
+				hp_loader1.gameObject.GetComponent<HP_loading> ().changeSprite();
 				
 				giap_nangluong = 0;
 				phantram_Giap = 0;
@@ -357,7 +365,7 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			}
 			// With no shield left, the full rocket damage goes to HP. The rocket object is only
 			// destroyed in this branch.
-			if (giap_nangluong == 0) {
+			else if (giap_nangluong == 0) {
 				if (HP_char > 0) {
 						Destroy (other.gameObject);
 							Transform hp_loader = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform ;
@@ -552,7 +560,7 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 		giap_an = false;
 					}
 				}
-				if (giap_nangluong <= 0) {
+				else {
 								Transform hp_loader2 = GameObject.Find ("HP_run").transform.FindChild ("Giap_loading").transform ;
 					hp_loader2.gameObject.SetActive(false);
 
@@ -564,7 +572,7 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 
 					Transform hp_loader212 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 					hp_loader212.gameObject.SetActive(false);
-					// Once the shield is empty, only these enemy names deal contact damage, a flat
+					// Once the shield is below 10, only these enemy names deal contact damage, a flat
 					// 10 minus the khien_maybay reduction.
 					if ((other.name == "mb_b1") || (other.name == "mb_b2") || (other.name == "mb_c1")) {
 

@@ -177,6 +177,36 @@ public class TutorialTests
         Assert.Equal("95", Shown("Giap_loading"));
         Touch(Rocket(50));
         Assert.Equal("70", Shown("Giap_loading"));
+
+        Touch(Rocket(135));
+        Touch(Thing("mb_b1", "box_quandich"));
+        Assert.Equal(90, script_char_demo.HP_char);
+        Touch(Rocket(45));
+        Assert.Equal("50", Shown("HP_loading"));
+        Touch(Thing("box_giap", "box_giap"));
+        Touch(Rocket(200));
+        Assert.Equal(50, script_char_demo.HP_char);
+        Assert.False(At("HP_run/congcu_hpChar/giap223").activeSelf);
+        Touch(Thing("box_giap", "box_giap"));
+        Touch(Rocket(195));
+        Touch(Rocket(100));
+        Assert.Equal(new[] { 10, 0 }, new[] { script_char_demo.HP_char, script_char_demo.giap_nangluong });
+    }
+
+    [Fact]
+    public void ShieldGlowKeepsItsColourAndFadesInOnEachPickup()
+    {
+        Begin();
+        ParticleSystem glow = GameObject.Find("glow0").GetComponent<ParticleSystem>();
+        glow.startColor = new Color(0.2f, 0.6f, 1f, 0.49f);
+        Host.RunSeconds(3.5f);
+        Assert.Equal(0.6f, glow.startColor.g, 2);
+        Assert.Equal(0f, glow.startColor.a);
+        Touch(Thing("box_giap", "box_giap"));
+        Host.RunSeconds(3.5f);
+        Touch(Thing("box_giap", "box_giap"));
+        Host.RunSeconds(3.5f);
+        Assert.Equal(0.49f, glow.startColor.a, 2);
     }
 
     [Fact]
