@@ -32,6 +32,7 @@ public class controll_dich : MonoBehaviour
 
     public static bool time_bom_boss = false;
     private int fix_random = 0;
+    private bool da_chet = false;
     // Use this for initialization
     protected void Start()
     {
@@ -411,10 +412,11 @@ public class controll_dich : MonoBehaviour
             Application.loadedLevelName == "main1")
         {
             HP_dich -= hp;
-            // Every hit at or below zero health runs this death path again. Scale 0 hides the
-            // enemy while it still exists until xuathien_tien destroys it.
-            if (HP_dich <= 0)
+            // The death path runs once; later hits find da_chet set. Scale 0 hides the enemy
+            // while it still exists until xuathien_tien destroys it.
+            if (HP_dich <= 0 && !da_chet)
             {
+                da_chet = true;
                 controll_game.maybay_die++;
                 //dua id len layer tong
                 Transform layer = GameObject.Find("game_controll").transform;
@@ -493,8 +495,9 @@ public class controll_dich : MonoBehaviour
             }
             // Clamped to 0 so the percentage never goes negative. These types do not update the
             // wave counters.
-            if (HP_dich <= 0)
+            if (HP_dich <= 0 && !da_chet)
             {
+                da_chet = true;
                 HP_dich = 0;
                 controll_game.maybay_die++;
                 Debug.Log(controll_game.maybay_die);
@@ -509,8 +512,9 @@ public class controll_dich : MonoBehaviour
     public void dich_nguyentu(float hp)
     {
         HP_dich -= hp;
-        if (HP_dich <= 0)
+        if (HP_dich <= 0 && !da_chet)
         {
+            da_chet = true;
             Transform sound_vu_no = GameObject.Find("sound_small enemies explosion").transform;
             if (!btnSound.sound_pau && !sound_vu_no.gameObject.GetComponent<AudioSource>().isPlaying)
             {

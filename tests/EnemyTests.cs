@@ -32,6 +32,7 @@ public class EnemyTests
         Assert.Equal(15, dich.HP_dich);
         Assert.Equal(1, Count("no_vacham(Clone)"));
         Hit(plane, 25);
+        Hit(plane, 25);
         Assert.Equal(1, controll_game.maybay_die);
         Assert.Equal(Vector3.zero, plane.transform.localScale);
         layer_no fire = GameObject.Find("no_bum(Clone)").transform.Find("lua").GetComponent<layer_no>();
@@ -143,6 +144,7 @@ public class EnemyTests
         Assert.Equal(75f, bar.Find("loading_hptruphao").localScale.x);
         Assert.Equal(1.5f, bar.localScale.x);
         Hit(unit, 100);
+        Hit(unit, 30);
         Assert.Equal(0, unit.GetComponent<script_dich>().HP_dich);
         Assert.False(bar.gameObject.activeSelf);
         Assert.Equal(1, controll_game.maybay_die);
