@@ -81,7 +81,14 @@ public class danControll : MonoBehaviour {
             if (other.gameObject.GetComponent<rac_controllroi>().Hp_Rac > dame)
             {
                 Transform gamecontroll = GameObject.Find("game_controll").transform;
-                gamecontroll.gameObject.GetComponent<controll_game>().vacham_no_mb(transform.position);
+                if (SceneManager.GetActiveScene().name == "main_demo")
+                {
+                    gamecontroll.gameObject.GetComponent<controll_game_demo>().vacham_no_mb(transform.position);
+                }
+                else
+                {
+                    gamecontroll.gameObject.GetComponent<controll_game>().vacham_no_mb(transform.position);
+                }
             }
             Destroy(gameObject);
         }

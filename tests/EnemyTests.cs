@@ -575,6 +575,16 @@ public class EnemyTests
         Assert.Equal(3, controll_game.tien_sinh_ra);
         Assert.Equal(1, Count("no_rac(Clone)"));
         Assert.True(rock == null);
+
+        Lay.Scene("main_demo");
+        Lay.Sound("sound_small enemies explosion");
+        Lay.Script<controll_game_demo>("game_controll", g => { g.enabled = false; g.no_vacham = Lay.Prefab("no_vacham"); });
+        GameObject demoRock = Lay.Obj("rac");
+        demoRock.tag = "box_rac";
+        demoRock.AddComponent<Collider2D>();
+        demoRock.AddComponent<rac_controllroi>().Hp_Rac = 250;
+        Hit(demoRock, 100);
+        Assert.Equal(1, Count("no_vacham(Clone)"));
     }
 
     [Fact]
