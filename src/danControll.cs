@@ -28,9 +28,9 @@ public class danControll : MonoBehaviour {
 	// Update is called once per frame
 	public  void Update () {
 		if(!click_main.check_stop){
-		// Speed is scaled by deltaTime into a velocity, so the effective speed depends on frame
-		// time; direction is normalised so only speed sets magnitude.
-		rigid.velocity=huong_danbay.normalized*speed*Time.deltaTime;
+		// Speed counts units per 0.02 s step, so the velocity is the same at any frame rate;
+		// direction is normalised so only speed sets magnitude.
+		rigid.velocity=huong_danbay.normalized*speed*0.02f;
 		// Bullets beyond 21 units above or below in local space are removed even while still on
 		// camera.
 		if((transform.localPosition.y)<=-21f||(transform.localPosition.y)>21f){

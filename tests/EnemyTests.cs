@@ -323,6 +323,10 @@ public class EnemyTests
         Host.RunSeconds(1);
         click_main.check_stop = false;
         Assert.Equal(held, new[] { a.transform.position, b.transform.position });
+        Time.timeScale = 0.2f;
+        Host.RunSeconds(1);
+        Time.timeScale = 1;
+        Assert.Equal(held[1].y - 0.4f, b.transform.position.y, 1);
 
         a.SendMessage("OnTriggerEnter2D", ship);
         b.SendMessage("OnTriggerEnter2D", ship);
