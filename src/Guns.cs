@@ -146,11 +146,11 @@ public class Guns : MonoBehaviour {
 				for(int i=0;i<num;i++)
 				{
 					// Each shot in a burst waits 0.2 seconds first, so a 5-shot burst lasts 1
-					// second. If the target dies during the burst, dich.transform throws.
+					// second. If the target dies during the burst, the rest of it is not fired.
 					yield return new WaitForSeconds (0.2f);
 					// Shots are fired only while the turret is on screen; off-screen turrets still
 					// consume their timer.
-					if(check_manhinh)
+					if(check_manhinh && dich != null)
 					{   
                         if (name == "u_laze")
                         {
@@ -181,8 +181,7 @@ public class Guns : MonoBehaviour {
 							obj.GetComponent<SpriteRenderer> ().sortingOrder = gameObject.GetComponent<SpriteRenderer> ().sortingOrder-1;
 							obj.GetComponent<SpriteRenderer> ().sortingLayerName = gameObject.GetComponent<SpriteRenderer> ().sortingLayerName;
 						}
-						// This name fires twin bullets from the "aaa" and "aaa1" children; only
-						// the first bullet gets its sorting adjusted.
+						// This name fires twin bullets from the "aaa" and "aaa1" children.
 						if (name == "trusung_2") {
 							GameObject obj = Instantiate(danPref, transform.Find("aaa").position, Quaternion.identity) as GameObject;
 							obj.GetComponent<dan> ().setVel (dich.transform.position);
@@ -192,6 +191,8 @@ public class Guns : MonoBehaviour {
 							
 							obj.GetComponent<SpriteRenderer> ().sortingOrder = gameObject.GetComponent<SpriteRenderer> ().sortingOrder-1;
 							obj.GetComponent<SpriteRenderer> ().sortingLayerName = gameObject.GetComponent<SpriteRenderer> ().sortingLayerName;
+							obj1.GetComponent<SpriteRenderer> ().sortingOrder = gameObject.GetComponent<SpriteRenderer> ().sortingOrder-1;
+							obj1.GetComponent<SpriteRenderer> ().sortingLayerName = gameObject.GetComponent<SpriteRenderer> ().sortingLayerName;
 						}
 
 
@@ -206,9 +207,7 @@ public class Guns : MonoBehaviour {
 	
 	void checkEnemyExist ()
 	{
-		// RemoveAt during a forward loop skips the element right after each removal, so two
-		// adjacent nulls leave one in the list until the next call.
-		for(int i =0; i<listTarget.Count;++i)
+		for(int i =listTarget.Count-1; i>=0;--i)
 		{
 			 if( listTarget[i] == null ){
 				 listTarget.RemoveAt(i);

@@ -135,7 +135,7 @@ public class Guns_truboss : MonoBehaviour {
 				for(int i=0;i<num;i++)
 				{
 					yield return new WaitForSeconds (0.2f);
-					if(check_manhinh)
+					if(check_manhinh && dich != null)
 					{   
                         if (name == "u_laze")
                         {
@@ -178,6 +178,8 @@ public class Guns_truboss : MonoBehaviour {
 							
 							obj.GetComponent<SpriteRenderer> ().sortingOrder = gameObject.GetComponent<SpriteRenderer> ().sortingOrder-1;
 							obj.GetComponent<SpriteRenderer> ().sortingLayerName = gameObject.GetComponent<SpriteRenderer> ().sortingLayerName;
+							obj1.GetComponent<SpriteRenderer> ().sortingOrder = gameObject.GetComponent<SpriteRenderer> ().sortingOrder-1;
+							obj1.GetComponent<SpriteRenderer> ().sortingLayerName = gameObject.GetComponent<SpriteRenderer> ().sortingLayerName;
 						}
 
 					}
@@ -189,7 +191,7 @@ public class Guns_truboss : MonoBehaviour {
 	
 	void checkEnemyExist ()
 	{
-		for(int i =0; i<listTarget.Count;++i)
+		for(int i =listTarget.Count-1; i>=0;--i)
 		{
 			 if( listTarget[i] == null ){
 				 listTarget.RemoveAt(i);

@@ -26,9 +26,13 @@ public class loading_truphao : MonoBehaviour {
 	public void run_HPTruP()
 	{
 		timeOnOff = 0;
-		// Together with the Invoke in hien_tab this can leave two time_run_tab chains running, so
-		// the bar may hide sooner.
-		Invoke("time_run_tab",1.0f);
+		// Restarts the countdown: a shown bar gets its one time_run_tab chain here, a hidden one
+		// from hien_tab.
+		CancelInvoke("time_run_tab");
+		if(abc_anhien == true)
+		{
+			Invoke("time_run_tab",1.0f);
+		}
 		hien_tab();
 		if(this.name == "load_phao")
 		{
@@ -42,8 +46,8 @@ public class loading_truphao : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Same as run_HPTruP but schedules no extra countdown, so hiding relies only on the chain
-	/// hien_tab starts.
+	/// Same as run_HPTruP but does not restart a running countdown, so hiding relies only on the
+	/// chain hien_tab starts.
 	/// </summary>
 	public void run_HPPhao_boss()
 	{
@@ -77,8 +81,8 @@ public class loading_truphao : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// The abc_anhien check keeps repeated hits from restarting the timer or rescaling a bar that
-	/// is already visible.
+	/// The abc_anhien check keeps repeated hits from starting a second countdown or rescaling a bar
+	/// that is already visible.
 	/// </summary>
 	void hien_tab()
 	{

@@ -10,6 +10,7 @@ public class rac_controllroi : MonoBehaviour {
 	public GameObject no_rac;
 	//biến đánh dấu số đạn nhanh , đạn cánh
 	public int numRocket;
+	private bool da_chet = false;
 	
 	// Use this for initialization
 	void Start () {
@@ -67,14 +68,15 @@ public class rac_controllroi : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hits that leave health at 0 or below spawn soluongtien coins scattered within plus or minus
-	/// 3 units, play the sound and destroy the object.
+	/// The hit that leaves health at 0 or below spawns soluongtien coins scattered within plus or
+	/// minus 3 units, plays the sound and destroys the object.
 	/// </summary>
 	public void reduceHP(float hp)
 	{
 		Hp_Rac -= hp;
-		if(Hp_Rac <= 0)
+		if(Hp_Rac <= 0 && !da_chet)
 		{
+			da_chet = true;
 			//hien ra tien  :
 			   for(int i = 0; i < soluongtien;i++)
 			   {
@@ -98,8 +100,8 @@ public class rac_controllroi : MonoBehaviour {
 
 			}
 			GameObject clonn_no_rac = Instantiate(no_rac, transform.position, Quaternion.identity) as GameObject;
-			// Destroy runs at the end of the frame, so another hit in the same frame can drop
-			// coins a second time.
+			// Destroy runs at the end of the frame; da_chet keeps another hit in the same frame
+			// from dropping coins a second time.
 			Destroy(gameObject);
 		}
 	}
