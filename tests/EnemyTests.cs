@@ -32,6 +32,7 @@ public class EnemyTests
         Assert.Equal(15, dich.HP_dich);
         Assert.Equal(1, Count("no_vacham(Clone)"));
         Hit(plane, 25);
+        Hit(plane, 25);
         Assert.Equal(1, controll_game.maybay_die);
         Assert.Equal(Vector3.zero, plane.transform.localScale);
         layer_no fire = GameObject.Find("no_bum(Clone)").transform.Find("lua").GetComponent<layer_no>();
@@ -143,6 +144,7 @@ public class EnemyTests
         Assert.Equal(75f, bar.Find("loading_hptruphao").localScale.x);
         Assert.Equal(1.5f, bar.localScale.x);
         Hit(unit, 100);
+        Hit(unit, 30);
         Assert.Equal(0, unit.GetComponent<script_dich>().HP_dich);
         Assert.False(bar.gameObject.activeSelf);
         Assert.Equal(1, controll_game.maybay_die);
@@ -321,6 +323,10 @@ public class EnemyTests
         Host.RunSeconds(1);
         click_main.check_stop = false;
         Assert.Equal(held, new[] { a.transform.position, b.transform.position });
+        Time.timeScale = 0.2f;
+        Host.RunSeconds(1);
+        Time.timeScale = 1;
+        Assert.Equal(held[1].y - 0.4f, b.transform.position.y, 1);
 
         a.SendMessage("OnTriggerEnter2D", ship);
         b.SendMessage("OnTriggerEnter2D", ship);
@@ -573,6 +579,16 @@ public class EnemyTests
         Assert.Equal(3, controll_game.tien_sinh_ra);
         Assert.Equal(1, Count("no_rac(Clone)"));
         Assert.True(rock == null);
+
+        Lay.Scene("main_demo");
+        Lay.Sound("sound_small enemies explosion");
+        Lay.Script<controll_game_demo>("game_controll", g => { g.enabled = false; g.no_vacham = Lay.Prefab("no_vacham"); });
+        GameObject demoRock = Lay.Obj("rac");
+        demoRock.tag = "box_rac";
+        demoRock.AddComponent<Collider2D>();
+        demoRock.AddComponent<rac_controllroi>().Hp_Rac = 250;
+        Hit(demoRock, 100);
+        Assert.Equal(1, Count("no_vacham(Clone)"));
     }
 
     [Fact]
