@@ -301,7 +301,23 @@ public class rocket_new : MonoBehaviour
             }
             else if (other.gameObject.GetComponent<scipt_boss>() != null)
             {
-                other.GetComponent<scipt_boss>().reduceHP(dame_tenlua);
+                other.GetComponent<scipt_boss>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss_201>() != null)
+            {
+                other.GetComponent<scipt_boss_201>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss_202>() != null)
+            {
+                other.GetComponent<scipt_boss_202>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss2>() != null)
+            {
+                other.GetComponent<scipt_boss2>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss3>() != null)
+            {
+                other.GetComponent<scipt_boss3>().reduceHP1(dame_tenlua);
             }
             else if (other.gameObject.GetComponent<controll_phao>() != null)
             {

@@ -33,6 +33,8 @@ public class BossTests
 
         Hit(core, 35);
         Assert.Equal(75f, Lay.Under(bar, "loading_hpP").transform.localScale.x);
+        Rocket(core, 14);
+        Assert.Equal(65f, Lay.Under(bar, "loading_hpP").transform.localScale.x);
         Hit(core, 500);
         Assert.Equal(Color.black, hull.GetComponent<SpriteRenderer>().color);
         Assert.False(Lay.Under(hull, "dongco_f4").activeSelf);
@@ -75,6 +77,8 @@ public class BossTests
             Assert.False(spinner.GetComponent<Danxoay>().enabled);
             Assert.True(core.GetComponent<Collider2D>().enabled);
 
+            Rocket(core, 10);
+            Assert.Equal(90f, Lay.Under(hull, "loading_hptruphao/loading_hpP").transform.localScale.x);
             Hit(core, 500);
             Assert.Equal(Color.black, hull.GetComponent<SpriteRenderer>().color);
             Assert.Equal(1, Children(GameObject.Find("boooosss" + stage + "(Clone)"), "no_boss(Clone)"));
@@ -101,6 +105,8 @@ public class BossTests
                 Assert.False(core.GetComponent<Collider2D>().enabled);
                 Hit(Lay.Under(hull, "u_sung_" + i + "/tru_phao0" + twin), 10);
             }
+            Rocket(core, 10);
+            Assert.Equal(90f, Lay.Under(hull, "loading_hptruphao/loading_hpP").transform.localScale.x);
             Hit(core, 500);
             Assert.Equal(Color.black, hull.GetComponent<SpriteRenderer>().color);
         }
@@ -295,6 +301,16 @@ public class BossTests
         shot.GetComponent<danControll>().dame = damage;
         shot.SendMessage("OnTriggerEnter2D", collider);
         target.SendMessage("OnTriggerEnter2D", shot.GetComponent<Collider2D>());
+        Host.Frame();
+    }
+
+    /// <summary>A player rocket (rocket_new) striking the target.</summary>
+    static void Rocket(GameObject target, int damage)
+    {
+        GameObject missile = Lay.Prefab("tenlua_new");
+        missile.AddComponent<Rigidbody2D>();
+        missile.AddComponent<rocket_new>().dame_tenlua = damage;
+        Object.Instantiate(missile).SendMessage("OnTriggerEnter2D", target.GetComponent<Collider2D>());
         Host.Frame();
     }
 
