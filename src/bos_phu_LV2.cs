@@ -163,9 +163,12 @@ public class bos_phu_LV2 : controll_dich {
 	}
 
 	/// <summary>
-	/// HP is clamped at 0, so a repeat call after death does not re-run the HP bar math below zero.
+	/// HP is clamped at 0, and a call after the killing one does nothing.
 	/// </summary>
 	public void reduceHP1(float hp){
+		if (HP_dich <= 0) {
+			return;
+		}
 		if (HP_dich > 0) {
 			HP_dich -= hp;
 		}
@@ -184,8 +187,7 @@ public class bos_phu_LV2 : controll_dich {
 			loading_hptruphao.gameObject.SetActive(false);
 		}
 
-		// The collider is disabled here so no further bullet can re-enter this branch and count
-		// the kill twice.
+		// The collider is disabled here so no further bullet hits the wreck.
 		if(HP_dich<=0){
 			controll_game.maybay_die++;
 			GameObject vanghoang = Instantiate (dfd11, transform.position, Quaternion.identity) as GameObject;

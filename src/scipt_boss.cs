@@ -143,6 +143,11 @@ public class scipt_boss : controll_dich
 
 	public void reduceHP1(float hp)
 	{
+		// Calls after the killing one do nothing.
+		if(HP_Boss<=0)
+		{
+			return;
+		}
 		if(HP_Boss>0)
 		{
 			HP_Boss -= hp;
@@ -164,8 +169,6 @@ public class scipt_boss : controll_dich
 		{
 			hp_hp_boss.gameObject.SetActive(false);
 		}
-		// This runs on every call while HP is 0, not only on the killing hit, so later calls spawn
-		// more effects and schedule the death timers again.
 		if (HP_Boss <= 0) 
 		{
 			GameObject effect2 = Instantiate(dfd11, this.transform.position, Quaternion.identity) as GameObject;
@@ -188,7 +191,7 @@ public class scipt_boss : controll_dich
 			Invoke ("sound_2",1.5f);
 			Invoke ("sound_3",2);
 		}
-		// xxx_die is never set in this class, so coins drop again on every call made once HP is 0.
+		// xxx_die is never set in this class.
 		if (HP_Boss <= 0 && xxx_die==false) 
 		{
 			for (int i = 0; i < soluongtien; i++) 
@@ -196,10 +199,10 @@ public class scipt_boss : controll_dich
 				float x = Random.Range(-3f,3f);
 				float y = Random.Range(-3f,3f);
 				
-				// Coins are placed around the local position of the "boss" object, offset randomly
-				// by up to 3 units on each axis.
+				// Coins are placed around the "boss" object, offset randomly by up to 3 units on each
+				// axis.
 				Transform boss = GameObject.Find("boss").transform;
-				GameObject obj1 = Instantiate(tien[0],new Vector3(boss.transform.localPosition.x+x,boss.transform.localPosition.y+y,0), Quaternion.identity) as GameObject;
+				GameObject obj1 = Instantiate(tien[0],new Vector3(boss.transform.position.x+x,boss.transform.position.y+y,0), Quaternion.identity) as GameObject;
 			}
 		}
 	}

@@ -155,11 +155,15 @@ public class scipt_boss2 : controll_dich
 	}
 
 	/// <summary>
-	/// Direct damage; HP is clamped at 0 so the bar percentage never goes negative.
+	/// Direct damage; HP is clamped at 0 so the bar percentage never goes negative. Calls after the
+	/// killing one do nothing.
 	/// </summary>
 	public void reduceHP1(float hp)
 	{
-
+		if (HP_Boss <= 0)
+		{
+			return;
+		}
 		if (HP_Boss > 0)
 		{
 			HP_Boss -= hp;
@@ -194,10 +198,9 @@ public class scipt_boss2 : controll_dich
 				xxx_die = true;
 				float x_pos1 = Random.Range(-3f, 3f);
 				float y_pos1 = Random.Range(-3f, 3f);
-				GameObject goinho11 = Instantiate(tien[0], new Vector3(transform.localPosition.x + x_pos1, transform.localPosition.y + y_pos1, 0.0f), Quaternion.identity) as GameObject;     // tien nho
+				GameObject goinho11 = Instantiate(tien[0], new Vector3(transform.position.x + x_pos1, transform.position.y + y_pos1, 0.0f), Quaternion.identity) as GameObject;     // tien nho
 			}
 		}
-		// This block runs on every call while HP is 0, repeating the effects and timers.
 		if (HP_Boss <= 0)
 		{
 			Transform the_gameee3 = GameObject.Find("game_controll").transform;

@@ -163,12 +163,13 @@ public class scipt_boss3 : controll_dich {
 	
 	
 	/// <summary>
-	/// Bullet damage. HP never goes below 0, and the health bar is hidden at 0%.
+	/// Bullet damage. HP never goes below 0, and the health bar is hidden at 0%. Calls after the
+	/// killing one do nothing.
 	/// </summary>
 	public void reduceHP1(float hp)
 	{
 		
-		
+		if (HP_Boss <= 0) {return;}
 		if (HP_Boss > 0) {HP_Boss = HP_Boss - hp;}
 		if (HP_Boss < 0) {HP_Boss = 0 ;}
 		Transform hong = transform.parent.FindChild ("loading_hptruphao").transform;
@@ -192,7 +193,7 @@ public class scipt_boss3 : controll_dich {
 				xxx_die = true ;
 				float vi_trix =	Random.Range(-3f, 3f) ;
 				float vi_triy =	Random.Range(-3f, 3f) ;
-				GameObject cching = Instantiate (tien[0] , new Vector3 (transform.localPosition.x+vi_trix , transform.localPosition.y +vi_triy ,0) , Quaternion.identity) as GameObject;
+				GameObject cching = Instantiate (tien[0] , new Vector3 (transform.position.x+vi_trix , transform.position.y +vi_triy ,0) , Quaternion.identity) as GameObject;
 				
 			}
 			
@@ -201,8 +202,6 @@ public class scipt_boss3 : controll_dich {
 		
 		
 		
-		// Runs on every call with HP at 0, not only the first, so it repeats the explosion, boss3
-		// and the timers.
 		if (HP_Boss <= 0 )
 		{	
 
@@ -244,7 +243,7 @@ public class scipt_boss3 : controll_dich {
 			{
 				float vi_trix =	Random.Range(-3f, 3f) ;
 				float vi_triy =	Random.Range(-3f, 3f) ;
-				GameObject cching = Instantiate (tien[0] , new Vector3 (transform.localPosition.x+vi_trix , transform.localPosition.y +vi_triy ,0) , Quaternion.identity) as GameObject;
+				GameObject cching = Instantiate (tien[0] , new Vector3 (transform.position.x+vi_trix , transform.position.y +vi_triy ,0) , Quaternion.identity) as GameObject;
 				
 			}
 			

@@ -166,7 +166,11 @@ public class scipt_boss_201 : controll_dich
 
 	public void reduceHP1(float hp)
 	{
-		// Damage is only taken while HP is above 0, and HP is clamped at 0 after.
+		// Damage is only taken while HP is above 0, and HP is clamped at 0 after; calls after the
+		// killing one do nothing.
+		if (HP_Boss <= 0) {
+			return;
+		}
 		if (HP_Boss > 0) {
 			HP_Boss -= hp;
 		}
@@ -185,7 +189,6 @@ public class scipt_boss_201 : controll_dich
         {
             oj.gameObject.SetActive(false);
         }
-        // This runs on every call with HP at 0, not just the first.
         if (HP_Boss <= 0)
         {
             GameObject exp3 = Instantiate(dfd11, this.transform.position, Quaternion.identity) as GameObject;
@@ -215,7 +218,7 @@ public class scipt_boss_201 : controll_dich
                 float x = Random.Range(-3f, 3f);
                 float y = Random.Range(-3f, 3f);
                 Transform oj1 = GameObject.Find("boooosss_01").transform.FindChild("boss").transform;
-                GameObject tien1 = Instantiate(tien[0], new Vector3(oj1.transform.localPosition.x + x, oj1.transform.localPosition.y + y, 0), Quaternion.identity) as GameObject;
+                GameObject tien1 = Instantiate(tien[0], new Vector3(oj1.transform.position.x + x, oj1.transform.position.y + y, 0), Quaternion.identity) as GameObject;
 
             }
 

@@ -153,7 +153,11 @@ public class scipt_boss_202 : controll_dich
 
 	public void reduceHP1(float hp)
 	{
-		// Subtract only while alive, then clamp to 0 so the percent is never negative.
+		// Subtract only while alive, then clamp to 0 so the percent is never negative; calls after
+		// the killing one do nothing.
+		if (HP_Boss <= 0) {
+			return;
+		}
 		if (HP_Boss > 0) {
 			HP_Boss -= hp;
 		}
@@ -172,7 +176,6 @@ public class scipt_boss_202 : controll_dich
         {
             oj.gameObject.SetActive(false);
         }
-        // Not guarded, so a call at 0 HP runs the death effects, Invokes and coins again.
         if (HP_Boss <= 0)
         {
             GameObject exp3 = Instantiate(dfd11, this.transform.position, Quaternion.identity) as GameObject;
@@ -202,7 +205,7 @@ public class scipt_boss_202 : controll_dich
                 float x = Random.Range(-3f, 3f);
                 float y = Random.Range(-3f, 3f);
                 Transform oj1 = GameObject.Find("boooosss_02").transform.FindChild("boss").transform;
-                GameObject tien1 = Instantiate(tien[0], new Vector3(oj1.transform.localPosition.x + x, oj1.transform.localPosition.y + y, 0), Quaternion.identity) as GameObject;
+                GameObject tien1 = Instantiate(tien[0], new Vector3(oj1.transform.position.x + x, oj1.transform.position.y + y, 0), Quaternion.identity) as GameObject;
 
             }
 

@@ -35,11 +35,12 @@ public class BossTests
         Assert.Equal(75f, Lay.Under(bar, "loading_hpP").transform.localScale.x);
         Rocket(core, 14);
         Assert.Equal(65f, Lay.Under(bar, "loading_hpP").transform.localScale.x);
-        Hit(core, 500);
+        Hit(core, 500, shots: 2);
         Assert.Equal(Color.black, hull.GetComponent<SpriteRenderer>().color);
         Assert.False(Lay.Under(hull, "dongco_f4").activeSelf);
         Assert.False(bar.activeSelf);
         Assert.Equal(3, GameObject.FindGameObjectsWithTag("box_tien").Length);
+        AssertCoinsAt(hull);
 
         Host.RunSeconds(2.1f);
         Assert.True(BlastsHeard());
@@ -59,6 +60,7 @@ public class BossTests
             Host.Frame();
             GameObject core = GameObject.Find("aaa_boss" + stage);
             GameObject hull = core.transform.parent.gameObject;
+            hull.transform.parent.position = new Vector3(-15, 8, 0);
             int[] first = stage == 2 ? new[] { 3, 4 } : new[] { 1, 2 };
             int[] later = stage == 2 ? new[] { 1, 2 } : new[] { 3, 4, 5, 6 };
             GameObject spinner = Lay.Under(hull, (stage == 2 ? "sung_xoay_boss02" : "sung_xoay_boss3") + "/dan_bantron (1)");
@@ -79,9 +81,10 @@ public class BossTests
 
             Rocket(core, 10);
             Assert.Equal(90f, Lay.Under(hull, "loading_hptruphao/loading_hpP").transform.localScale.x);
-            Hit(core, 500);
+            Hit(core, 500, shots: 2);
             Assert.Equal(Color.black, hull.GetComponent<SpriteRenderer>().color);
             Assert.Equal(1, Children(GameObject.Find("boooosss" + stage + "(Clone)"), "no_boss(Clone)"));
+            AssertCoinsAt(hull);
             Host.RunSeconds(2.1f);
             Assert.True(BlastsHeard());
             Host.RunSeconds(8);
@@ -107,10 +110,11 @@ public class BossTests
             }
             Rocket(core, 10);
             Assert.Equal(90f, Lay.Under(hull, "loading_hptruphao/loading_hpP").transform.localScale.x);
-            Hit(core, 500);
+            Hit(core, 500, shots: 2);
             Assert.Equal(Color.black, hull.GetComponent<SpriteRenderer>().color);
         }
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("box_tien").Length);
+        AssertCoinsAt(GameObject.Find("boooosss_4(Clone)"));
 
         Host.RunSeconds(2.1f);
         Assert.False(time_game.stoptime);
@@ -284,7 +288,7 @@ public class BossTests
             Assert.False(plane.GetComponent<Collider2D>().enabled);
             Hit(Lay.Under(plane, turret), 10);
         }
-        Hit(plane, 500);
+        Hit(plane, 500, shots: 2);
         Assert.Equal(Color.black, plane.GetComponent<SpriteRenderer>().color);
     }
 
@@ -292,15 +296,18 @@ public class BossTests
     /// A hit as the engine reports it: only through an enabled collider, to the ship's bullet (or the
     /// bomb's blast) and to the object hit.
     /// </summary>
-    static void Hit(GameObject target, float damage, bool bomb = false)
+    static void Hit(GameObject target, float damage, bool bomb = false, int shots = 1)
     {
         Collider2D collider = target.GetComponent<Collider2D>();
         if (!collider.enabled) return;
-        GameObject shot = bomb ? GameObject.Find("vuno_sieubom")
-            : Object.Instantiate(GameObject.Find("control").GetComponent<script_char>().dan[0]);
-        shot.GetComponent<danControll>().dame = damage;
-        shot.SendMessage("OnTriggerEnter2D", collider);
-        target.SendMessage("OnTriggerEnter2D", shot.GetComponent<Collider2D>());
+        for (int i = 0; i < shots; i++)
+        {
+            GameObject shot = bomb ? GameObject.Find("vuno_sieubom")
+                : Object.Instantiate(GameObject.Find("control").GetComponent<script_char>().dan[0]);
+            shot.GetComponent<danControll>().dame = damage;
+            shot.SendMessage("OnTriggerEnter2D", collider);
+            target.SendMessage("OnTriggerEnter2D", shot.GetComponent<Collider2D>());
+        }
         Host.Frame();
     }
 
@@ -312,6 +319,17 @@ public class BossTests
         missile.AddComponent<rocket_new>().dame_tenlua = damage;
         Object.Instantiate(missile).SendMessage("OnTriggerEnter2D", target.GetComponent<Collider2D>());
         Host.Frame();
+    }
+
+    /// <summary>Every dropped coin lies within 3 units of the boss on each axis.</summary>
+    static void AssertCoinsAt(GameObject boss)
+    {
+        Vector3 at = boss.transform.position;
+        foreach (GameObject coin in GameObject.FindGameObjectsWithTag("box_tien"))
+        {
+            Assert.InRange(coin.transform.position.x, at.x - 3, at.x + 3);
+            Assert.InRange(coin.transform.position.y, at.y - 3, at.y + 3);
+        }
     }
 
     static bool BlastsHeard()
@@ -437,12 +455,14 @@ public class BossTests
         {
             scipt_boss2 core = Core<scipt_boss2>(hull, "aaa_boss2");
             core.HP_Boss = 100;
+            core.soluongtien = 2;
             core.dfd = core.dfd11 = blast;
         }
         else
         {
             scipt_boss3 core = Core<scipt_boss3>(hull, "aaa_boss3");
             core.HP_Boss = 100;
+            core.soluongtien = 2;
             core.dfd = core.dfd11 = blast;
         }
         return prefab;
