@@ -76,7 +76,7 @@ public class bos_phu_LV2 : controll_dich {
 						speed_x = odd_rand;
 					}
 					if (transform.localPosition.x <= -4f) {
-						int odd_rand = Random.Range (2, 1);
+						int odd_rand = Random.Range (2, 4);
 						speed_x = odd_rand;
 					}
 				}

@@ -146,6 +146,10 @@ public class rocket_dich : MonoBehaviour
     void Explode1()
     {
         //back to straight rot
+        if (target != null && Application.loadedLevelName == "main_demo" && target.gameObject.GetComponent<script_char_demo>() != null)
+        {
+            target.GetComponent<script_char_demo>().numRocket--;
+        }
         target = null;
     }
 

@@ -47,9 +47,25 @@ public class rocket_new : MonoBehaviour
             {
                 target.GetComponent<script_dich>().numRocket--;
             }
-            else if (target.gameObject.GetComponent<scipt_boss>() != null)
+            else if (target.gameObject.GetComponent<controll_dich>() != null)
             {
-                target.GetComponent<scipt_boss>().numRocket--;
+                target.GetComponent<controll_dich>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<rac_controllroi>() != null)
+            {
+                target.GetComponent<rac_controllroi>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<controll_phao>() != null)
+            {
+                target.GetComponent<controll_phao>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<Guns>() != null)
+            {
+                target.GetComponent<Guns>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<dan_ngang>() != null)
+            {
+                target.GetComponent<dan_ngang>().numRocket--;
             }
 
         }

@@ -41,22 +41,18 @@ public class scipt_boss2 : controll_dich
 			if (t > 0)
 			{
 
-				// From 1 at 0.01 per frame, t reaches 0 after about 100 frames, so the fade below
-				// only begins once t is already near zero.
+				// From 1 at 0.01 per frame, t reaches 0 after about 100 frames.
 				t -= 0.01f;
 
 			}
 			if (a > 0f)
 			{
-				// Starts at 1.2, so the parent stays opaque about 20 frames longer than t takes to
-				// run out.
+				// Starts at 1.2, so the parent stays opaque for about the first 20 frames.
 				a -= 0.01f;
 			}
 
 			Transform parent11 = transform.parent;
 
-			if (t <= 0)
-			{
 				foreach (Transform le11 in parent11.transform)
 				{
 					if (le11.name == "u_sung_1" || le11.name == "u_sung_2" || le11.name == "u_sung_3" || le11.name == "u_sung_4")
@@ -99,7 +95,6 @@ public class scipt_boss2 : controll_dich
 						}
 					}
 				}
-			}
 		}
 	}
 
