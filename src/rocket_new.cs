@@ -47,9 +47,25 @@ public class rocket_new : MonoBehaviour
             {
                 target.GetComponent<script_dich>().numRocket--;
             }
-            else if (target.gameObject.GetComponent<scipt_boss>() != null)
+            else if (target.gameObject.GetComponent<controll_dich>() != null)
             {
-                target.GetComponent<scipt_boss>().numRocket--;
+                target.GetComponent<controll_dich>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<rac_controllroi>() != null)
+            {
+                target.GetComponent<rac_controllroi>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<controll_phao>() != null)
+            {
+                target.GetComponent<controll_phao>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<Guns>() != null)
+            {
+                target.GetComponent<Guns>().numRocket--;
+            }
+            else if (target.gameObject.GetComponent<dan_ngang>() != null)
+            {
+                target.GetComponent<dan_ngang>().numRocket--;
             }
 
         }
@@ -301,7 +317,23 @@ public class rocket_new : MonoBehaviour
             }
             else if (other.gameObject.GetComponent<scipt_boss>() != null)
             {
-                other.GetComponent<scipt_boss>().reduceHP(dame_tenlua);
+                other.GetComponent<scipt_boss>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss_201>() != null)
+            {
+                other.GetComponent<scipt_boss_201>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss_202>() != null)
+            {
+                other.GetComponent<scipt_boss_202>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss2>() != null)
+            {
+                other.GetComponent<scipt_boss2>().reduceHP1(dame_tenlua);
+            }
+            else if (other.gameObject.GetComponent<scipt_boss3>() != null)
+            {
+                other.GetComponent<scipt_boss3>().reduceHP1(dame_tenlua);
             }
             else if (other.gameObject.GetComponent<controll_phao>() != null)
             {

@@ -41,22 +41,18 @@ public class scipt_boss2 : controll_dich
 			if (t > 0)
 			{
 
-				// From 1 at 0.01 per frame, t reaches 0 after about 100 frames, so the fade below
-				// only begins once t is already near zero.
+				// From 1 at 0.01 per frame, t reaches 0 after about 100 frames.
 				t -= 0.01f;
 
 			}
 			if (a > 0f)
 			{
-				// Starts at 1.2, so the parent stays opaque about 20 frames longer than t takes to
-				// run out.
+				// Starts at 1.2, so the parent stays opaque for about the first 20 frames.
 				a -= 0.01f;
 			}
 
 			Transform parent11 = transform.parent;
 
-			if (t <= 0)
-			{
 				foreach (Transform le11 in parent11.transform)
 				{
 					if (le11.name == "u_sung_1" || le11.name == "u_sung_2" || le11.name == "u_sung_3" || le11.name == "u_sung_4")
@@ -99,7 +95,6 @@ public class scipt_boss2 : controll_dich
 						}
 					}
 				}
-			}
 		}
 	}
 
@@ -155,11 +150,15 @@ public class scipt_boss2 : controll_dich
 	}
 
 	/// <summary>
-	/// Direct damage; HP is clamped at 0 so the bar percentage never goes negative.
+	/// Direct damage; HP is clamped at 0 so the bar percentage never goes negative. Calls after the
+	/// killing one do nothing.
 	/// </summary>
 	public void reduceHP1(float hp)
 	{
-
+		if (HP_Boss <= 0)
+		{
+			return;
+		}
 		if (HP_Boss > 0)
 		{
 			HP_Boss -= hp;
@@ -194,10 +193,9 @@ public class scipt_boss2 : controll_dich
 				xxx_die = true;
 				float x_pos1 = Random.Range(-3f, 3f);
 				float y_pos1 = Random.Range(-3f, 3f);
-				GameObject goinho11 = Instantiate(tien[0], new Vector3(transform.localPosition.x + x_pos1, transform.localPosition.y + y_pos1, 0.0f), Quaternion.identity) as GameObject;     // tien nho
+				GameObject goinho11 = Instantiate(tien[0], new Vector3(transform.position.x + x_pos1, transform.position.y + y_pos1, 0.0f), Quaternion.identity) as GameObject;     // tien nho
 			}
 		}
-		// This block runs on every call while HP is 0, repeating the effects and timers.
 		if (HP_Boss <= 0)
 		{
 			Transform the_gameee3 = GameObject.Find("game_controll").transform;
