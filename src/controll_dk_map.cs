@@ -186,14 +186,13 @@ public class controll_dk_map : MonoBehaviour
         foreach (Transform chil in tg)
         {
             int so = int.Parse(chil.name);
-            // Here a stage opens when its number is at most savedValue.level, while hien_hoanthanh
-            // uses level_qua_mapN + 1; with level 3, stages 1 to 3 open and none do once level
-            // reaches 7.
+            // As in hien_hoanthanh, a stage opens up to one past the current game type's
+            // progress, so the stage tapped before this one is given back too.
             if (SaveLoad.savedValue != null)
             {
-                if (SaveLoad.savedValue.level < 7)
+                if (SaveLoad.savedValue.level < 8)
                 {
-                    if (so <= SaveLoad.savedValue.level)
+                    if (so <= (controll_game.the_loai == 0 ? SaveLoad.savedValue.level_qua_map1 : controll_game.the_loai == 1 ? SaveLoad.savedValue.level_qua_map2 : SaveLoad.savedValue.level_qua_map3) + 1)
                     {
                         if (chil.name != this.name)
                         {
@@ -618,9 +617,9 @@ public class controll_dk_map : MonoBehaviour
             int so = int.Parse(chil.name);
             if (SaveLoad.savedValue != null)
             {
-                if (SaveLoad.savedValue.level < 7)
+                if (SaveLoad.savedValue.level < 8)
                 {
-                    if (so <= SaveLoad.savedValue.level)
+                    if (so <= (controll_game.the_loai == 0 ? SaveLoad.savedValue.level_qua_map1 : controll_game.the_loai == 1 ? SaveLoad.savedValue.level_qua_map2 : SaveLoad.savedValue.level_qua_map3) + 1)
                     {
                         if (chil.name != this.name)
                         {

@@ -30,19 +30,19 @@ public class controll_selecl_map : MonoBehaviour
             int so = int.Parse(chil.name);
             if (SaveLoad.savedValue != null)
             {
-                if (SaveLoad.savedValue.level < 7)
+                if (SaveLoad.savedValue.level < 8)
                 {
-                    // The else binds only to the third check, so a stage opened by map1 or map2
-                    // progress is closed again unless map3 progress also reaches it.
-                    if (so <= SaveLoad.savedValue.level_qua_map1 + 1)
+                    // Only the current game type's progress counts, as in controll_dk_map; every
+                    // stage past it is closed.
+                    if (controll_game.the_loai == 0 && so <= SaveLoad.savedValue.level_qua_map1 + 1)
                     {
                         chil.gameObject.GetComponent<Collider2D>().enabled = true;
                     }
-                    if (so <= SaveLoad.savedValue.level_qua_map2 + 1)
+                    else if (controll_game.the_loai == 1 && so <= SaveLoad.savedValue.level_qua_map2 + 1)
                     {
                         chil.gameObject.GetComponent<Collider2D>().enabled = true;
                     }
-                    if (so <= SaveLoad.savedValue.level_qua_map3 + 1)
+                    else if (controll_game.the_loai == 2 && so <= SaveLoad.savedValue.level_qua_map3 + 1)
                     {
                         chil.gameObject.GetComponent<Collider2D>().enabled = true;
                     }

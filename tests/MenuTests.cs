@@ -246,7 +246,7 @@ public class MenuTests
         Host.RunSeconds(0.1f);
         Assert.False(Piece("setting_controll_nc", "bg_den").activeSelf);
         Assert.False(resume.activeSelf);
-        Assert.Equal(new[] { true, true, false, false }, stages.Select(c => c.enabled));
+        Assert.Equal(new[] { true, false, false, false }, stages.Select(c => c.enabled));
         Assert.All(buttons, c => Assert.True(c.enabled));
         Assert.True(setting.GetComponent<Collider2D>().enabled);
 

@@ -39,6 +39,12 @@ public class ProgressTests
         Assert.True(Stages()[2].transform.Find("moi").gameObject.activeSelf);
         Assert.Equal(new[] { "1234", "13", "", "" }, Stages().Select(s => string.Concat(Enumerable.Range(1, 4)
             .Where(i => s.transform.Find("hoanthanh/" + i + "/ok").gameObject.activeSelf))));
+
+        GameObject.Find("controll_map").GetComponent<controll_selecl_map>().lan2_new();
+        Assert.Equal(new[] { true, true, true, false }, Stages().Select(s => s.GetComponent<Collider2D>().enabled));
+        Host.Tap(Stages()[2]);
+        Host.Tap(Stages()[1]);
+        Assert.True(Stages()[2].GetComponent<Collider2D>().enabled);
     }
 
     [Fact]
