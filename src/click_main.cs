@@ -1356,8 +1356,8 @@ public class click_main : MonoBehaviour {
 		if (gameObject.name == "click_nangcap_main") {
 
 			// Opens the upgrade panel in the middle of a level: map stopped, settings closed, all
-			// upgrade children shown, pause and bomb off. batbox_MB here turns the plane's input
-			// back on even though check_stop is true.
+			// upgrade children shown, pause and bomb off, and the plane's input off until the panel
+			// closes.
 			Map_controll.Map_stop = true;
 			gameObject.GetComponent<Collider2D> ().enabled = false;
 			Transform sound_click_button = GameObject.Find ("sound_click_button").transform;
@@ -1368,7 +1368,7 @@ public class click_main : MonoBehaviour {
 			
 
 			check_stop = true;
-			batbox_MB ();
+			tatbox_MB ();
 
 			Transform setting_click_all = GameObject.Find ("setting_controll").transform.FindChild ("setting_click_all").transform;
 			foreach (Transform chid in setting_click_all) {
@@ -1685,7 +1685,7 @@ public class click_main : MonoBehaviour {
 			nhacnen.gameObject.GetComponent<AudioSource> ().Pause ();
 			Map_controll.Map_stop = true;
 			check_stop = true;
-			batbox_MB ();
+			tatbox_MB ();
 
 			SaveLoad.savedValue.score_game = socre_timdiem.score;
 			Transform score_minhNC = GameObject.Find ("NANGCAP_MAIN1").transform.FindChild ("score_main222").transform;
@@ -1902,7 +1902,7 @@ public class click_main : MonoBehaviour {
 			nhacnen.gameObject.GetComponent<AudioSource> ().Pause ();
 			Map_controll.Map_stop = true;
 			check_stop = true;
-			batbox_MB ();
+			tatbox_MB ();
 
 			SaveLoad.savedValue.score_game = socre_timdiem.score;
 			Transform score_minhNC = GameObject.Find ("NANGCAP_MAIN1").transform.FindChild ("score_main222").transform;
