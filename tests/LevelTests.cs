@@ -273,11 +273,7 @@ public class LevelTests
         GameObject boss = Touch(ship.gameObject, "than_boss", "box_bos");
         ship.gameObject.SendMessage("OnTriggerExit2D", boss.GetComponent<Collider2D>());
         Assert.Equal("75", Reads(shield));
-        Touch(ship.gameObject, "tenlua_dich(Clone)", "box_rocket", go =>
-        {
-            go.AddComponent<Rigidbody2D>();
-            go.AddComponent<rocket_dich>().dame_tenlua = 40;
-        });
+        EnemyRocket(ship, 40);
         Assert.Equal(110, script_char.giap_nangluong);
         Assert.Equal("55", Reads(shield));
         Assert.Equal(150, script_char.HP_char);
@@ -326,11 +322,7 @@ public class LevelTests
         Assert.Equal("80", Reads(hp));
         Assert.Null(GameObject.Find("Giap_loading"));
         Assert.True(GameObject.Find("mau22").activeSelf);
-        Touch(ship.gameObject, "tenlua_dich(Clone)", "box_rocket", go =>
-        {
-            go.AddComponent<Rigidbody2D>();
-            go.AddComponent<rocket_dich>().dame_tenlua = 40;
-        });
+        EnemyRocket(ship, 40);
         Assert.Equal(80, script_char.HP_char);
     }
 
