@@ -17,7 +17,7 @@ public class layer_no : MonoBehaviour
         if (name == "Explosion1(Clone)")
         {
             // Removes the explosion object 10 seconds after it starts.
-            Invoke("hjh", 10f);
+            Invoke("tuhuy", 10f);
         }
         
     }
@@ -28,7 +28,7 @@ public class layer_no : MonoBehaviour
 
     }
 
-    void hjh()
+    void tuhuy()
     {
         Destroy(gameObject);
     }
