@@ -12,7 +12,7 @@ public class layer_no_particle : MonoBehaviour
         GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = 90;
         // After 3 seconds the parent object is destroyed, but only when this object is a spawned
         // "vulcan_impact_example" copy; other objects are left alone.
-        Invoke("hjh", 3f);
+        Invoke("xoa_cha", 3f);
     }
 
     // Update is called once per frame
@@ -21,7 +21,7 @@ public class layer_no_particle : MonoBehaviour
 
     }
 
-    void hjh()
+    void xoa_cha()
     {
         if (name == "vulcan_impact_example(Clone)")
         {

@@ -6,7 +6,7 @@ public class script_sos : MonoBehaviour {
 	void Start () {
 		// Overrides any speed set in the Inspector.
 		speed = 8;
-		Invoke ("hhaha", 15);
+		Invoke ("xoa_cha", 15);
 	}
 	
 	// Update is called once per frame
@@ -21,6 +21,6 @@ public class script_sos : MonoBehaviour {
 	/// <summary>
 	/// Destroys the parent rather than this object, so the parent must exist.
 	/// </summary>
-	void hhaha()
+	void xoa_cha()
 	{Destroy(this.transform.parent.gameObject);}
 }
