@@ -88,11 +88,11 @@ public class Distances : MonoBehaviour
         }
         else if (name == "DUONGBAY_TEST4_demo(Clone)" || name == "DUONGBAY_TEST5_demo(Clone)" || name == "DUONGBAY_TEST6_demo(Clone)" || name == "DUONGBAY_TEST7_demo(Clone)" || name == "DUONGBAY_TEST8_demo(Clone)" || name == "DUONGBAY_TEST9_demo(Clone)" || name == "DUONGBAY_TEST10_demo(Clone)" || name == "DUONGBAY_TEST11_demo(Clone)" || name == "DUONGBAY_TEST12_demo(Clone)" || name == "DUONGBAY_TEST13_demo(Clone)" || name == "DUONGBAY_TEST_rac(Clone)" || name == "DUONGBAY_TEST_rac 1(Clone)")
         {
-            Invoke("xoa2", 15);
+            Invoke("xoa_demo", 15);
         }
         else
         {
-            Invoke("xoa1", 15);
+            Invoke("xoa_cha", 15);
         }
     }
 
@@ -109,8 +109,7 @@ public class Distances : MonoBehaviour
                 {
                     // Clamp stops each copy at the spline's end instead of wrapping around.
                     cubes[i].position = Spline.MoveBy(ref tf[i], ref dir[i], Speed * Time.deltaTime, CurvyClamping.Clamp);
-                    Quaternion r = Spline.GetOrientationFast(tf[i]);
-                    cubes[i].rotation = r;
+                    cubes[i].rotation = Spline.GetOrientationFast(tf[i]);
                 }
             }
             // This flag is static and shared. The first path whose Update sees it clears it, and
@@ -124,7 +123,7 @@ public class Distances : MonoBehaviour
                 }
                 else
                 {
-                    Invoke("xoa1", 15);
+                    Invoke("xoa_cha", 15);
                 }
             }
         }
@@ -147,7 +146,7 @@ public class Distances : MonoBehaviour
         }
     }
 
-    void xoa1()
+    void xoa_cha()
     {
         if (!click_main.check_stop)
         {
@@ -156,7 +155,7 @@ public class Distances : MonoBehaviour
         }
     }
 
-    void xoa2()
+    void xoa_demo()
     {
         if (!click_main.check_stop)
         {
