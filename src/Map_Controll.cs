@@ -6,7 +6,7 @@ public class Map_controll : MonoBehaviour {
 	private Sprite mapViet;
 	private SpriteRenderer sprenderr;
 	private bool taoMap;
-	private GameObject MappppControll;
+	private GameObject mapControll;
 
 
 	public int pos;
@@ -42,7 +42,7 @@ public class Map_controll : MonoBehaviour {
 	
 	void add_Map()
 	{
-		GameObject Map123123 = Instantiate (MapPrefab, new Vector3 (0, transform.position.y + 76.8f, 0), Quaternion.identity) as GameObject;
-		Map123123.name ="1212da";
+		GameObject newMap = Instantiate (MapPrefab, new Vector3 (0, transform.position.y + 76.8f, 0), Quaternion.identity) as GameObject;
+		newMap.name ="1212da";
 	}
 }
