@@ -17,7 +17,7 @@ public class script_dan : danControll {
 		base.Update ();
 	
 	}
-	GameObject gameobjectKIMMMMMMM_COMMENTRAC;
+	GameObject dich_trungdan;
 	void OnTriggerEnter2D(Collider2D other)
 	{
 		// dich_tag and dame come from the base class; only the main_demo and main1 scenes deal
@@ -30,7 +30,7 @@ public class script_dan : danControll {
 				{other.gameObject.GetComponent<scrip_dich_demo>().reduceHP(dame); }
 				// Remembers the last enemy hit in either scene; nothing in this class reads it
 				// back.
-				gameobjectKIMMMMMMM_COMMENTRAC=other.gameObject;
+				dich_trungdan=other.gameObject;
 			} 
 			if(Application.loadedLevelName=="main1")
 			{
@@ -53,7 +53,7 @@ public class script_dan : danControll {
 				// if an earlier type already matched.
 				if(other.gameObject.GetComponent<Guns_truboss>()!=null)
 				{other.gameObject.GetComponent<Guns_truboss>().reduceHP(dame); }
-				gameobjectKIMMMMMMM_COMMENTRAC=other.gameObject;
+				dich_trungdan=other.gameObject;
 			} 
 
 		}
