@@ -33,8 +33,8 @@ public class time_loading_bom : MonoBehaviour
         if (!click_main.check_stop)
         {
             // The countdown pauses while the game-over panel is active.
-            GameObject obj = GameObject.Find("game_over_main").transform.FindChild("game_over").gameObject;
-            if (!obj.gameObject.activeSelf)
+            GameObject game_over = GameObject.Find("game_over_main").transform.FindChild("game_over").gameObject;
+            if (!game_over.activeSelf)
             {
                 if (time_bom > 0)
                 {
