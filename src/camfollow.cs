@@ -15,16 +15,15 @@ public class camfollow : MonoBehaviour {
 	public float dis_2;
 
 	void Start () {
-		Vector3 abc=Camera.main.ViewportToWorldPoint(new Vector2(0,1));
+		Vector3 topLeft=Camera.main.ViewportToWorldPoint(new Vector2(0,1));
 		// Recorded before pos1 is moved, so dis_1 is its inspector distance from origin.
 		dis_1=Vector3.Distance(pos1.transform.position,Vector3.zero);
-		pos1.transform.position = new Vector3 (abc.x, 0f, 0f);
+		pos1.transform.position = new Vector3 (topLeft.x, 0f, 0f);
 		// dis_2 is the half-width of the view in world units, taken from the viewport's left edge.
 		dis_2=Vector3.Distance(pos1.transform.position,Vector3.zero);
 
 		
 		
-		Vector3 abc2=Camera.main.ViewportToWorldPoint(new Vector2(1,1));
 	}
 	
 	void Update () {
