@@ -32,11 +32,11 @@ public class FollowCamera11 : MonoBehaviour
 	{
 		// The horizontal gap is taken as an absolute value. The camera follows only while it
 		// exceeds 0.5 units.
-		float a = _transformCharacter.position.x - _transformChild.position.x;
-		if(a < 0){
-			a = -a;
+		float distanceX = _transformCharacter.position.x - _transformChild.position.x;
+		if(distanceX < 0){
+			distanceX = -distanceX;
 		}
-		if (a > 0.5f) {
+		if (distanceX > 0.5f) {
 			movement ();
 			if (speedMove >= maxSpeed) {
 				speedMove = maxSpeed;
@@ -86,8 +86,7 @@ public class FollowCamera11 : MonoBehaviour
 
 		
 		// Y is pinned to 0 and z to -45, so the camera only tracks horizontally.
-		Vector3 abc = new Vector3 (transform.position.x, 0, -45);
-		transform.position = abc;
+		transform.position = new Vector3 (transform.position.x, 0, -45);
 		
 	}
 }
