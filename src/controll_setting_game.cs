@@ -44,20 +44,20 @@ public class controll_setting_game : MonoBehaviour {
 
 		// The backdrop starts after 0.1 s, leaving the zero-duration fades above a moment to
 		// apply.
-		Invoke ("abc",0.1f);
+		Invoke ("hien_bg_den",0.1f);
 	}
 	/// <summary>
 	/// Shows the dimmed backdrop with a 0.16 s fade (0.3 - 0.14) and starts the button sequence at
 	/// 0.25 s (0.3 - 0.05), just after the backdrop settles.
 	/// </summary>
-	void abc()
+	void hien_bg_den()
 	{
 		Transform den = GameObject.Find ("setting_controll").transform.FindChild ("bg_den").transform;
 		den.gameObject.SetActive (true);
 		iTween.FadeFrom (den.gameObject, 0f, 0.3f-0.14f);
-		Invoke ("abc1",0.3f-0.05f);
+		Invoke ("hien_sound_options",0.3f-0.05f);
 	}
-	void abc1()
+	void hien_sound_options()
 	{
 		Transform options_sound = GameObject.Find ("setting_controll").transform.FindChild ("setting_sound_options").transform;
 		options_sound.gameObject.SetActive (true);
@@ -66,22 +66,22 @@ public class controll_setting_game : MonoBehaviour {
 		Transform saochay = GameObject.Find ("setting_controll").transform.FindChild ("anm_saochay").transform;
 		saochay.gameObject.SetActive (true);
 
-		Invoke ("abc2",0.1f);
-		Invoke ("abc3",0.12f);
-		Invoke ("abc4",0.14f);
-		Invoke ("abc5",0.16f);
-		Invoke ("abc6",0.18f);
-		Invoke ("abc7",0.2f);
-		Invoke ("abc7_1",0.22f);
-		Invoke ("abc8",0.24f);
-		Invoke ("abc9",0.26f);
-		Invoke ("abc10",0.28f);
+		Invoke ("hien_setting_replay",0.1f);
+		Invoke ("hien_setting_select",0.12f);
+		Invoke ("hien_setting_sound",0.14f);
+		Invoke ("hien_nut_sound",0.16f);
+		Invoke ("hien_setting_music",0.18f);
+		Invoke ("hien_nut_music",0.2f);
+		Invoke ("hien_setting_update",0.22f);
+		Invoke ("hien_duongngang",0.24f);
+		Invoke ("hien_setting_more",0.26f);
+		Invoke ("hien_setting_resume",0.28f);
 	}
 	/// <summary>
 	/// Replay is shown in main_demo, and in main1 only while the upgrade screen bg_nc is hidden. In
 	/// any other scene it stays hidden.
 	/// </summary>
-	void abc2()
+	void hien_setting_replay()
 	{
 		if (SceneManager.GetActiveScene ().name == "main1") {
 
@@ -105,7 +105,7 @@ public class controll_setting_game : MonoBehaviour {
 	/// In main1 the select button moves to a different spot when bg_nc is open, filling the gap
 	/// left by the hidden replay button.
 	/// </summary>
-	void abc3()
+	void hien_setting_select()
 	{
 		if (SceneManager.GetActiveScene ().name == "main1") {
 			GameObject game_over = GameObject.Find ("game_over_main").transform.FindChild ("game_over").gameObject;
@@ -135,7 +135,7 @@ public class controll_setting_game : MonoBehaviour {
 	/// coordinates, and main_demo uses the same ones as main1 without bg_nc. The toggle sits at z
 	/// -10, in front of the other buttons.
 	/// </summary>
-	void abc4()
+	void hien_setting_sound()
 	{
 		if (SceneManager.GetActiveScene ().name == "main1") {
 			GameObject game_over = GameObject.Find ("game_over_main").transform.FindChild ("game_over").gameObject;
@@ -183,13 +183,13 @@ public class controll_setting_game : MonoBehaviour {
 	/// The icon inside the sound toggle was zeroed in bandau, so it is faded up to alpha 1 here
 	/// rather than faded from 0.
 	/// </summary>
-	void abc5()
+	void hien_nut_sound()
 	{
 		Transform sound_sound1 = GameObject.Find ("setting_click_all").transform.FindChild ("click_sound_main1").transform.FindChild ("setting_sound_sound").transform;
 		sound_sound1.gameObject.SetActive (true);
 		iTween.FadeTo (sound_sound1.gameObject, 1f, 0.1f);
 	}
-	void abc6()
+	void hien_setting_music()
 	{
 		if (SceneManager.GetActiveScene ().name == "main1") {
 			GameObject game_over = GameObject.Find ("game_over_main").transform.FindChild ("game_over").gameObject;
@@ -234,9 +234,9 @@ public class controll_setting_game : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Same as abc5 for the icon inside the music toggle.
+	/// Same as hien_nut_sound for the icon inside the music toggle.
 	/// </summary>
-	void abc7()
+	void hien_nut_music()
 	{
 		Transform music_music1 = GameObject.Find ("setting_click_all").transform.FindChild ("click_music_main1").transform.FindChild ("setting_sound_music").transform;
 		music_music1.gameObject.SetActive (true);
@@ -246,7 +246,7 @@ public class controll_setting_game : MonoBehaviour {
 	/// Update only appears in main1 with bg_nc closed, matching the rule in mobox that leaves its
 	/// collider off when bg_nc is open.
 	/// </summary>
-	void abc7_1()
+	void hien_setting_update()
 	{
 		if (SceneManager.GetActiveScene ().name == "main1") {
 			GameObject game_over = GameObject.Find ("game_over_main").transform.FindChild ("game_over").gameObject;
@@ -258,19 +258,19 @@ public class controll_setting_game : MonoBehaviour {
 			}
 		}
 	}
-	void abc8()
+	void hien_duongngang()
 	{
 		Transform duong = GameObject.Find ("setting_controll").transform.FindChild ("bg_den").transform.FindChild ("duongngang").transform;
 		duong.gameObject.SetActive (true);
 		iTween.FadeTo (duong.gameObject, 1f, 0.4f-0.2f);
 	}
-	void abc9()
+	void hien_setting_more()
 	{
 		Transform more = GameObject.Find ("setting_click_all").transform.FindChild ("setting_more").transform;
 		more.gameObject.SetActive (true);
 		iTween.FadeFrom (more.gameObject, 0f, 0.3f-0.14f);
 	}
-	void abc10()
+	void hien_setting_resume()
 	{
 		Transform resume = GameObject.Find ("setting_click_all").transform.FindChild ("setting_resume").transform;
 		resume.gameObject.SetActive (true);
@@ -329,18 +329,18 @@ public class controll_setting_game : MonoBehaviour {
 
 	/// <summary>
 	/// Closes the menu: restores time, hides the backdrop, and clears the buttons 0.1 s later in
-	/// aaa.
+	/// an_setting.
 	/// </summary>
 	public void quaylai()
 	{
-		// Time is restored before scheduling aaa, since with timeScale at 0 the Invoke below would
+		// Time is restored before scheduling an_setting, since with timeScale at 0 the Invoke below would
 		// never fire and the buttons would stay on screen.
 		Time.timeScale = 1f;//trở lại
 		Transform den_bg = GameObject.Find ("setting_controll").transform.FindChild ("bg_den").transform;
 		iTween.FadeTo (den_bg.gameObject, 0f, 1f);
 
 		den_bg.gameObject.SetActive (false);
-		Invoke ("aaa",0.1f);
+		Invoke ("an_setting",0.1f);
 		Time.timeScale = 1f;
 	}
 	/// <summary>
@@ -348,7 +348,7 @@ public class controll_setting_game : MonoBehaviour {
 	/// setting_click_all, and turns off the colliders mobox turned on, so the next bandau starts
 	/// again from a hidden state.
 	/// </summary>
-	void aaa()
+	void an_setting()
 	{
 		Transform options_sound = GameObject.Find ("setting_controll").transform.FindChild ("setting_sound_options").transform;
 		iTween.FadeTo (options_sound.gameObject, 0f, 0.2f);
