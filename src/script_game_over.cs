@@ -14,9 +14,9 @@ public class script_game_over : MonoBehaviour {
         // and turns off its drag and collider, and turns off the settings and bomb buttons so
         // nothing behind the overlay takes input.
         script_char.khoadan_main1 = true;
-		// Every reveal step is timed from this call. With over_onx at 2.2 s after Start, SCORE
+		// Every reveal step is timed from this call. With hien_ketqua at 2.2 s after Start, SCORE
 		// shows at 3.2 s and unlocked_box runs at 7.2 s.
-		Invoke ("over_onx", 2.2f);
+		Invoke ("hien_ketqua", 2.2f);
 
 		Transform char_main=GameObject.Find ("aaaa").transform.FindChild ("char_main (1)").transform;
 		char_main.gameObject.GetComponent<Collider2D> ().enabled = false;
@@ -51,7 +51,7 @@ public class script_game_over : MonoBehaviour {
 	/// Schedules the whole reveal sequence. Each step only activates objects, so the delays alone
 	/// set the visible order.
 	/// </summary>
-	void over_onx(){
+	void hien_ketqua(){
 		Transform text1=GameObject.Find ("bg_den").transform.FindChild ("texxt_den1").transform;
 		text1.gameObject.SetActive (true);
 		Transform sound_small_show_showup = GameObject.Find ("sound_small text showup").transform;
@@ -63,61 +63,61 @@ public class script_game_over : MonoBehaviour {
 		}
 
 
-		Invoke ("over_on1", 1f);
-		Invoke ("over_on2", 1.2f);
-		Invoke ("over_on3", 1.4f);
-		Invoke ("over_on4", 1.6f);
-		Invoke ("over_on5", 1.8f);
+		Invoke ("hien_chu_score", 1f);
+		Invoke ("hien_score_main_1", 1.2f);
+		Invoke ("hien_thanhduoi_1", 1.4f);
+		Invoke ("hien_chu_coins", 1.6f);
+		Invoke ("hien_score_main_coins", 1.8f);
 
-		Invoke ("over_on6", 2f);
-		Invoke ("over_on7", 2.2f);
-		Invoke ("over_on8", 2.4f);
-		Invoke ("over_on9", 2.6f);
-		Invoke ("over_on10", 2.8f);
+		Invoke ("hien_thanhduoi_2", 2f);
+		Invoke ("hien_chu_rescued", 2.2f);
+		Invoke ("hien_score_main_rescued", 2.4f);
+		Invoke ("hien_thanhduoi_3", 2.6f);
+		Invoke ("hien_chu_destroyed", 2.8f);
 
-		// over_on11 is not scheduled here. over_on10 queues it 1.2 s after itself, which is 4.0 s
+		// hien_score_main_destroyed is not scheduled here. hien_chu_destroyed queues it 1.2 s after itself, which is 4.0 s
 		// after this call.
-		Invoke ("over_on101", 3f);
-		Invoke ("over_on12", 3.2f);
-		Invoke ("over_on111", 3.4f);
+		Invoke ("hien_chu_finalscore", 3f);
+		Invoke ("hien_update_over", 3.2f);
+		Invoke ("hien_score_main_2", 3.4f);
 		// Runs at 3.5 s, so the divider appears between the final score and the replay prompt.
-		Invoke ("over_on13_1", 3.5f);
+		Invoke ("hien_vach_ngang", 3.5f);
 
 
-		Invoke ("over_on13", 3.6f);
-		Invoke ("over_on14", 3.8f);
-		Invoke ("over_on15", 4f);
-		Invoke ("over_on16", 4.2f);
-		Invoke ("over_on17", 4.6f);
-        // Enables the buttons 5 s after this call whatever the win state is. On a fail, over_on17
+		Invoke ("hien_replay", 3.6f);
+		Invoke ("hien_abandon_next", 3.8f);
+		Invoke ("hien_sao_ketqua", 4f);
+		Invoke ("phat_nhac_ketqua", 4.2f);
+		Invoke ("dung_sao", 4.6f);
+        // Enables the buttons 5 s after this call whatever the win state is. On a fail, dung_sao
         // calls unlocked_box again 3 s later.
         Invoke ("unlocked_box", 5f);
 
     }
-	void over_on1(){
+	void hien_chu_score(){
 		Transform SCORE=GameObject.Find ("Canvas_game").transform.FindChild ("SCORE").transform;
 		SCORE.gameObject.SetActive (true);
 	}
-	void over_on2(){
+	void hien_score_main_1(){
 		Transform score_main_lever1=GameObject.Find ("game_over").transform.FindChild ("score_main_1").transform;
 		score_main_lever1.gameObject.SetActive (true);
 	}
-	void over_on3(){
+	void hien_thanhduoi_1(){
 		Transform thanhduoi_1=GameObject.Find ("thanhduoi_main").transform.FindChild ("thanhduoi_1").transform;
 		thanhduoi_1.gameObject.SetActive (true);
 
 		Transform donvi_phantram=GameObject.Find ("bg_den").transform.FindChild ("donvi_phantram").transform;
 		donvi_phantram.gameObject.SetActive (true);
 	}
-	void over_on4(){
+	void hien_chu_coins(){
 		Transform COINS=GameObject.Find ("Canvas_game").transform.FindChild ("COINS").transform;
 		COINS.gameObject.SetActive (true);
 	}
-	void over_on5(){
+	void hien_score_main_coins(){
 		Transform score_main_coins=GameObject.Find ("game_over").transform.FindChild ("score_main_coins").transform;
 		score_main_coins.gameObject.SetActive (true);
 	}
-	void over_on6(){
+	void hien_thanhduoi_2(){
 		Transform thanhduoi_2=GameObject.Find ("thanhduoi_main").transform.FindChild ("thanhduoi_2").transform;
 		thanhduoi_2.gameObject.SetActive (true);
 		Transform donvi_cuu_sos=GameObject.Find ("bg_den").transform.FindChild ("donvi_cuu").transform;
@@ -125,46 +125,46 @@ public class script_game_over : MonoBehaviour {
 		Transform score_hien_sos=GameObject.Find ("game_over").transform.FindChild ("score_hien_sos").transform;
 		score_hien_sos.gameObject.SetActive (true);
 	}
-	void over_on7(){
+	void hien_chu_rescued(){
 		Transform RESCUED=GameObject.Find ("Canvas_game").transform.FindChild ("RESCUED").transform;
 		RESCUED.gameObject.SetActive (true);
 	}
-	void over_on8(){
+	void hien_score_main_rescued(){
 		Transform score_main_rescued_sos=GameObject.Find ("game_over").transform.FindChild ("score_main_rescued").transform;
 		score_main_rescued_sos.gameObject.SetActive (true);
 	}
-	void over_on9(){
+	void hien_thanhduoi_3(){
 		Transform thanhduoi_3=GameObject.Find ("thanhduoi_main").transform.FindChild ("thanhduoi_3").transform;
 		thanhduoi_3.gameObject.SetActive (true);
 		Transform donvi_del=GameObject.Find ("bg_den").transform.FindChild ("donvi_del").transform;
 		donvi_del.gameObject.SetActive (true);
 	}
-	void over_on10(){
+	void hien_chu_destroyed(){
 		Transform DESTROYED=GameObject.Find ("Canvas_game").transform.FindChild ("DESTROYED").transform;
 		DESTROYED.gameObject.SetActive (true);
-		Invoke ("over_on11", 1.2f);
+		Invoke ("hien_score_main_destroyed", 1.2f);
 	}
-	void over_on11(){
+	void hien_score_main_destroyed(){
 		Transform score_main_destroyed=GameObject.Find ("game_over").transform.FindChild ("score_main_destroyed").transform;
 		score_main_destroyed.gameObject.SetActive (true);
 	}
-	void over_on101(){
+	void hien_chu_finalscore(){
 		Transform FINALSCORE=GameObject.Find ("Canvas_game").transform.FindChild ("FINALSCORE").transform;
 		FINALSCORE.gameObject.SetActive (true);
 	}
-	void over_on111(){
+	void hien_score_main_2(){
 		Transform score_main_2_final=GameObject.Find ("game_over").transform.FindChild ("score_main_2").transform;
 		score_main_2_final.gameObject.SetActive (true);
 	}
-	void over_on13_1(){
+	void hien_vach_ngang(){
 		Transform vach_ngang=GameObject.Find ("bg_den").transform.FindChild ("vach_ngang").transform;
 		vach_ngang.gameObject.SetActive (true);
 	}
-	void over_on12(){
+	void hien_update_over(){
 		Transform update_over=GameObject.Find ("game_over").transform.FindChild ("update_over").transform;
 		update_over.gameObject.SetActive (true);
 	}
-	void over_on13(){
+	void hien_replay(){
 		// Only one of the replay_over or replay_win prompts is activated, chosen by win.
 		if(win==false){
 			Transform replay_over=GameObject.Find ("game_over").transform.FindChild ("replay_over").transform;
@@ -175,7 +175,7 @@ public class script_game_over : MonoBehaviour {
 			replay_win.gameObject.SetActive (true);
 		}
 	}
-	void over_on14(){
+	void hien_abandon_next(){
 		if(win==false){
 			Transform click_abandon=GameObject.Find ("ok_over").transform.FindChild ("click_abandon").transform;
 			click_abandon.gameObject.SetActive (true);
@@ -185,7 +185,7 @@ public class script_game_over : MonoBehaviour {
 			click_next_game.gameObject.SetActive (true);
 		}
 	}
-	void over_on15(){
+	void hien_sao_ketqua(){
 		if(win==false){
 			// The win and fail star objects have different names; each is looked up under its own
 			// ok_over or ok_win parent.
@@ -201,9 +201,9 @@ public class script_game_over : MonoBehaviour {
 			chu_completed.gameObject.SetActive (true);
 		}
 	}
-	void over_on16(){
+	void phat_nhac_ketqua(){
 		if(win==false){
-			// Canvas_NOTCOMPLETED was already activated in over_on15, so activating it here again
+			// Canvas_NOTCOMPLETED was already activated in hien_sao_ketqua, so activating it here again
 			// has no further effect.
 			Transform chu_notcomplete=GameObject.Find ("ok_over").transform.FindChild ("Canvas_NOTCOMPLETED").transform;
 			chu_notcomplete.gameObject.SetActive (true);
@@ -234,7 +234,7 @@ public class script_game_over : MonoBehaviour {
 			nhacnen.gameObject.GetComponent<AudioSource> ().Pause ();
 		}
 	}
-	void over_on17(){
+	void dung_sao(){
 		if(win==false){
 			Transform over_hien_sao_lon_to=GameObject.Find ("ok_over").transform.FindChild ("hsadgash_823").transform;
 			// Disabling the Animator freezes the star, and the opaque white color fixes how it
@@ -259,11 +259,11 @@ public class script_game_over : MonoBehaviour {
         // The dialogue sound plays only when all three tallies have set their static flags.
         if (score_SOSRescued.check_tb_cuuSos && score_destroyed.check_tb_destroyed && score_AnCoins.check_tb_ancoin)
         {
-            Transform newbie_title_system_game_see_through_rule = GameObject.Find("dialogue_alldk").transform;
-            if (btnSound.sound_pau == false && newbie_title_system_game_see_through_rule.gameObject.GetComponent<AudioSource>().isPlaying == false)
+            Transform dialogue_alldk = GameObject.Find("dialogue_alldk").transform;
+            if (btnSound.sound_pau == false && dialogue_alldk.gameObject.GetComponent<AudioSource>().isPlaying == false)
             {
-                newbie_title_system_game_see_through_rule.GetComponent<AudioSource>().volume = 1f;
-                newbie_title_system_game_see_through_rule.gameObject.GetComponent<AudioSource>().Play();
+                dialogue_alldk.GetComponent<AudioSource>().volume = 1f;
+                dialogue_alldk.gameObject.GetComponent<AudioSource>().Play();
             }
         }
 
