@@ -36,7 +36,7 @@ public class time_game : MonoBehaviour
     /// Number of progress marks revealed so far. Each mark is a child of this object named "1", "2"
     /// and so on, which this value selects.
     /// </summary>
-    int aaa = 0;
+    int dem_moc = 0;
     /// <summary>
     /// Seconds per progress mark, which is one tenth of the starting clock.
     /// </summary>
@@ -120,16 +120,15 @@ public class time_game : MonoBehaviour
                         time_time_sinh++;
                         // A mark is earned each time the remaining seconds land on a multiple of
                         // val. For example, with val 15, ticks at 135 and 120 each add one.
-                        int check = time_life % val;
-                        if (check == 0)
+                        if (time_life % val == 0)
                         {
-                            aaa++;
+                            dem_moc++;
                         }
                         // Only the child whose name equals the current mark count is switched on.
                         // Earlier marks stay active because nothing here turns them off.
                         foreach (Transform child in transform)
                         {
-                            if (child.name == aaa.ToString())
+                            if (child.name == dem_moc.ToString())
                             {
                                 child.gameObject.SetActive(true);
                             }
@@ -142,14 +141,13 @@ public class time_game : MonoBehaviour
                             time_life--;
                             time_RanDom++;
                             time_time_sinh++;
-                            int check = time_life % val;
-                            if (check == 0)
+                            if (time_life % val == 0)
                             {
-                                aaa++;
+                                dem_moc++;
                             }
                             foreach (Transform child in transform)
                             {
-                                if (child.name == aaa.ToString())
+                                if (child.name == dem_moc.ToString())
                                 {
                                     child.gameObject.SetActive(true);
                                 }
@@ -1654,11 +1652,11 @@ public class time_game : MonoBehaviour
                         {
                             game_over.gameObject.GetComponent<script_game_over>().win = false;
                         }
-                        GameObject cccccc = GameObject.Find("aaaa");
-                        Transform aaa = cccccc.transform.FindChild("char_main (1)");
+                        GameObject char_root = GameObject.Find("aaaa");
+                        Transform char_main = char_root.transform.FindChild("char_main (1)");
                         // Turning off the player's collider keeps anything from hitting it after
                         // the game ends.
-                        aaa.gameObject.GetComponent<Collider2D>().enabled = false;
+                        char_main.gameObject.GetComponent<Collider2D>().enabled = false;
                         // Stops further ticks, so the end sequence runs only once.
                         stoptime = true;
                     }
