@@ -100,7 +100,7 @@ public class script_char : MonoBehaviour {
 				Transform con = GameObject.Find("char_main (1)").transform.FindChild ("ttime_bom_XH").transform;
 				con.gameObject.SetActive(true);
 				time_xoabom--;
-				time_camlang_bom.tttime=time_xoabom;
+				time_camlang_bom.time_camlang=time_xoabom;
 				con.gameObject.GetComponent<time_camlang_bom>().changeSprite ();
 			}
 			if(time_xoabom<0)

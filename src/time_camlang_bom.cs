@@ -6,7 +6,7 @@ public class time_camlang_bom : MonoBehaviour {
 	/// <summary>
 	/// Static value that is read by changeSprite. It must be set before changeSprite is called.
 	/// </summary>
-	public static int tttime;
+	public static int time_camlang;
 	//so
 	public Sprite[] newSprite;
 	//doi tuong dc thay the
@@ -30,29 +30,29 @@ public class time_camlang_bom : MonoBehaviour {
 		// them, so leading zeros never appear.
 		num1.SetActive (false);
 		num2.SetActive (false);
-		if (tttime <= 0) {
+		if (time_camlang <= 0) {
 			// Values at or below zero are clamped to 0 and shown as 0.
-			tttime = 0;
+			time_camlang = 0;
 			num3.GetComponent<SpriteRenderer> ().sprite = newSprite [0];
-		} else if (tttime < 10) {
-			int so1 = tttime;
+		} else if (time_camlang < 10) {
+			int so1 = time_camlang;
 			num3.SetActive (true);
 
 			num3.GetComponent<SpriteRenderer> ().sprite = newSprite [so1];
 			num2.SetActive (false);
 			num1.SetActive (false);
-		} else if (tttime < 100) {
-			int so10 = tttime / 10;
-			int so11 = tttime % 10;
+		} else if (time_camlang < 100) {
+			int so10 = time_camlang / 10;
+			int so11 = time_camlang % 10;
 			num2.SetActive (true);
 
 			num2.GetComponent<SpriteRenderer> ().sprite = newSprite [so10];
 			num3.GetComponent<SpriteRenderer> ().sprite = newSprite [so11];
 			num1.SetActive (false);
-		} else if (tttime < 1000) {
-			int so100 = tttime / 100;
-			int so101 = (tttime % 100) / 10;
-			int so102 = (tttime % 100) % 10;
+		} else if (time_camlang < 1000) {
+			int so100 = time_camlang / 100;
+			int so101 = (time_camlang % 100) / 10;
+			int so102 = (time_camlang % 100) % 10;
 			num2.SetActive (true);
 			num1.SetActive (true);
 
