@@ -116,14 +116,14 @@ public class script_char : MonoBehaviour {
 				// Reset to 10 ticks for the next lock. khoadan is already false, so the countdown
 				// pauses until the next heat-seeker hit.
 				time_xoabom=10;
-				Invoke ("xcxcxc",1);
+				Invoke ("an_time_bom",1);
 			}
 		}
 		// This method reschedules itself every second with no exit; a heat-seeker hit cancels the
 		// running chain before it starts a new one.
 		Invoke ("bandan",1);
 	}
-	void xcxcxc()
+	void an_time_bom()
 	{
 		Transform con = GameObject.Find("char_main (1)").transform.FindChild ("ttime_bom_XH").transform;
 		con.gameObject.SetActive(false);
@@ -241,7 +241,7 @@ public class script_char : MonoBehaviour {
 	/// down by maxC and ends at alpha 0. With num +1 it first zeroes alpha, then raises it to maxC.
 	/// </summary>
 	IEnumerator changeColorPartical(GameObject p,float times,int num ,float maxC){
-		Color32 xxx= p.GetComponent<ParticleSystem> ().startColor;
+		Color32 startColor= p.GetComponent<ParticleSystem> ().startColor;
 		
 		if (num == -1) {
 			for(int i =0;i<10;i++)
@@ -250,13 +250,13 @@ public class script_char : MonoBehaviour {
 				yield return new WaitForSeconds(times/10);
 			}
 			// Forces alpha to exactly 0 so float steps cannot leave a small remainder.
-			p.GetComponent<ParticleSystem> ().startColor = new Color32 (xxx.r, xxx.g, xxx.b,0);
+			p.GetComponent<ParticleSystem> ().startColor = new Color32 (startColor.r, startColor.g, startColor.b,0);
 		}
 		else 
 		{
 			// Sets alpha to 0 before fading in, so the fade always ends at maxC whatever alpha it
 			// started from.
-			p.GetComponent<ParticleSystem> ().startColor = (Color)xxx - new Color(0,0,0, xxx.a/255f);
+			p.GetComponent<ParticleSystem> ().startColor = (Color)startColor - new Color(0,0,0, startColor.a/255f);
 			for(int i =0;i<10;i++)
 			{
 				changeeColor(p,maxC/10*num);
@@ -378,11 +378,11 @@ public class script_char : MonoBehaviour {
 	{
 		if(click_main.check_stop==false && khoadan == false &&khoadan_main1 == false&&bien_nangcap_tenlua>=1)
 		{
-			Transform abc = GameObject.Find ("sound_quanta ten lua").transform;
-			if(btnSound.sound_pau==false && abc.gameObject.GetComponent<AudioSource>().isPlaying==false)
+			Transform sound_tenlua = GameObject.Find ("sound_quanta ten lua").transform;
+			if(btnSound.sound_pau==false && sound_tenlua.gameObject.GetComponent<AudioSource>().isPlaying==false)
 			{
-				abc.gameObject.GetComponent<AudioSource>().volume=1;
-				abc.gameObject.GetComponent<AudioSource>().Play();;
+				sound_tenlua.gameObject.GetComponent<AudioSource>().volume=1;
+				sound_tenlua.gameObject.GetComponent<AudioSource>().Play();;
 			}
 			GameObject roket23 = Instantiate(this.rocket[bien_nangcap_tenlua-1], vitri_tenlua[1].transform.position, Quaternion.identity) as GameObject;
 			GameObject roket211 = Instantiate(this.rocket[bien_nangcap_tenlua-1], vitri_tenlua[0].transform.position, Quaternion.identity) as GameObject;
@@ -393,11 +393,11 @@ public class script_char : MonoBehaviour {
 	{
 		if(click_main.check_stop==false && khoadan == false && khoadan_main1 == false &&bien_nangcap_tenlua>=1)
 		{
-			Transform abc = GameObject.Find ("sound_quanta ten lua").transform;
-			if(btnSound.sound_pau==false && abc.gameObject.GetComponent<AudioSource>().isPlaying==false)
+			Transform sound_tenlua = GameObject.Find ("sound_quanta ten lua").transform;
+			if(btnSound.sound_pau==false && sound_tenlua.gameObject.GetComponent<AudioSource>().isPlaying==false)
 			{
-				abc.gameObject.GetComponent<AudioSource>().volume=1;
-				abc.gameObject.GetComponent<AudioSource>().Play();;
+				sound_tenlua.gameObject.GetComponent<AudioSource>().volume=1;
+				sound_tenlua.gameObject.GetComponent<AudioSource>().Play();;
 			}
 			GameObject roket23 = Instantiate(this.rocket[bien_nangcap_tenlua-1], vitri_tenlua[1].transform.position, Quaternion.identity) as GameObject;
 			GameObject roket211 = Instantiate(this.rocket[bien_nangcap_tenlua-1], vitri_tenlua[0].transform.position, Quaternion.identity) as GameObject;
@@ -1162,11 +1162,11 @@ public class script_char : MonoBehaviour {
 			if(check_soundSOS && check_soundSOS_SL == 0)
 			{
 				check_soundSOS=false;
-				Transform aloo = GameObject.Find ("sound_sosdangcuu").transform;
+				Transform sos_dangcuu = GameObject.Find ("sound_sosdangcuu").transform;
 				if(btnSound.sound_pau==false)
 				{
-					aloo.gameObject.GetComponent<AudioSource>().enabled=false;
-					aloo.gameObject.GetComponent<AudioSource>().Pause();
+					sos_dangcuu.gameObject.GetComponent<AudioSource>().enabled=false;
+					sos_dangcuu.gameObject.GetComponent<AudioSource>().Pause();
 				}
 			}
 			Transform loadsctiptobj = other.transform.FindChild ("cuu_loading").transform.FindChild ("time_loading").transform;	
@@ -1278,11 +1278,11 @@ public class script_char : MonoBehaviour {
 	}
 	void vongtron_giap_out()
 	{
-		Transform abc = GameObject.Find ("sound_tat khien").transform;
-		if(btnSound.sound_pau==false && abc.gameObject.GetComponent<AudioSource>().isPlaying==false)
+		Transform sound_tatkhien = GameObject.Find ("sound_tat khien").transform;
+		if(btnSound.sound_pau==false && sound_tatkhien.gameObject.GetComponent<AudioSource>().isPlaying==false)
 		{
-			abc.gameObject.GetComponent<AudioSource>().volume=1;
-			abc.gameObject.GetComponent<AudioSource>().Play();
+			sound_tatkhien.gameObject.GetComponent<AudioSource>().volume=1;
+			sound_tatkhien.gameObject.GetComponent<AudioSource>().Play();
 		}
 		StartCoroutine (changeColorPartical(obs[0],3,-1,127.5f/255f));
 		StartCoroutine (changeColorPartical(obs[1],3,-1,79f/255f));
