@@ -149,10 +149,10 @@ public class click_nangcap : MonoBehaviour {
 				solan--;
 				tong_solan++;
 				
-				// Each upgrade writes its own fixed slot of controll_game.axa: 1 for HP, 2 for the
+				// Each upgrade writes its own fixed slot of controll_game.da_nangcap: 1 for HP, 2 for the
 				// main gun, 3 for the side guns, 4 for the shield, 5 for the laser, 6 for
 				// missiles, 7 for the magnet and 8 for the super bomb.
-				controll_game.axa[1] = 1;
+				controll_game.da_nangcap[1] = 1;
 				
 				// The old price is spent here, before dk_update is raised further down. Reordering
 				// these lines would charge the next level's price.
@@ -280,7 +280,7 @@ public class click_nangcap : MonoBehaviour {
 				
 				// The main gun, side guns and laser store their levels in steps of 1, matching the
 				// Awake formulas.
-				controll_game.axa[2] = 2;
+				controll_game.da_nangcap[2] = 2;
 				
 				socre_timdiem.score -= dk_update;
 				script_char.bien_nangcap_danchinh += 1;
@@ -377,7 +377,7 @@ public class click_nangcap : MonoBehaviour {
 				solan--;
 				tong_solan++;
 				
-				controll_game.axa[6] = 6;
+				controll_game.da_nangcap[6] = 6;
 				
 				socre_timdiem.score -= dk_update;
 				script_char.bien_nangcap_tenlua += 1;
@@ -476,7 +476,7 @@ public class click_nangcap : MonoBehaviour {
 				solan--;
 				tong_solan++;
 				
-				controll_game.axa[3] = 3;
+				controll_game.da_nangcap[3] = 3;
 				
 				socre_timdiem.score -= dk_update;
 				script_char.bien_nangcap_dancanh += 1;
@@ -573,7 +573,7 @@ public class click_nangcap : MonoBehaviour {
 				solan--;
 				tong_solan++;
 				
-				controll_game.axa[5] = 5;
+				controll_game.da_nangcap[5] = 5;
 				
 				socre_timdiem.score -= dk_update;
 				script_char.bien_nangcap_laze += 1;
@@ -669,7 +669,7 @@ public class click_nangcap : MonoBehaviour {
 				solan--;
 				tong_solan++;
 				
-				controll_game.axa[7] = 7;
+				controll_game.da_nangcap[7] = 7;
 				
 				socre_timdiem.score -= dk_update;
 				Transform score_truthantai = GameObject.Find("score_main222").transform;
@@ -769,7 +769,7 @@ public class click_nangcap : MonoBehaviour {
 				solan--;
 				tong_solan++;
 				
-				controll_game.axa[4] = 4;
+				controll_game.da_nangcap[4] = 4;
 				
 				socre_timdiem.score -= dk_update;
 				Transform score_truthantai = GameObject.Find("score_main222").transform;
@@ -868,7 +868,7 @@ public class click_nangcap : MonoBehaviour {
 				solan--;
 				tong_solan++;
 				
-				controll_game.axa[8] = 8;
+				controll_game.da_nangcap[8] = 8;
 				
 				socre_timdiem.score -= dk_update;
 				Transform score_truthantai = GameObject.Find("score_main222").transform;

@@ -44,7 +44,7 @@ public class controll_game : MonoBehaviour {
 	public controll_game(){
 		
 	}
-	public static int[] axa=new int[9];
+	public static int[] da_nangcap=new int[9];
 
 	// Use this for initialization
 	void Start () {
@@ -142,70 +142,70 @@ public class controll_game : MonoBehaviour {
 
 
 	/// <summary>
-	/// axa records which upgrades are owned. Slot i holds the value i, slots 1 to 8 are used, and
-	/// slot 0 is never set. Slots are only ever set here, never cleared, and axa is static, so a
+	/// da_nangcap records which upgrades are owned. Slot i holds the value i, slots 1 to 8 are used, and
+	/// slot 0 is never set. Slots are only ever set here, never cleared, and da_nangcap is static, so a
 	/// flag set in an earlier scene carries over.
 	/// </summary>
 	void nangcap(){
 		if(SaveLoad.savedValue.nangcap_HP!=0){
-			axa [1] = 1;
+			da_nangcap [1] = 1;
 		}
 		// This slot is the only one read from script_char rather than from SaveLoad.savedValue.
 		// The two hold the same value just after load().
 		if (script_char.bien_nangcap_danchinh!=0) {
-			axa [2] = 2;
+			da_nangcap [2] = 2;
 		}
 		if (SaveLoad.savedValue.nangcap_dancanh!=0) {
-			axa [3] = 3;
+			da_nangcap [3] = 3;
 		}
 		if (SaveLoad.savedValue.nangcap_khien != 0) {
-			axa [4] = 4;
+			da_nangcap [4] = 4;
 		}
 		if (SaveLoad.savedValue.nangcap_laze!=0) {
-			axa [5] = 5;
+			da_nangcap [5] = 5;
 		}
 		if (SaveLoad.savedValue.nangcap_tenlua!=0) {
-			axa [6] = 6;
+			da_nangcap [6] = 6;
 		}
 		if (SaveLoad.savedValue.nangcap_suchut!=0) {
-			axa [7] = 7;
+			da_nangcap [7] = 7;
 		}
 		if (SaveLoad.savedValue.nangcap_sieubom!=0) {
-			axa [8] = 8;
+			da_nangcap [8] = 8;
 		}
 		// The accessory icons are only switched on in scenes that contain a "control" object. That
 		// object, and "char_main/phukien_main" with the named children, must exist there.
 		if(GameObject.Find("control")!=null){
-			if (axa [1] == 1) {
+			if (da_nangcap [1] == 1) {
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_Hp").transform;
 				MB_taubay.gameObject.SetActive (true);
 			}
-			if (axa [2] == 2) {
+			if (da_nangcap [2] == 2) {
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_danchinh").transform;
 				MB_taubay.gameObject.SetActive (true);
 			}
-			if (axa [3] == 3) {
+			if (da_nangcap [3] == 3) {
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_dancanh").transform;
 				MB_taubay.gameObject.SetActive(true);
 			}
-			if (axa [4] == 4) {
+			if (da_nangcap [4] == 4) {
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_khien").transform;
 				MB_taubay.gameObject.SetActive(true);
 			}
-			if (axa [5] == 5) {
+			if (da_nangcap [5] == 5) {
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_laze").transform;
 				MB_taubay.gameObject.SetActive(true);
 			}
-			if (axa [6] == 6) {
+			if (da_nangcap [6] == 6) {
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_tenlua").transform;
 				MB_taubay.gameObject.SetActive(true);
 			}
-			if (axa [7] == 7) {
+			if (da_nangcap [7] == 7) {
 				// The range upgrade (nangcap_suchut) is shown by the child named "pk_namcham".
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_namcham").transform;
 				MB_taubay.gameObject.SetActive(true);
 			}
-			if (axa [8] == 8) {
+			if (da_nangcap [8] == 8) {
 				Transform MB_taubay = GameObject.Find ("char_main").transform.FindChild("phukien_main").transform.FindChild ("pk_sieubom").transform;
 				MB_taubay.gameObject.SetActive(true);
 			}
@@ -796,8 +796,8 @@ public class controll_game : MonoBehaviour {
 	/// above toado, then moved up 21 units. For example, toado.y 0 with bankinhy 2 gives a y
 	/// between 21 and 23.
 	/// </summary>
-	public void xuathien_tien(Vector3 toado,int abc_soluong,float bankinhx,float bankinhy){   
-		for (int i = 0; i < abc_soluong; i++) {
+	public void xuathien_tien(Vector3 toado,int soluong,float bankinhx,float bankinhy){   
+		for (int i = 0; i < soluong; i++) {
 			float rrx = UnityEngine.Random.Range (-bankinhx, bankinhx);
 			float rry = UnityEngine.Random.Range (0,bankinhy);
 			GameObject a = Instantiate (phanthuong [0], new Vector3 (toado.x + rrx, toado.y + rry+21, 0), Quaternion.identity) as GameObject;

@@ -213,7 +213,7 @@ public class BossTests
         controll_game.lever_game = controll_dk_map.LV_thisMap = level;
         controll_game.the_loai = 0;
         controll_game.levClass = null;
-        controll_game.axa = new int[9];
+        controll_game.da_nangcap = new int[9];
         controll_game.check_mau100 = false;
         click_main.check_stop = btnSound.sound_pau = false;
         script_char.HP_char_save = script_char.youaredie = false;

@@ -519,7 +519,7 @@ public class LevelFlowTests
         controll_game.lever_game = level;
         controll_game.levClass = null;
         SaveLoad.savedLevel = new List<levelClass>();
-        Array.Clear(controll_game.axa, 0, controll_game.axa.Length);
+        Array.Clear(controll_game.da_nangcap, 0, controll_game.da_nangcap.Length);
         loading.cuusos_ok = time_game.solan_sinhsos = 0;
         script_char.HP_char_save = false;
         Lay.Script<controll_loading_game>("save_game_controll");

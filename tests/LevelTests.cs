@@ -421,7 +421,7 @@ public class LevelTests
         controll_game.lever_game = level;
         controll_dk_map.LV_thisMap = level;
         controll_game.levClass = null;
-        controll_game.axa = new int[9];
+        controll_game.da_nangcap = new int[9];
         controll_game.xuathien_boss = false;
         SaveLoad.savedLevel = records ?? new List<levelClass>();
         if (SaveLoad.savedValue == null) SaveLoad.savedValue = new savedClass();
