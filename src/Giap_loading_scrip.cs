@@ -69,7 +69,7 @@ public class Giap_loading_scrip : MonoBehaviour
      /// </summary>
      public IEnumerator hack_time(int t, GameObject abcxyz)
     {
-        float abc = (1f / t);
+        float time_buoc = (1f / t);
      
         yield return new WaitForSeconds(0f);
         for (int i = 0; i < t; i++)
@@ -86,7 +86,7 @@ public class Giap_loading_scrip : MonoBehaviour
                 Giap_load = script_char.phantram_Giap;
             }
             changeSprite();
-            yield return new WaitForSeconds(abc);
+            yield return new WaitForSeconds(time_buoc);
         }
         if (Giap_load < script_char.phantram_Giap && Giap_load > 0 && isActiveAndEnabled)
         {
@@ -126,28 +126,28 @@ public class Giap_loading_scrip : MonoBehaviour
         }
         else if (Giap_load < 10)
         {
-            int a = Giap_load;
-            num3.GetComponent<SpriteRenderer>().sprite = newSprite[a];
+            int donvi = Giap_load;
+            num3.GetComponent<SpriteRenderer>().sprite = newSprite[donvi];
             num2.SetActive(false); num1.SetActive(false);
         }
         else if (Giap_load < 100)
         {
-            int a = Giap_load / 10;
-            int b = Giap_load % 10;
+            int hangchuc = Giap_load / 10;
+            int donvi = Giap_load % 10;
             num2.SetActive(true);
-            num2.GetComponent<SpriteRenderer>().sprite = newSprite[a];
-            num3.GetComponent<SpriteRenderer>().sprite = newSprite[b];
+            num2.GetComponent<SpriteRenderer>().sprite = newSprite[hangchuc];
+            num3.GetComponent<SpriteRenderer>().sprite = newSprite[donvi];
             num1.SetActive(false);
         }
         else if (Giap_load < 1000)
         {
-            int a = Giap_load / 100;
-            int b = ((Giap_load % 100) / 10);
-            int c = ((Giap_load % 100) % 10);
+            int hangtram = Giap_load / 100;
+            int hangchuc = ((Giap_load % 100) / 10);
+            int donvi = ((Giap_load % 100) % 10);
             num2.SetActive(true);num1.SetActive(true);
-            num1.GetComponent<SpriteRenderer>().sprite = newSprite[a];
-            num2.GetComponent<SpriteRenderer>().sprite = newSprite[b];
-            num3.GetComponent<SpriteRenderer>().sprite = newSprite[c];
+            num1.GetComponent<SpriteRenderer>().sprite = newSprite[hangtram];
+            num2.GetComponent<SpriteRenderer>().sprite = newSprite[hangchuc];
+            num3.GetComponent<SpriteRenderer>().sprite = newSprite[donvi];
 
         }
     }
