@@ -59,7 +59,7 @@ public class HP_loading : MonoBehaviour
 
 	 public IEnumerator hack_time(int t, GameObject abcxyz)
 	{
-		float abc = (1f / t);
+		float time_buoc = (1f / t);
 	 
 		yield return new WaitForSeconds(0f);
 		for (int i = 0; i < t; i++)
@@ -74,7 +74,7 @@ public class HP_loading : MonoBehaviour
                 HP_load = script_char.phantram_HP;
 			}
 			changeSprite();
-			yield return new WaitForSeconds(abc);
+			yield return new WaitForSeconds(time_buoc);
 		}
 		// The repeat check compares against script_char.HP_char, while each step copies
 		// script_char.phantram_HP.
@@ -113,28 +113,28 @@ public class HP_loading : MonoBehaviour
 		}
 		else if (HP_load < 10)
 		{
-			int a = HP_load;
-			num3.GetComponent<SpriteRenderer>().sprite = newSprite[a];
+			int donvi = HP_load;
+			num3.GetComponent<SpriteRenderer>().sprite = newSprite[donvi];
             num2.SetActive(false); num1.SetActive(false);
 		}
 		else if (HP_load < 100)
 		{
-			int a = HP_load / 10;
-			int b = HP_load % 10;
+			int hangchuc = HP_load / 10;
+			int donvi = HP_load % 10;
 			num2.SetActive(true);
-			num2.GetComponent<SpriteRenderer>().sprite = newSprite[a]; 
-			num3.GetComponent<SpriteRenderer>().sprite = newSprite[b];
+			num2.GetComponent<SpriteRenderer>().sprite = newSprite[hangchuc]; 
+			num3.GetComponent<SpriteRenderer>().sprite = newSprite[donvi];
             num1.SetActive(false);
 		}
 		 else if ( HP_load < 1000)
 		{
-			int a = HP_load / 100;
-			int b = ((HP_load % 100) / 10);
-			int c = ((HP_load % 100) % 10);
+			int hangtram = HP_load / 100;
+			int hangchuc = ((HP_load % 100) / 10);
+			int donvi = ((HP_load % 100) % 10);
             num2.SetActive(true); num1.SetActive(true);
-			num1.GetComponent<SpriteRenderer>().sprite = newSprite[a];
-			num2.GetComponent<SpriteRenderer>().sprite = newSprite[b];
-			num3.GetComponent<SpriteRenderer>().sprite = newSprite[c];
+			num1.GetComponent<SpriteRenderer>().sprite = newSprite[hangtram];
+			num2.GetComponent<SpriteRenderer>().sprite = newSprite[hangchuc];
+			num3.GetComponent<SpriteRenderer>().sprite = newSprite[donvi];
 			
 		}
 	}
