@@ -744,14 +744,14 @@ public class controll_game : MonoBehaviour {
 	}
 
 	public void boss01(){  
-		Transform phuphu = GameObject.Find ("boooosss").transform;
-		GameObject a = Instantiate (no_boss, phuphu.transform.position, Quaternion.identity) as GameObject;
-		a.gameObject.transform.parent = phuphu.transform;
+		Transform boss_transform = GameObject.Find ("boooosss").transform;
+		GameObject a = Instantiate (no_boss, boss_transform.position, Quaternion.identity) as GameObject;
+		a.transform.parent = boss_transform;
 	}
 	public void boss02(){   
-		Transform phuphu = GameObject.Find ("boooosss_2").transform;
-		GameObject dklk = Instantiate (no_boss, phuphu.transform.position, Quaternion.identity) as GameObject;
-		dklk.gameObject.transform.parent = phuphu.transform;
+		Transform boss_transform = GameObject.Find ("boooosss_2").transform;
+		GameObject dklk = Instantiate (no_boss, boss_transform.position, Quaternion.identity) as GameObject;
+		dklk.transform.parent = boss_transform;
 	}
 	/// <summary>
 	/// The explosion is created at this controller's position, not the boss's, and then attached to
@@ -759,13 +759,13 @@ public class controll_game : MonoBehaviour {
 	/// </summary>
 	public void boss2(){   
 		GameObject dklk = Instantiate (no_boss, transform.position, Quaternion.identity) as GameObject;
-		Transform phuphu = GameObject.Find ("boooosss2(Clone)").transform;
-		dklk.gameObject.transform.parent = phuphu.transform;
+		Transform boss_transform = GameObject.Find ("boooosss2(Clone)").transform;
+		dklk.transform.parent = boss_transform;
 	}
 	public  void boss3(){
-		Transform phuphu = GameObject.Find ("boooosss3(Clone)").transform;
-		GameObject dklk = Instantiate (no_boss, phuphu.transform.position, Quaternion.identity) as GameObject;
-		dklk.gameObject.transform.parent = phuphu.transform;
+		Transform boss_transform = GameObject.Find ("boooosss3(Clone)").transform;
+		GameObject dklk = Instantiate (no_boss, boss_transform.position, Quaternion.identity) as GameObject;
+		dklk.transform.parent = boss_transform;
 	}
 
 	public void vacham_tenlua(Vector3 a){ 
