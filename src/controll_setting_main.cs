@@ -25,12 +25,12 @@ public class controll_setting_main : MonoBehaviour {
         Transform bg_den = GameObject.Find("setting_controll_main").transform.FindChild("bg_den");
         iTween.FadeTo(bg_den.gameObject, 0f, 0f);
 
-        Transform bg_dehaimuifnjghihui = GameObject.Find("setting_controll_main").transform.FindChild("setting_sound_options");
-        iTween.FadeTo(bg_dehaimuifnjghihui.gameObject, 0f, 0f);
+        Transform setting_sound_options = GameObject.Find("setting_controll_main").transform.FindChild("setting_sound_options");
+        iTween.FadeTo(setting_sound_options.gameObject, 0f, 0f);
         Transform setting = GameObject.Find("setting_controll_main").transform.FindChild("setting_click_all");
-        foreach (Transform childasdf in setting)
+        foreach (Transform child in setting)
         {
-            iTween.FadeTo(childasdf.gameObject, 0f, 0f);
+            iTween.FadeTo(child.gameObject, 0f, 0f);
         }
 
         Transform duongngang = GameObject.Find("setting_controll_main").transform.FindChild("bg_den").transform.FindChild("duongngang");
@@ -40,19 +40,19 @@ public class controll_setting_main : MonoBehaviour {
         Transform sound = GameObject.Find("setting_click_all").transform.FindChild("click_sound_main1").transform.FindChild("setting_sound_sound");
         iTween.FadeTo(sound.gameObject, 0f, 0f);
 
-        Transform sound23 = GameObject.Find("setting_click_all").transform.FindChild("click_music_main1").transform.FindChild("setting_sound_music");
-        iTween.FadeTo(sound23.gameObject, 0f, 0f);
+        Transform sound_music = GameObject.Find("setting_click_all").transform.FindChild("click_music_main1").transform.FindChild("setting_sound_music");
+        iTween.FadeTo(sound_music.gameObject, 0f, 0f);
 
 
         // The 0.1 s delay gives the zero-time fades a frame to apply before the background
         // reappears.
-        Invoke("abc", 0.1f);
+        Invoke("hien_bg_den", 0.1f);
 
         
 
     }
 
-    void abc()
+    void hien_bg_den()
     {
         Transform bg_den = GameObject.Find("setting_controll_main").transform.FindChild("bg_den");
         bg_den.gameObject.SetActive(true);
@@ -61,44 +61,44 @@ public class controll_setting_main : MonoBehaviour {
         iTween.FadeFrom(bg_den.gameObject, 0f, 0.16f);
 
         // Background gets 0.25 s on its own before the panel starts.
-        Invoke("abc1", 0.25f);
+        Invoke("hien_sound_options", 0.25f);
     }
     
     
-    void abc1()
+    void hien_sound_options()
     {
-        Transform bg_dehaimuifnjghihui = GameObject.Find("setting_controll_main").transform.FindChild("setting_sound_options");
-        bg_dehaimuifnjghihui.gameObject.SetActive(true);
-        iTween.FadeFrom(bg_dehaimuifnjghihui.gameObject, 0f, 0.3f);
+        Transform setting_sound_options = GameObject.Find("setting_controll_main").transform.FindChild("setting_sound_options");
+        setting_sound_options.gameObject.SetActive(true);
+        iTween.FadeFrom(setting_sound_options.gameObject, 0f, 0.3f);
 
         Transform saochay = GameObject.Find("setting_controll_main").transform.FindChild("anm_saochay");
         saochay.gameObject.SetActive(true);
 
-        // The exit button exists only in the "main" scene, so abc2 is skipped elsewhere.
+        // The exit button exists only in the "main" scene, so hien_setting_exit is skipped elsewhere.
         if (SceneManager.GetActiveScene().name == "main")
         {
-            Invoke("abc2", 0.1f);
+            Invoke("hien_setting_exit", 0.1f);
         }
 
 
         // Buttons start 20 ms apart, from 0.12 s to 0.24 s after the panel, giving the one-by-one
         // reveal.
-        Invoke("abc3", 0.12f);
-        Invoke("abc4", 0.14f);
-        Invoke("abc5", 0.16f);
-        Invoke("abc6", 0.18f);
-        Invoke("abc7", 0.2f);
-        Invoke("abc8", 0.22f);
-        Invoke("abc9", 0.24f);
+        Invoke("hien_setting_sound", 0.12f);
+        Invoke("hien_nut_sound", 0.14f);
+        Invoke("hien_setting_music", 0.16f);
+        Invoke("hien_nut_music", 0.18f);
+        Invoke("hien_duongngang", 0.2f);
+        Invoke("hien_setting_more", 0.22f);
+        Invoke("hien_setting_resume", 0.24f);
     }
 
-    void abc2()
+    void hien_setting_exit()
     {
         Transform setting = GameObject.Find("setting_click_all").transform.FindChild("setting_exxit_main");
         setting.gameObject.SetActive(true);
         iTween.FadeFrom(setting.gameObject, 0f, 0.16f);
     }
-    void abc3()
+    void hien_setting_sound()
     {
         Transform setting = GameObject.Find("setting_click_all").transform.FindChild("setting_sound");
         setting.gameObject.SetActive(true);
@@ -110,7 +110,7 @@ public class controll_setting_main : MonoBehaviour {
 
         
     }
-    void abc4()
+    void hien_nut_sound()
     {
         Transform sound = GameObject.Find("setting_click_all").transform.FindChild("click_sound_main1").transform.FindChild("setting_sound_sound");
         sound.gameObject.SetActive(true);
@@ -119,7 +119,7 @@ public class controll_setting_main : MonoBehaviour {
         iTween.FadeTo(sound.gameObject, 1f, 0.1f);
         
     }
-    void abc5()
+    void hien_setting_music()
     {
         Transform setting = GameObject.Find("setting_click_all").transform.FindChild("setting_music");
         setting.gameObject.SetActive(true);
@@ -131,25 +131,25 @@ public class controll_setting_main : MonoBehaviour {
 
       
     }
-    void abc6()
+    void hien_nut_music()
     {
         Transform sound = GameObject.Find("setting_click_all").transform.FindChild("click_music_main1").transform.FindChild("setting_sound_music");
         sound.gameObject.SetActive(true);
         iTween.FadeTo(sound.gameObject, 1f, 0.1f);
     }
-    void abc7()
+    void hien_duongngang()
     {
         Transform duongngang = GameObject.Find("setting_controll_main").transform.FindChild("bg_den").transform.FindChild("duongngang");
         duongngang.gameObject.SetActive(true);
         iTween.FadeTo(duongngang.gameObject, 1f, 0.2f);
     }
-    void abc8()
+    void hien_setting_more()
     {
         Transform setting = GameObject.Find("setting_click_all").transform.FindChild("setting_more_main");
         setting.gameObject.SetActive(true);
         iTween.FadeFrom(setting.gameObject, 0f, 0.16f);
     }
-    void abc9()
+    void hien_setting_resume()
     {
         Transform setting = GameObject.Find("setting_click_all").transform.FindChild("setting_resume_main");
         setting.gameObject.SetActive(true);
@@ -161,8 +161,8 @@ public class controll_setting_main : MonoBehaviour {
     }
     void mobox()
     {
-        Transform sad = GameObject.Find("setting_controll_main").transform.FindChild("setting_click_all");
-        foreach (Transform child in sad)
+        Transform setting_click_all = GameObject.Find("setting_controll_main").transform.FindChild("setting_click_all");
+        foreach (Transform child in setting_click_all)
         {
             // The two toggle holders are left out; their colliders stay as they are.
             if (child.name != "click_sound_main1" && child.name != "click_music_main1")
@@ -182,22 +182,22 @@ public class controll_setting_main : MonoBehaviour {
         iTween.FadeTo(bg_den.gameObject, 0f, 1f);
         bg_den.gameObject.SetActive(false);
 
-        Invoke("aaa", 0.1f);
+        Invoke("an_setting", 0.1f);
         // Restores normal time, as the game is expected to be paused while settings are open.
         Time.timeScale = 1;
     }
 
-    void aaa()
+    void an_setting()
     {
-        Transform bg_dehaimuifnjghihui = GameObject.Find("setting_controll_main").transform.FindChild("setting_sound_options");
-        iTween.FadeTo(bg_dehaimuifnjghihui.gameObject, 0f, 0.2f);
-        bg_dehaimuifnjghihui.gameObject.SetActive(false);
+        Transform setting_sound_options = GameObject.Find("setting_controll_main").transform.FindChild("setting_sound_options");
+        iTween.FadeTo(setting_sound_options.gameObject, 0f, 0.2f);
+        setting_sound_options.gameObject.SetActive(false);
 
         Transform setting = GameObject.Find("setting_controll_main").transform.FindChild("setting_click_all");
-        foreach (Transform childasdf in setting)
+        foreach (Transform child in setting)
         {
-            iTween.FadeTo(childasdf.gameObject, 0f, 0.2f);
-            childasdf.gameObject.SetActive(false);
+            iTween.FadeTo(child.gameObject, 0f, 0.2f);
+            child.gameObject.SetActive(false);
         }
 
         Transform saochay = GameObject.Find("setting_controll_main").transform.FindChild("anm_saochay");
@@ -214,9 +214,9 @@ public class controll_setting_main : MonoBehaviour {
         iTween.FadeTo(sound.gameObject, 0f, 0.2f);
         sound.gameObject.SetActive(false);
 
-        Transform sound23 = GameObject.Find("setting_click_all").transform.FindChild("click_music_main1").transform.FindChild("setting_sound_music");
-        iTween.FadeTo(sound23.gameObject, 0f, 0.2f);
-        sound23.gameObject.SetActive(false);
+        Transform sound_music = GameObject.Find("setting_click_all").transform.FindChild("click_music_main1").transform.FindChild("setting_sound_music");
+        iTween.FadeTo(sound_music.gameObject, 0f, 0.2f);
+        sound_music.gameObject.SetActive(false);
         // Scene buttons behind the overlay are re-enabled per scene by object name; a renamed or
         // missing object makes Find return null here.
         if (SceneManager.GetActiveScene().name == "main")
