@@ -14,7 +14,7 @@ public class controll_setting_nangcap : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Sets every panel piece to alpha 0 at once, then abc brings them back in a staggered order.
+    /// Sets every panel piece to alpha 0 at once, then hien_bg_den brings them back in a staggered order.
     /// </summary>
     public void bandau()
     {
@@ -41,21 +41,21 @@ public class controll_setting_nangcap : MonoBehaviour {
 
         Transform setting_sound_music = GameObject.Find("setting_click_all").transform.FindChild("click_music_main1").transform.FindChild("setting_sound_music").transform;
         iTween.FadeTo(setting_sound_music.gameObject, 0, 0);
-        // The short delay lets the instant fades finish before abc starts fading pieces in.
-        Invoke("abc", 0.1f);
+        // The short delay lets the instant fades finish before hien_bg_den starts fading pieces in.
+        Invoke("hien_bg_den", 0.1f);
     }
 
-    void abc()
+    void hien_bg_den()
     {
 		Transform bg_den = GameObject.Find ("setting_controll_nc").transform.FindChild ("bg_den").transform;
 		bg_den.gameObject.SetActive (true);
 		// FadeFrom animates from alpha 0 to the current alpha, so this relies on the current alpha
 		// being visible.
 		iTween.FadeFrom (bg_den.gameObject, 0, 0.16f);
-		Invoke ("abc1", 0.25f);
+		Invoke ("hien_sound_options", 0.25f);
 	}
 
-	void abc1()
+	void hien_sound_options()
 	{
 		Transform setting_sound_options = GameObject.Find ("setting_controll_nc").transform.FindChild ("setting_sound_options").transform;
 		setting_sound_options.gameObject.SetActive (true);
@@ -67,26 +67,26 @@ public class controll_setting_nangcap : MonoBehaviour {
         // main_map has no setting_select button, so that step is skipped there.
         if (SceneManager.GetActiveScene().name != "main_map")
         {
-            Invoke("abc2", 0.1f);
+            Invoke("hien_setting_select", 0.1f);
         }
             // Invokes 0.02 s apart make the buttons appear one after another; the timings only set
             // the look, not correctness.
-            Invoke ("abc3", 0.12f);
-		Invoke ("abc4", 0.14f);
-		Invoke ("abc5", 0.16f);
-		Invoke ("abc6", 0.18f);
-		Invoke ("abc7", 0.2f);
-		Invoke ("abc8", 0.22f);
-		Invoke ("abc9", 0.24f);
+            Invoke ("hien_setting_sound", 0.12f);
+		Invoke ("hien_nut_sound", 0.14f);
+		Invoke ("hien_setting_music", 0.16f);
+		Invoke ("hien_nut_music", 0.18f);
+		Invoke ("hien_duongngang", 0.2f);
+		Invoke ("hien_setting_more", 0.22f);
+		Invoke ("hien_setting_resume", 0.24f);
 	}
-	void abc2()
+	void hien_setting_select()
 	{
 		Transform setting_select = GameObject.Find ("setting_click_all").transform.FindChild ("setting_select").transform;
 		setting_select.gameObject.SetActive (true);
 		iTween.FadeFrom (setting_select.gameObject, 0, 0.16f);
     }
 
-    void abc3()
+    void hien_setting_sound()
 	{
 		Transform setting_sound = GameObject.Find("setting_click_all").transform.FindChild("setting_sound").transform;
 		setting_sound.gameObject.SetActive(true);
@@ -97,7 +97,7 @@ public class controll_setting_nangcap : MonoBehaviour {
 		iTween.FadeFrom(click_sound_main1.gameObject, 0, 0.1f);        
     }
 
-    void abc4()
+    void hien_nut_sound()
     {
 			Transform setting_sound_sound = GameObject.Find ("setting_click_all").transform.FindChild ("click_sound_main1").transform.FindChild ("setting_sound_sound").transform;
 			setting_sound_sound.gameObject.SetActive (true);
@@ -106,7 +106,7 @@ public class controll_setting_nangcap : MonoBehaviour {
 		iTween.FadeTo(setting_sound_sound.gameObject, 1, 0.1f);        
     }
 
-    void abc5()
+    void hien_setting_music()
     {
         Transform setting_music = GameObject.Find("setting_click_all").transform.FindChild("setting_music").transform;
         setting_music.gameObject.SetActive(true);
@@ -117,28 +117,28 @@ public class controll_setting_nangcap : MonoBehaviour {
 		iTween.FadeFrom (click_music_main1.gameObject, 0, 0.1f);        
     }
 
-    void abc6()
+    void hien_nut_music()
     {
 			Transform setting_sound_music = GameObject.Find ("setting_click_all").transform.FindChild ("click_music_main1").transform.FindChild ("setting_sound_music").transform;
 			setting_sound_music.gameObject.SetActive (true);
 		iTween.FadeTo(setting_sound_music.gameObject, 1, 0.1f);            
     }
 
-    void abc7()
+    void hien_duongngang()
     { 
         Transform duongngang = GameObject.Find("setting_controll_nc").transform.FindChild("bg_den").transform.FindChild("duongngang").transform;
         duongngang.gameObject.SetActive(true);
         iTween.FadeTo(duongngang.gameObject, 1, 0.2f); 
     }
 
-    void abc8()
+    void hien_setting_more()
     {
         Transform setting_more = GameObject.Find("setting_click_all").transform.FindChild("setting_more").transform;
         setting_more.gameObject.SetActive(true);
         iTween.FadeFrom(setting_more.gameObject, 0, 0.16f);        
     }
 
-    void abc9()
+    void hien_setting_resume()
     {
         if(SceneManager.GetActiveScene().name == "main_map")
         {
@@ -173,12 +173,12 @@ public class controll_setting_nangcap : MonoBehaviour {
         // SetActive(false) follows at once, so the object disappears without a visible fade.
         iTween.FadeTo(bg_den.gameObject, 0, 1);
         bg_den.gameObject.SetActive(false);
-        Invoke("aaa", 0.1f);
+        Invoke("an_setting", 0.1f);
         // Resumes game time, which the caller that opened the panel is expected to have paused.
         Time.timeScale = 1;
     }
 
-    void aaa()
+    void an_setting()
     {
         Transform setting_sound_options = GameObject.Find("setting_controll_nc").transform.FindChild("setting_sound_options").transform;
         iTween.FadeTo(setting_sound_options.gameObject, 0, 0.2f);
@@ -250,9 +250,9 @@ public class controll_setting_nangcap : MonoBehaviour {
 
             Transform click_upgrade = GameObject.Find("bg_den_main").transform.FindChild("click_upgrade").transform;
             click_upgrade.gameObject.GetComponent<Collider2D>().enabled = true;
-            Transform aaas = GameObject.Find("click_map_main").transform.FindChild("1");
+            Transform nut_map1 = GameObject.Find("click_map_main").transform.FindChild("1");
             // Refreshes the first map node's state after the panel closes.
-            aaas.gameObject.GetComponent<controll_dk_map>().hoanthanh_new();
+            nut_map1.gameObject.GetComponent<controll_dk_map>().hoanthanh_new();
         }
     }
 }
