@@ -38,20 +38,20 @@ public class controll_setting_map5 : MonoBehaviour
     {
         Transform stickman = GameObject.Find("setting_controll_map5").transform.FindChild("click_goodgame").transform;
         
-        // Makes click_goodgame fully transparent at once, so abc5 can fade it back in later.
+        // Makes click_goodgame fully transparent at once, so hien_click_goodgame can fade it back in later.
         iTween.FadeTo(stickman.gameObject, 0, 0);
-        Invoke("abc", 0.1f);
+        Invoke("hien_bg_den", 0.1f);
     }
-    void abc()
+    void hien_bg_den()
     {
         Transform stickman = GameObject.Find("setting_controll_map5").transform.FindChild("bg_den_m5").transform;
         // Fades the dark background in from fully opaque over 0.16 seconds.
         iTween.FadeFrom(stickman.gameObject, 1, 0.16f);
 
         stickman.gameObject.SetActive(true);
-        Invoke("abc1", 0.25f);
+        Invoke("hien_text", 0.25f);
     }
-    void abc1()
+    void hien_text()
     {
         Transform sowtext_sounds = GameObject.Find("sound_small text showup").transform;
         // The sound plays only when sound is not paused and it is not already playing, so it never
@@ -69,24 +69,24 @@ public class controll_setting_map5 : MonoBehaviour
      
         // Delays are counted from this call: Text2 at 1.5 s, Text3 at 2 s, the line at 3.5 s, the
         // button at 4 s.
-        Invoke("abc2", 1.5f);
-        Invoke("abc3", 2f);
-        Invoke("abc4", 3.5f);
-        Invoke("abc5", 4);
+        Invoke("hien_text2", 1.5f);
+        Invoke("hien_text3", 2f);
+        Invoke("hien_duongngang", 3.5f);
+        Invoke("hien_click_goodgame", 4);
     }
-    void abc2()
+    void hien_text2()
     {
         Transform stickman = GameObject.Find("Canvas_abc").transform.FindChild("Text2").transform;
 
         stickman.gameObject.SetActive(true);
     }
-    void abc3()
+    void hien_text3()
     {
         Transform stickman = GameObject.Find("Canvas_abc").transform.FindChild("Text3").transform;
 
         stickman.gameObject.SetActive(true);
     }
-    void abc4()
+    void hien_duongngang()
     {
         // Found through bg_den_m5, which must already be active by this time, as GameObject.Find
         // skips inactive objects.
@@ -94,7 +94,7 @@ public class controll_setting_map5 : MonoBehaviour
 
         stickman.gameObject.SetActive(true);
     }
-    void abc5()
+    void hien_click_goodgame()
     {
         Transform stickman = GameObject.Find("setting_controll_map5").transform.FindChild("click_goodgame").transform;
 
