@@ -65,27 +65,27 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 
 		iTween.FadeFrom (ab211.gameObject, 0, 0.2f);
 		
-		coroutine_rac = abc2111 (0.21f);
+		coroutine_rac = hien_tung_phan (0.21f);
 		StartCoroutine (coroutine_rac);
 	}
 	
-	IEnumerator abc2111 (float times)
+	IEnumerator hien_tung_phan (float times)
 	{
 		yield  return new WaitForSeconds(times);	
 		
-		coroutine_rac = abc(0.21f);
+		coroutine_rac = hien_text(0.21f);
 		StartCoroutine (coroutine_rac);
 		
 		
-		coroutine_rac = abc222 (3f);
+		coroutine_rac = hien_duongngang (3f);
 		StartCoroutine (coroutine_rac);	
-		coroutine_rac = abc2 (3.23f);
+		coroutine_rac = hien_click_YES (3.23f);
 		StartCoroutine (coroutine_rac);
-		coroutine_rac = abc3 (3.22f);
+		coroutine_rac = hien_click_NO (3.22f);
 		StartCoroutine (coroutine_rac);	
 	}
 
-	IEnumerator abc222 (float times)
+	IEnumerator hien_duongngang (float times)
 	{
 		yield  return new WaitForSeconds(times);	
 		Transform ab2 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform.FindChild ("duongngang").transform;
@@ -94,7 +94,7 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 	
 	}
 
-	IEnumerator abc3 (float times)
+	IEnumerator hien_click_NO (float times)
 	{
 		yield  return new WaitForSeconds(times);	
 		Transform ab4 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_NO").transform;
@@ -105,7 +105,7 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 	}
 
 	
-	IEnumerator abc2 (float times)
+	IEnumerator hien_click_YES (float times)
 	{
 		yield  return new WaitForSeconds(times);	
 		Transform ab4 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_YES").transform;
@@ -117,7 +117,7 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 
 		
 	
-	IEnumerator abc (float times)
+	IEnumerator hien_text (float times)
 	{
 		yield  return new WaitForSeconds(times);
 		coroutine = text (0.2f);
@@ -137,8 +137,8 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 		Transform anm_saochay = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("anm_saochay_op").transform;
 		anm_saochay.gameObject.SetActive(true);
 		
-		Transform abc = GameObject.Find ("Canvas_abc").transform.FindChild ("Text").transform;
-		abc.gameObject.SetActive (true);
+		Transform chu = GameObject.Find ("Canvas_abc").transform.FindChild ("Text").transform;
+		chu.gameObject.SetActive (true);
 	
 		
 	}
@@ -148,9 +148,9 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 	{
 		yield  return new WaitForSeconds(times);
 		// The object is activated before its uiTextRun method is called.
-		Transform abc = GameObject.Find ("Canvas_abc").transform.FindChild ("Text1").transform;
-		abc.gameObject.SetActive(true);
-		abc.gameObject.GetComponent <uiTextRun>().goilai_chaychu();
+		Transform chu = GameObject.Find ("Canvas_abc").transform.FindChild ("Text1").transform;
+		chu.gameObject.SetActive(true);
+		chu.gameObject.GetComponent <uiTextRun>().goilai_chaychu();
 	}
 
 
