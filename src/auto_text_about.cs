@@ -11,7 +11,7 @@ public class auto_text_about : MonoBehaviour {
 	/// <summary>
 	/// False while the about screen shows. Once it is true the staged reveal stops at its next step.
 	/// </summary>
-	public static bool oaoao = true;
+	public static bool check_tat_about = true;
 	private IEnumerator coroutine_rac;
 	private IEnumerator coroutine;
 
@@ -41,7 +41,7 @@ public class auto_text_about : MonoBehaviour {
 	IEnumerator vaoabout1(float times)
 	{
 		yield  return new WaitForSeconds(times);
-		if (!oaoao) {
+		if (!check_tat_about) {
 			Transform ab211 = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
 			ab211.gameObject.SetActive (true);
 			// It was faded to 0 in bandau, so FadeTo 1 rather than FadeFrom brings it back.
@@ -56,28 +56,28 @@ public class auto_text_about : MonoBehaviour {
 	IEnumerator text (float times)
 	{
 		yield  return new WaitForSeconds(times);
-		if (!oaoao) {
-			Transform abc = GameObject.Find ("setting_about").transform.FindChild ("Canvas_about").transform;
-			abc.gameObject.SetActive (true);
-			foreach (Transform chu in abc) {
-				if (!oaoao) {
+		if (!check_tat_about) {
+			Transform canvas_about = GameObject.Find ("setting_about").transform.FindChild ("Canvas_about").transform;
+			canvas_about.gameObject.SetActive (true);
+			foreach (Transform chu in canvas_about) {
+				if (!check_tat_about) {
 					// The object is activated before its uiTextRun method is called.
 					chu.gameObject.SetActive (true);
 					chu.gameObject.GetComponent <uiTextRun>().goilai_chaychu();
 					yield  return new WaitForSeconds(0.5f);
 				}
 			}
-			if (!oaoao) {
-				coroutine_rac = abc3 (0.2f);
+			if (!check_tat_about) {
+				coroutine_rac = hien_resume (0.2f);
 				StartCoroutine (coroutine_rac);
 			}
 		}
 	}
 
-	IEnumerator abc3 (float times)
+	IEnumerator hien_resume (float times)
 	{
 		yield  return new WaitForSeconds(times);
-		if (!oaoao) {
+		if (!check_tat_about) {
 			Transform ab4 = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
 			ab4.gameObject.SetActive (true);
 			// The collider is enabled only when the button shows, so it cannot be tapped earlier.

@@ -1780,9 +1780,9 @@ public class click_main : MonoBehaviour {
 
 		//-----------------------------
 		if (gameObject.name == "about") {
-			// oaoao is false while the about screen is showing and is set back to true by
+			// check_tat_about is false while the about screen is showing and is set back to true by
 			// "setting_resume_about".
-			auto_text_about.oaoao = false;
+			auto_text_about.check_tat_about = false;
 
 			Transform sound_click_button = GameObject.Find ("sound_click_button").transform;
 			if (!btnSound.sound_pau && !sound_click_button.gameObject.GetComponent<AudioSource> ().isPlaying) {
@@ -1817,7 +1817,7 @@ public class click_main : MonoBehaviour {
 		}
 		//--------------------------
 		if (gameObject.name == "setting_resume_about") {
-			auto_text_about.oaoao = true;
+			auto_text_about.check_tat_about = true;
 
 			controll_main.check_sound_map = true;
 

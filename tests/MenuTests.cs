@@ -269,7 +269,7 @@ public class MenuTests
     public void AboutScreenTypesItsTextsThenItsResumeReturnsToMain()
     {
         btnSound.sound_pau = false;
-        auto_text_about.oaoao = true;
+        auto_text_about.check_tat_about = true;
         controll_main.check_sound_map = false;
         Lay.Scene("main");
         Lay.Sound("sound_click_button");
@@ -308,7 +308,7 @@ public class MenuTests
         Assert.Null(GameObject.Find("setting_about"));
         Assert.NotNull(GameObject.Find("sound_controll_1"));
         Assert.True(controll_main.check_sound_map);
-        Assert.True(auto_text_about.oaoao);
+        Assert.True(auto_text_about.check_tat_about);
         Assert.Empty(World.errors);
     }
 
