@@ -90,7 +90,7 @@ public class click_nangcap : MonoBehaviour {
 			dk_update = 1500 + (script_char.bien_nangcap_sieubom/10)*500;
 		}
 
-		// These set the dim resting colours of the background. kata restores exactly these values
+		// These set the dim resting colours of the background. tra_mau_nen restores exactly these values
 		// after a purchase flash, so the two sets must be kept identical.
 		Transform zone_color_bacgr = GameObject.Find("BlueHexagonZone2").transform;
 		zone_color_bacgr.GetComponent<ParticleSystem>().startColor = new Color32(150, 150, 150, 150);
@@ -210,7 +210,7 @@ public class click_nangcap : MonoBehaviour {
 					}
 				}
 
-					// This flashes the background to bright colours. kata reverts it 0.2 s later.
+					// This flashes the background to bright colours. tra_mau_nen reverts it 0.2 s later.
 					Transform zone_color_bac = GameObject.Find("BlueHexagonZone2").transform;
 					zone_color_bac.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 					foreach(Transform zone_color_b in zone_color_bac.transform)
@@ -230,9 +230,9 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					// This call is looked up by its name string, so renaming kata breaks the flash
+					// This call is looked up by its name string, so renaming tra_mau_nen breaks the flash
 					// reset without any compile error.
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 
 			// Once 40 purchases have been made in total, a button reaching its own limit triggers
@@ -335,7 +335,7 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 			
 			if(tong_solan < 40)
@@ -432,7 +432,7 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 			
 			if(tong_solan < 40)
@@ -531,7 +531,7 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 			
 			if(tong_solan < 40)
@@ -628,7 +628,7 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 			
 			if(tong_solan < 40)
@@ -728,7 +728,7 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 			
 			if(tong_solan < 40)
@@ -826,7 +826,7 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 			
 			if(tong_solan < 40)
@@ -925,7 +925,7 @@ public class click_nangcap : MonoBehaviour {
 							zone_color_b.GetComponent<ParticleSystem>().startColor = new Color32(255, 255, 255, 255);
 						}
 					}
-					Invoke("kata",0.2f);
+					Invoke("tra_mau_nen",0.2f);
 			}
 			
 			if(tong_solan < 40)
@@ -955,7 +955,7 @@ public class click_nangcap : MonoBehaviour {
 	/// This restores the dim resting background colours that Awake sets. It is called through
 	/// Invoke 0.2 s after each purchase.
 	/// </summary>
-	void kata(){
+	void tra_mau_nen(){
 
 				Transform zone_color_bac = GameObject.Find("BlueHexagonZone2").transform;
 				zone_color_bac.GetComponent<ParticleSystem>().startColor = new Color32(150, 150, 150, 150);
