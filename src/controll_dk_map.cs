@@ -46,50 +46,52 @@ public class controll_dk_map : MonoBehaviour
         // buttons, not just its own.
         hien_hoanthanh();
     }
-    void aa()
+    void hien_ten_lv()
     {
-        // aa, aa1, aa2, aa01, aa02 and aa023 form a chain, each scheduling the next with Invoke,
-        // so the panel parts appear in this fixed order about 0.2 to 0.5 seconds apart.
+        // hien_ten_lv, hien_score_map, hien_canvas_dk1, lam_moi_neu_chua_click, hien_click_start and
+        // hien_click_upgrade form a chain, each scheduling the next with Invoke, so the panel parts
+        // appear in this fixed order about 0.2 to 0.5 seconds apart.
         Transform tg = GameObject.Find("ten_lv").transform.FindChild("1").transform;
         tg.gameObject.SetActive(true);
         if(this.name == "1")
         {
             check_nameMap = true;
         }
-        this.Invoke("aa1", 0.5f);
+        this.Invoke("hien_score_map", 0.5f);
     }
-    void aa1()
+    void hien_score_map()
     {
         Transform tg = GameObject.Find("bg_den_main").transform.FindChild("score_main_map").transform;
         tg.gameObject.SetActive(true);
 
-        this.Invoke("aa2", 0.5f);
+        this.Invoke("hien_canvas_dk1", 0.5f);
     }
-    void aa2()
+    void hien_canvas_dk1()
     {
         Transform tg = GameObject.Find("Canvas_hien_dk_main").transform.FindChild("Canvas_hien_dk1").transform;
         tg.transform.localScale = new Vector3(0.1967213f, 0.1967213f, 0.1967213f);
-        // aa2 is reached 3.5 seconds after the first tap and aa01 0.2 seconds later, by which time
-        // check_click1 is already true, so the aa024 call there is skipped on that path.
-        this.Invoke("aa01", 0.2f);
+        // hien_canvas_dk1 is reached 3.5 seconds after the first tap and lam_moi_neu_chua_click 0.2
+        // seconds later, by which time check_click1 is already true, so the lam_moi_dk_map call
+        // there is skipped on that path.
+        this.Invoke("lam_moi_neu_chua_click", 0.2f);
     }
-    void aa01()
+    void lam_moi_neu_chua_click()
     {
         if (!check_click1)
         {
-            aa024();
+            lam_moi_dk_map();
         }
         
-        this.Invoke("aa02", 0.5f);
+        this.Invoke("hien_click_start", 0.5f);
     }
-    void aa02()
+    void hien_click_start()
     {
         Transform tg = GameObject.Find("bg_den_main").transform.FindChild("click_start").transform;
         tg.gameObject.SetActive(true);
 
-        this.Invoke("aa023", 0.2f);
+        this.Invoke("hien_click_upgrade", 0.2f);
     }
-    void aa023()
+    void hien_click_upgrade()
     {
         Transform tg = GameObject.Find("bg_den_main").transform.FindChild("click_upgrade").transform;
         tg.gameObject.SetActive(true);
@@ -115,7 +117,7 @@ public class controll_dk_map : MonoBehaviour
         }
     }
     /// <summary>
-    /// The collider is turned off on tap and is only turned back on by another button's aa024 or
+    /// The collider is turned off on tap and is only turned back on by another button's lam_moi_dk_map or
     /// hoanthanh_new, because those skip the button whose name matches their own.
     /// </summary>
     void OnMouseDown()
@@ -133,22 +135,22 @@ public class controll_dk_map : MonoBehaviour
         // check_click1 is static, so the first tap on any stage starts the slow intro and every
         // later tap on any stage refreshes the panel at once.
         if (check_click1) {
-            aa024();  
+            lam_moi_dk_map();  
         }
         if (check_click1 == false) {
 
             check_click1 = true;
             LV_thisMap = LV_thisMap_bienthai;
-            // aa and aa024 both fire 3 seconds later, which is as long as the iTween move of
+            // hien_ten_lv and lam_moi_dk_map both fire 3 seconds later, which is as long as the iTween move of
             // bg_den_main, so the panel content shows when the slide ends.
-            this.Invoke("aa", 3f);
-            this.Invoke("aa024", 3);
+            this.Invoke("hien_ten_lv", 3f);
+            this.Invoke("lam_moi_dk_map", 3);
             Transform tg_bg = GameObject.Find("Canvas_hien_dk_main").transform;
             foreach (Transform chil in tg_bg)
             {
                 foreach (Transform chil2 in chil)
                 {
-                    // Every objective text starts fully transparent; aa024 later makes only this
+                    // Every objective text starts fully transparent; lam_moi_dk_map later makes only this
                     // stage's texts opaque.
                     chil2.gameObject.GetComponent<Text>().color = new Color(0, 0, 0, 0);
                 }
@@ -162,7 +164,7 @@ public class controll_dk_map : MonoBehaviour
         }
        
     }
-    void aasound_map()
+    void sound_dialogue_map()
     {
         if (GameObject.Find("dialogue_stage_" + LV_thisMap_bienthai) != null)
         {
@@ -177,11 +179,11 @@ public class controll_dk_map : MonoBehaviour
             }
         }
     }
-    void aa024()
+    void lam_moi_dk_map()
     {
         // The stage dialogue sound comes 2.5 seconds after the panel refresh, and only if a
         // dialogue_stage_<n> object exists for this stage.
-        this.Invoke("aasound_map",2.5f);
+        this.Invoke("sound_dialogue_map",2.5f);
         Transform tg = GameObject.Find("click_map_main").transform;
         foreach (Transform chil in tg)
         {
@@ -234,13 +236,13 @@ public class controll_dk_map : MonoBehaviour
                 }
             }
         }
-        Transform so_anh = GameObject.Find("sound_small text showup done").transform;
+        Transform sound_text_done = GameObject.Find("sound_small text showup done").transform;
         if (!btnSound.sound_pau)
         {
-            if (so_anh.gameObject.GetComponent<AudioSource>().isPlaying == false)
+            if (sound_text_done.gameObject.GetComponent<AudioSource>().isPlaying == false)
             {
-                so_anh.GetComponent<AudioSource>().volume = 1;
-                so_anh.gameObject.GetComponent<AudioSource>().Play();
+                sound_text_done.GetComponent<AudioSource>().volume = 1;
+                sound_text_done.gameObject.GetComponent<AudioSource>().Play();
             }
         }
 
@@ -606,7 +608,7 @@ public class controll_dk_map : MonoBehaviour
 
     }
     /// <summary>
-    /// Public counterpart of the unlock loop in aa024 using the same level rule, for callers
+    /// Public counterpart of the unlock loop in lam_moi_dk_map using the same level rule, for callers
     /// outside this class.
     /// </summary>
     public void hoanthanh_new()
