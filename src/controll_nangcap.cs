@@ -17,49 +17,49 @@ public class controll_nangcap : MonoBehaviour {
         
         Scene scene = SceneManager.GetActiveScene();
         if(scene.name == "main_nangcap"){
-            int click_max = 0;
-            Transform clickMax = null;
+            int gia_re_nhat = 0;
+            Transform click_re_nhat = null;
             Transform click_nangcap = GameObject.Find("click").transform;
             // Finds the button with the lowest dk_update cost. A zero cost is treated as no value
             // yet, so a later button replaces it.
             foreach (Transform item in click_nangcap)
             {
-                if(click_max == 0){
-                    click_max = item.gameObject.GetComponent<click_nangcap>().dk_update;
-                    clickMax = item;
+                if(gia_re_nhat == 0){
+                    gia_re_nhat = item.gameObject.GetComponent<click_nangcap>().dk_update;
+                    click_re_nhat = item;
                 }
-                else if(click_max > item.gameObject.GetComponent<click_nangcap>().dk_update){
-                    click_max = item.gameObject.GetComponent<click_nangcap>().dk_update;
-                    clickMax = item;
+                else if(gia_re_nhat > item.gameObject.GetComponent<click_nangcap>().dk_update){
+                    gia_re_nhat = item.gameObject.GetComponent<click_nangcap>().dk_update;
+                    click_re_nhat = item;
                 }
             }
-            // With no child buttons clickMax stays null and this throws.
-            if(socre_timdiem.score < clickMax.gameObject.GetComponent<click_nangcap>().dk_update){
+            // With no child buttons click_re_nhat stays null and this throws.
+            if(socre_timdiem.score < click_re_nhat.gameObject.GetComponent<click_nangcap>().dk_update){
                 nocoin();
             }
         }
         Scene scene1 = SceneManager.GetActiveScene();
         if (scene1.name == "main1")
         {
-            int click_max = 0;
-            Transform clickMax = null;
+            int gia_re_nhat = 0;
+            Transform click_re_nhat = null;
             // In main1 the buttons sit deeper under NANGCAP_MAIN1, but the cheapest-cost check is
             // the same.
             Transform click_nangcap = GameObject.Find("NANGCAP_MAIN1").transform.FindChild("char_main_nc").FindChild("click").transform;
             foreach (Transform item in click_nangcap)
             {
-                if (click_max == 0)
+                if (gia_re_nhat == 0)
                 {
-                    click_max = item.gameObject.GetComponent<click_nangcap>().dk_update;
-                    clickMax = item;
+                    gia_re_nhat = item.gameObject.GetComponent<click_nangcap>().dk_update;
+                    click_re_nhat = item;
                 }
-                else if (click_max > item.gameObject.GetComponent<click_nangcap>().dk_update)
+                else if (gia_re_nhat > item.gameObject.GetComponent<click_nangcap>().dk_update)
                 {
-                    click_max = item.gameObject.GetComponent<click_nangcap>().dk_update;
-                    clickMax = item;
+                    gia_re_nhat = item.gameObject.GetComponent<click_nangcap>().dk_update;
+                    click_re_nhat = item;
                 }
             }
-            if (socre_timdiem.score < clickMax.gameObject.GetComponent<click_nangcap>().dk_update)
+            if (socre_timdiem.score < click_re_nhat.gameObject.GetComponent<click_nangcap>().dk_update)
             {
                 nocoin();
             }
