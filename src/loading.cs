@@ -49,9 +49,9 @@ public class loading : MonoBehaviour {
 
 								// Throws if the linked object has no "heart_sos" child, since Find
 								// returns null and .transform is then read.
-								Transform abc = hien_camxuc.transform.Find ("heart_sos").transform;
+								Transform heart_sos = hien_camxuc.transform.Find ("heart_sos").transform;
 								line.SetPosition (0, mainChar.transform.position);
-								line.SetPosition (1, abc.transform.position);
+								line.SetPosition (1, heart_sos.position);
 								line.sortingLayerName = "vat";
 						}
 				} else {
@@ -65,10 +65,10 @@ public class loading : MonoBehaviour {
     /// Example: t = 40 waits 0.025 s per step. t must be positive or 1f / t is infinity and the
     /// loop does not run.
     /// </summary>
-    public IEnumerator hack_time(int t, GameObject abcxyz)
+    public IEnumerator hack_time(int t, GameObject dong_doi)
     {
-				if (abcxyz != null) {
-					float abc = 1f / t;
+				if (dong_doi != null) {
+					float time_buoc = 1f / t;
 					
 					yield return new WaitForSeconds(0f);
 					
@@ -81,9 +81,9 @@ public class loading : MonoBehaviour {
 						if (time_life_loading <= 100) {
 								time_life_loading++;
 						}
-						Transform gdg = transform.parent.FindChild ("loading_liffe").transform;
+						Transform loading_liffe = transform.parent.FindChild ("loading_liffe").transform;
 						// The bar's X scale equals the count, so the bar grows one unit per step.
-						gdg.gameObject.transform.localScale = new Vector3 (time_life_loading, 1.65f, 0);
+						loading_liffe.gameObject.transform.localScale = new Vector3 (time_life_loading, 1.65f, 0);
 						// At 10 and at 50 only the matching emotion sprite under BIEUCAM_MAIN
 						// stays active; every sibling is hidden.
 						if (time_life_loading == 10 && hien_camxuc != null) {
@@ -121,10 +121,10 @@ public class loading : MonoBehaviour {
 								khung_chuaScore.gameObject.GetComponent<socre_timdiem> ().addScore (20);
 								khung_chuaScore.gameObject.GetComponent<socre_timdiem> ().changeSprite ();
 								score_coin_formap.score += 20;
-								Transform mb_dccuu = abcxyz.transform.FindChild ("mb_dccuu").transform;
+								Transform mb_dccuu = dong_doi.transform.FindChild ("mb_dccuu").transform;
 								mb_dccuu.gameObject.SetActive (true);
-								abcxyz.gameObject.GetComponent<Collider2D> ().enabled = false;
-								Transform mb_dccuuIM = abcxyz.transform.FindChild ("mb_dccuuIM").transform;
+								dong_doi.gameObject.GetComponent<Collider2D> ().enabled = false;
+								Transform mb_dccuuIM = dong_doi.transform.FindChild ("mb_dccuuIM").transform;
 								mb_dccuuIM.gameObject.SetActive (false);
 								Transform tatloading = transform.parent.transform;
 								// Hides the timer's own parent; Invoke calls queued below still
@@ -214,21 +214,21 @@ public class loading : MonoBehaviour {
 					changeSprite ();
 					
 
-					yield return new WaitForSeconds(abc);
+					yield return new WaitForSeconds(time_buoc);
 				}
 				// Restarts itself in 40-step passes while the count is between 1 and 99 and the
 				// component is active.
 				if (time_life_loading < 100 && time_life_loading > 0 && isActiveAndEnabled) {
-					StartCoroutine (hack_time (40, abcxyz));
+					StartCoroutine (hack_time (40, dong_doi));
 				}
 			}
     }
 	void cuu_over(){
 		if (GameObject.Find ("control").gameObject != null) {
-						GameObject abcxyz = GameObject.Find ("control").gameObject;
+						GameObject control = GameObject.Find ("control");
 						// Hands the rescued teammate, two levels above this object, to the main
 						// character controller.
-						abcxyz.gameObject.GetComponent<script_char> ().aaaa (transform.parent.parent.gameObject);
+						control.GetComponent<script_char> ().aaaa (transform.parent.parent.gameObject);
                 
 				Transform sound_phu = GameObject.Find ("sound_dongdoikeusaugiaicuu").transform;
                 if (btnSound.sound_pau == false && sound_phu.gameObject.GetComponent<AudioSource>().isPlaying == false) {
@@ -252,8 +252,8 @@ public class loading : MonoBehaviour {
 			sound_phu.GetComponent<AudioSource> ().volume = 1;
 			sound_phu.gameObject.GetComponent<AudioSource> ().Play ();
 		}
-		Transform cck = GameObject.Find ("control").transform;
-		cck.gameObject.GetComponent<script_char_demo> ().aaaa (transform.parent.parent.gameObject);
+		Transform control = GameObject.Find ("control").transform;
+		control.gameObject.GetComponent<script_char_demo> ().aaaa (transform.parent.parent.gameObject);
 		cuusos_ok++;
 		Invoke ("tb_giaicuu", 2.0f);
 
@@ -264,8 +264,8 @@ public class loading : MonoBehaviour {
 		
 	}
 	void chuyen9_2(){
-		Transform abca = GameObject.Find ("game_controll").transform;
-		abca.gameObject.GetComponent<controll_game_demo> ().vaodemo9_2 ();
+		Transform game_controll = GameObject.Find ("game_controll").transform;
+		game_controll.gameObject.GetComponent<controll_game_demo> ().vaodemo9_2 ();
 	}
 	void tb_giaicuu(){
 		Transform sound_phu = GameObject.Find ("dialogue_sau khi giai cuu dong doi").transform;
@@ -295,11 +295,11 @@ public class loading : MonoBehaviour {
 			num1.SetActive(false);
 		}
 		else if(time_life_loading < 100){
-			int aaa = time_life_loading/10;
-			int bbb = time_life_loading%10;
+			int time = time_life_loading/10;
+			int time1 = time_life_loading%10;
 			num2.SetActive(true);
-			num2.GetComponent<SpriteRenderer>().sprite = newSprite[aaa];
-			num3.GetComponent<SpriteRenderer>().sprite = newSprite[bbb];
+			num2.GetComponent<SpriteRenderer>().sprite = newSprite[time];
+			num3.GetComponent<SpriteRenderer>().sprite = newSprite[time1];
 			num1.SetActive(false);
 		}
 		else if(time_life_loading < 1000){
