@@ -42,12 +42,12 @@ public class loading_run_scennes : MonoBehaviour
         }
         while (!async.isDone)
         {
-            // AsyncOperation.progress runs 0 to 1, so aaa is a percentage; e.g. progress 0.45
+            // AsyncOperation.progress runs 0 to 1, so phan_tram is a percentage; e.g. progress 0.45
             // gives 45 and an icon x-scale of 27.
-            float aaa = (async.progress*100f);
-            time_loading_run.time_life_loading = (int)aaa;
+            float phan_tram = (async.progress*100f);
+            time_loading_run.time_life_loading = (int)phan_tram;
             time_l.gameObject.GetComponent<time_loading_run>().changeSprite();
-            icon.transform.localScale = new Vector3(0.6f * aaa, 1.3f, 1f);
+            icon.transform.localScale = new Vector3(0.6f * phan_tram, 1.3f, 1f);
             yield return null;
         }
     }
