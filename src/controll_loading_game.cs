@@ -77,7 +77,7 @@ public class controll_loading_game : MonoBehaviour {
         int phan_an_tinh_tien = (int) phan_an_tien;
         // Percent of spawned planes destroyed, truncated the same way: 13 of 20 gives 65.
         float phan_maybay_sinh_ra_char_die = ((float)controll_game.maybay_die / (float)controll_game.maybay_sinh) * 100;
-        int maybay_die = (int)phan_maybay_sinh_ra_char_die;
+        int phan_maybay_die = (int)phan_maybay_sinh_ra_char_die;
 
 
         // Star conditions are only evaluated in mode 0, and only when the played level matches the
@@ -103,11 +103,11 @@ public class controll_loading_game : MonoBehaviour {
                     }
                 if (controll_dk_map.LV_thisMap != 5)
                 {
-                    if (maybay_die >= 70)
+                    if (phan_maybay_die >= 70)
                     {
                         controll_game.levClass.dk[0] = 1;
                     }
-                    if (maybay_die == 100)
+                    if (phan_maybay_die == 100)
                     {
                         controll_game.levClass.dk[1] = 1;
                     }
@@ -204,7 +204,7 @@ public class controll_loading_game : MonoBehaviour {
         float phan_an_tien = ((float)script_char.an_tien / (float)controll_game.tien_sinh_ra) * 100;
         int phan_an_tinh_tien = (int)phan_an_tien;
         float phan_maybay_sinh_ra_char_die = ((float)controll_game.maybay_die / (float)controll_game.maybay_sinh) * 100;
-        int maybay_die = (int)phan_maybay_sinh_ra_char_die;
+        int phan_maybay_die = (int)phan_maybay_sinh_ra_char_die;
 
 
         if (controll_game.the_loai == 0)
@@ -232,7 +232,7 @@ public class controll_loading_game : MonoBehaviour {
                     }
                 if (controll_dk_map.LV_thisMap != 5 && controll_game.levClass != null)
                 {
-                    if (maybay_die >= 70)
+                    if (phan_maybay_die >= 70)
                     {
                         controll_game.levClass.dk[0] = 1;
                     }
@@ -240,7 +240,7 @@ public class controll_loading_game : MonoBehaviour {
                     {
                         controll_game.levClass.dk[0] = 0;
                     }
-                    if (maybay_die == 100)
+                    if (phan_maybay_die == 100)
                     {
                         controll_game.levClass.dk[1] = 1;
                     }
@@ -352,11 +352,11 @@ public class controll_loading_game : MonoBehaviour {
         {
             if (SaveLoad.savedLevel.Count != 0)
             {
-                List<levelClass> indexEmpty = SaveLoad.savedLevel.Where(s => s != null && s.level_map == controll_dk_map.LV_thisMap && s.type == controll_game.the_loai).ToList();
+                List<levelClass> sameMapRecords = SaveLoad.savedLevel.Where(s => s != null && s.level_map == controll_dk_map.LV_thisMap && s.type == controll_game.the_loai).ToList();
                 // When duplicates exist all but the last are removed, so the SingleOrDefault below
                 // finds at most one.
-                for (int i = 0; i < indexEmpty.Count - 1; i++) {
-                    SaveLoad.savedLevel.Remove(indexEmpty[i]);
+                for (int i = 0; i < sameMapRecords.Count - 1; i++) {
+                    SaveLoad.savedLevel.Remove(sameMapRecords[i]);
                 }
                 var col = SaveLoad.savedLevel.SingleOrDefault(s => s != null && s.level_map == controll_dk_map.LV_thisMap && s.type == controll_game.the_loai);
                 if (col == null)
