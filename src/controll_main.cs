@@ -30,15 +30,15 @@ public class controll_main : MonoBehaviour {
             }
             if (check_sound_map == false)
             {
-                Transform obj = GameObject.Find("sound_MainmenuBGM").transform;
-                Transform obj2 = GameObject.Find("nhacnen").transform;
+                Transform nhac_menu = GameObject.Find("sound_MainmenuBGM").transform;
+                Transform nhacnen = GameObject.Find("nhacnen").transform;
                 // Without the handoff, the menu track is moved onto the shared nhacnen source and
                 // started only if it is not already playing, so the music does not restart.
-                obj2.gameObject.GetComponent<AudioSource>().clip = obj.gameObject.GetComponent<AudioSource>().clip;
-                if (!obj2.gameObject.GetComponent<AudioSource>().isPlaying)
+                nhacnen.gameObject.GetComponent<AudioSource>().clip = nhac_menu.gameObject.GetComponent<AudioSource>().clip;
+                if (!nhacnen.gameObject.GetComponent<AudioSource>().isPlaying)
                 {
-                    obj2.GetComponent<AudioSource>().volume = 1;
-                    obj2.gameObject.GetComponent<AudioSource>().Play();
+                    nhacnen.GetComponent<AudioSource>().volume = 1;
+                    nhacnen.gameObject.GetComponent<AudioSource>().Play();
                 }
 
             }
@@ -59,22 +59,22 @@ public class controll_main : MonoBehaviour {
 
         if (SceneManager.GetActiveScene().name == "select_dokho"){
             // The prompt is delayed one second by Invoke, which calls by method name, so renaming
-            // sound_1, sound_2 or sound_3 breaks it silently.
-            Invoke("sound_1",1);
+            // sound_dokho, sound_nangcap or sound_map breaks it silently.
+            Invoke("sound_dokho",1);
         }
         if (SceneManager.GetActiveScene().name == "main_nangcap")
         {
-            Invoke("sound_2", 1);
+            Invoke("sound_nangcap", 1);
         }
         if (SceneManager.GetActiveScene().name == "main_map")
         {
-            Invoke("sound_3", 1);
+            Invoke("sound_map", 1);
         }
     }
     void Update()
     {
     }
-    void sound_1(){
+    void sound_dokho(){
         Transform obj = GameObject.Find("sound_Select Difficult").transform;
         // Skipped entirely while sound is paused, and never restarted while already playing.
         if (btnSound.sound_pau == false)
@@ -86,7 +86,7 @@ public class controll_main : MonoBehaviour {
             }
         }
     }
-    void sound_2()
+    void sound_nangcap()
     {
         Transform obj = GameObject.Find("sound_upgrade").transform;
         if (btnSound.sound_pau == false)
@@ -98,7 +98,7 @@ public class controll_main : MonoBehaviour {
             }
         }
     }
-    void sound_3()
+    void sound_map()
     {
         Transform obj = GameObject.Find("sound_Select Stage").transform;
         if (btnSound.sound_pau == false)
