@@ -36,19 +36,19 @@ public class controll_setting_map5 : MonoBehaviour
 	}
     void bandau()
     {
-        Transform stickman = GameObject.Find("setting_controll_map5").transform.FindChild("click_goodgame").transform;
+        Transform click_goodgame = GameObject.Find("setting_controll_map5").transform.FindChild("click_goodgame").transform;
         
         // Makes click_goodgame fully transparent at once, so hien_click_goodgame can fade it back in later.
-        iTween.FadeTo(stickman.gameObject, 0, 0);
+        iTween.FadeTo(click_goodgame.gameObject, 0, 0);
         Invoke("hien_bg_den", 0.1f);
     }
     void hien_bg_den()
     {
-        Transform stickman = GameObject.Find("setting_controll_map5").transform.FindChild("bg_den_m5").transform;
+        Transform bg_den_m5 = GameObject.Find("setting_controll_map5").transform.FindChild("bg_den_m5").transform;
         // Fades the dark background in from fully opaque over 0.16 seconds.
-        iTween.FadeFrom(stickman.gameObject, 1, 0.16f);
+        iTween.FadeFrom(bg_den_m5.gameObject, 1, 0.16f);
 
-        stickman.gameObject.SetActive(true);
+        bg_den_m5.gameObject.SetActive(true);
         Invoke("hien_text", 0.25f);
     }
     void hien_text()
@@ -63,9 +63,9 @@ public class controll_setting_map5 : MonoBehaviour
 
         }
 
-        Transform stickman = GameObject.Find("Canvas_abc").transform.FindChild("Text").transform;
+        Transform text = GameObject.Find("Canvas_abc").transform.FindChild("Text").transform;
 
-        stickman.gameObject.SetActive(true);
+        text.gameObject.SetActive(true);
      
         // Delays are counted from this call: Text2 at 1.5 s, Text3 at 2 s, the line at 3.5 s, the
         // button at 4 s.
@@ -76,33 +76,33 @@ public class controll_setting_map5 : MonoBehaviour
     }
     void hien_text2()
     {
-        Transform stickman = GameObject.Find("Canvas_abc").transform.FindChild("Text2").transform;
+        Transform text2 = GameObject.Find("Canvas_abc").transform.FindChild("Text2").transform;
 
-        stickman.gameObject.SetActive(true);
+        text2.gameObject.SetActive(true);
     }
     void hien_text3()
     {
-        Transform stickman = GameObject.Find("Canvas_abc").transform.FindChild("Text3").transform;
+        Transform text3 = GameObject.Find("Canvas_abc").transform.FindChild("Text3").transform;
 
-        stickman.gameObject.SetActive(true);
+        text3.gameObject.SetActive(true);
     }
     void hien_duongngang()
     {
         // Found through bg_den_m5, which must already be active by this time, as GameObject.Find
         // skips inactive objects.
-        Transform stickman = GameObject.Find("bg_den_m5").transform.FindChild("duongngang").transform;
+        Transform duongngang = GameObject.Find("bg_den_m5").transform.FindChild("duongngang").transform;
 
-        stickman.gameObject.SetActive(true);
+        duongngang.gameObject.SetActive(true);
     }
     void hien_click_goodgame()
     {
-        Transform stickman = GameObject.Find("setting_controll_map5").transform.FindChild("click_goodgame").transform;
+        Transform click_goodgame = GameObject.Find("setting_controll_map5").transform.FindChild("click_goodgame").transform;
 
 
-        stickman.gameObject.SetActive(true);
+        click_goodgame.gameObject.SetActive(true);
         // The button only becomes clickable at the end of the intro.
-        stickman.gameObject.GetComponent<Collider2D>().enabled = true;
-        iTween.FadeTo(stickman.gameObject, 1, 0.15f);
+        click_goodgame.gameObject.GetComponent<Collider2D>().enabled = true;
+        iTween.FadeTo(click_goodgame.gameObject, 1, 0.15f);
     }
 
 
