@@ -1811,8 +1811,8 @@ public class click_main : MonoBehaviour {
 
 			Transform about_click1 = GameObject.Find ("about").transform;
 			about_click1.GetComponent<Collider2D> ().enabled = false;
-			Transform exx_ma = GameObject.Find ("click_setting_main").transform;
-			exx_ma.GetComponent<Collider2D> ().enabled = false;
+			Transform click_setting_main = GameObject.Find ("click_setting_main").transform;
+			click_setting_main.GetComponent<Collider2D> ().enabled = false;
 
 		}
 		//--------------------------
