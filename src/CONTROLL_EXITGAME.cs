@@ -41,14 +41,14 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 	{
 		// Every panel part is made fully transparent at once, so the later fades start from
 		// invisible.
-		Transform ab2 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform;
-		iTween.FadeTo (ab2.gameObject, 0, 0);
-		Transform ab22 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform.FindChild ("duongngang").transform;
-		iTween.FadeTo (ab22.gameObject, 0, 0);
-		Transform ab3 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_YES").transform;
-		iTween.FadeTo (ab3.gameObject, 0, 0);
-		Transform ab4 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_NO").transform;
-		iTween.FadeTo (ab4.gameObject, 0, 0);
+		Transform bg_den_m5 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform;
+		iTween.FadeTo (bg_den_m5.gameObject, 0, 0);
+		Transform duongngang = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform.FindChild ("duongngang").transform;
+		iTween.FadeTo (duongngang.gameObject, 0, 0);
+		Transform click_YES = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_YES").transform;
+		iTween.FadeTo (click_YES.gameObject, 0, 0);
+		Transform click_NO = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_NO").transform;
+		iTween.FadeTo (click_NO.gameObject, 0, 0);
 		
 		
 		// Each step stores its next enumerator in coroutine_rac, overwriting the previous one.
@@ -60,10 +60,10 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 	IEnumerator vaodemo1(float times)
 	{
 		yield  return new WaitForSeconds(times);
-		Transform ab211 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform;
-		ab211.gameObject.SetActive(true);
+		Transform bg_den_m5 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform;
+		bg_den_m5.gameObject.SetActive(true);
 
-		iTween.FadeFrom (ab211.gameObject, 0, 0.2f);
+		iTween.FadeFrom (bg_den_m5.gameObject, 0, 0.2f);
 		
 		coroutine_rac = hien_tung_phan (0.21f);
 		StartCoroutine (coroutine_rac);
@@ -88,31 +88,31 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 	IEnumerator hien_duongngang (float times)
 	{
 		yield  return new WaitForSeconds(times);	
-		Transform ab2 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform.FindChild ("duongngang").transform;
-		ab2.gameObject.SetActive(true);
-		iTween.FadeTo (ab2.gameObject, 1, 0.2f);
+		Transform duongngang = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform.FindChild ("duongngang").transform;
+		duongngang.gameObject.SetActive(true);
+		iTween.FadeTo (duongngang.gameObject, 1, 0.2f);
 	
 	}
 
 	IEnumerator hien_click_NO (float times)
 	{
 		yield  return new WaitForSeconds(times);	
-		Transform ab4 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_NO").transform;
-		ab4.gameObject.SetActive (true);
+		Transform click_NO = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_NO").transform;
+		click_NO.gameObject.SetActive (true);
 		// The collider is enabled only when the button shows, so NO cannot be clicked earlier.
-		ab4.gameObject.GetComponent<Collider2D> ().enabled = true;
-		iTween.FadeFrom (ab4.gameObject, 0, 0.16f);
+		click_NO.gameObject.GetComponent<Collider2D> ().enabled = true;
+		iTween.FadeFrom (click_NO.gameObject, 0, 0.16f);
 	}
 
 	
 	IEnumerator hien_click_YES (float times)
 	{
 		yield  return new WaitForSeconds(times);	
-		Transform ab4 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_YES").transform;
-		ab4.gameObject.SetActive (true);
+		Transform click_YES = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("click_YES").transform;
+		click_YES.gameObject.SetActive (true);
 		// Same as NO: YES accepts clicks only from this moment.
-		ab4.gameObject.GetComponent<Collider2D> ().enabled = true;
-		iTween.FadeFrom (ab4.gameObject, 0, 0.16f);
+		click_YES.gameObject.GetComponent<Collider2D> ().enabled = true;
+		iTween.FadeFrom (click_YES.gameObject, 0, 0.16f);
 	}
 
 		
