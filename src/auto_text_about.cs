@@ -28,10 +28,10 @@ public class auto_text_about : MonoBehaviour {
 	{
 		// Every panel part is made fully transparent at once, so the later fades start from
 		// invisible.
-		Transform ab2 = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
-		iTween.FadeTo (ab2.gameObject, 0, 0);
-		Transform ab3 = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
-		iTween.FadeTo (ab3.gameObject, 0, 0);
+		Transform bg_den_about = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
+		iTween.FadeTo (bg_den_about.gameObject, 0, 0);
+		Transform setting_resume_about = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
+		iTween.FadeTo (setting_resume_about.gameObject, 0, 0);
 
 		// Stored only; start_about starts them.
 		coroutine_rac = vaoabout1 (0.1f);
@@ -42,10 +42,10 @@ public class auto_text_about : MonoBehaviour {
 	{
 		yield  return new WaitForSeconds(times);
 		if (!check_tat_about) {
-			Transform ab211 = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
-			ab211.gameObject.SetActive (true);
+			Transform bg_den_about = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
+			bg_den_about.gameObject.SetActive (true);
 			// It was faded to 0 in bandau, so FadeTo 1 rather than FadeFrom brings it back.
-			iTween.FadeTo (ab211.gameObject, 1, 0.2f);
+			iTween.FadeTo (bg_den_about.gameObject, 1, 0.2f);
 		}
 	}
 
@@ -78,11 +78,11 @@ public class auto_text_about : MonoBehaviour {
 	{
 		yield  return new WaitForSeconds(times);
 		if (!check_tat_about) {
-			Transform ab4 = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
-			ab4.gameObject.SetActive (true);
+			Transform setting_resume_about = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
+			setting_resume_about.gameObject.SetActive (true);
 			// The collider is enabled only when the button shows, so it cannot be tapped earlier.
-			ab4.gameObject.GetComponent<Collider2D> ().enabled = true;
-			iTween.FadeTo (ab4.gameObject, 1, 0.16f);
+			setting_resume_about.gameObject.GetComponent<Collider2D> ().enabled = true;
+			iTween.FadeTo (setting_resume_about.gameObject, 1, 0.16f);
 		}
 	}
 }
