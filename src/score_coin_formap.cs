@@ -82,8 +82,7 @@ public class score_coin_formap : MonoBehaviour {
 		// and larger values leave all zeros.
 		if(score < 10)
 		{
-			int info = score;
-			num7.GetComponent<SpriteRenderer>().sprite = listSprite[info];
+			num7.GetComponent<SpriteRenderer>().sprite = listSprite[score];
 		}
 		else if(score < 100)
 		{

@@ -95,8 +95,7 @@ public class score_dknang : MonoBehaviour {
 		// Values below zero index the sprite array with a negative number and throw.
 		if(score_hienthi < 10)
 		{
-			int info = score_hienthi;
-			num1.GetComponent<SpriteRenderer>().sprite = listSprite[info];
+			num1.GetComponent<SpriteRenderer>().sprite = listSprite[score_hienthi];
 		}
 		else if(score_hienthi < 100)
 		{

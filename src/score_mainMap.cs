@@ -69,8 +69,7 @@ public class score_mainMap : MonoBehaviour {
         num7.GetComponent<SpriteRenderer>().sprite = listSprite[0];
         if (score_nang < 10)
         {
-            int val = score_nang;
-            num7.GetComponent<SpriteRenderer>().sprite = listSprite[val];
+            num7.GetComponent<SpriteRenderer>().sprite = listSprite[score_nang];
         }
         else if (score_nang < 100)
         {
