@@ -52,12 +52,12 @@ public class CONTROLL_EXITGAME : MonoBehaviour {
 		
 		
 		// Each step stores its next enumerator in coroutine_rac, overwriting the previous one.
-		coroutine_rac = vaodemo1 (0.1f);
+		coroutine_rac = vaoexit1 (0.1f);
 		StartCoroutine (coroutine_rac);
 	}
 
 	
-	IEnumerator vaodemo1(float times)
+	IEnumerator vaoexit1(float times)
 	{
 		yield  return new WaitForSeconds(times);
 		Transform bg_den_m5 = GameObject.Find ("setting_controll_EXIT").transform.FindChild ("bg_den_m5").transform;
