@@ -11,7 +11,7 @@ public class auto_text_about : MonoBehaviour {
 	/// <summary>
 	/// False while the about screen shows. Once it is true the staged reveal stops at its next step.
 	/// </summary>
-	public static bool oaoao = true;
+	public static bool check_tat_about = true;
 	private IEnumerator coroutine_rac;
 	private IEnumerator coroutine;
 
@@ -28,10 +28,10 @@ public class auto_text_about : MonoBehaviour {
 	{
 		// Every panel part is made fully transparent at once, so the later fades start from
 		// invisible.
-		Transform ab2 = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
-		iTween.FadeTo (ab2.gameObject, 0, 0);
-		Transform ab3 = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
-		iTween.FadeTo (ab3.gameObject, 0, 0);
+		Transform bg_den_about = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
+		iTween.FadeTo (bg_den_about.gameObject, 0, 0);
+		Transform setting_resume_about = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
+		iTween.FadeTo (setting_resume_about.gameObject, 0, 0);
 
 		// Stored only; start_about starts them.
 		coroutine_rac = vaoabout1 (0.1f);
@@ -41,11 +41,11 @@ public class auto_text_about : MonoBehaviour {
 	IEnumerator vaoabout1(float times)
 	{
 		yield  return new WaitForSeconds(times);
-		if (!oaoao) {
-			Transform ab211 = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
-			ab211.gameObject.SetActive (true);
+		if (!check_tat_about) {
+			Transform bg_den_about = GameObject.Find ("setting_about").transform.FindChild ("bg_den_about").transform;
+			bg_den_about.gameObject.SetActive (true);
 			// It was faded to 0 in bandau, so FadeTo 1 rather than FadeFrom brings it back.
-			iTween.FadeTo (ab211.gameObject, 1, 0.2f);
+			iTween.FadeTo (bg_den_about.gameObject, 1, 0.2f);
 		}
 	}
 
@@ -56,33 +56,33 @@ public class auto_text_about : MonoBehaviour {
 	IEnumerator text (float times)
 	{
 		yield  return new WaitForSeconds(times);
-		if (!oaoao) {
-			Transform abc = GameObject.Find ("setting_about").transform.FindChild ("Canvas_about").transform;
-			abc.gameObject.SetActive (true);
-			foreach (Transform chu in abc) {
-				if (!oaoao) {
+		if (!check_tat_about) {
+			Transform canvas_about = GameObject.Find ("setting_about").transform.FindChild ("Canvas_about").transform;
+			canvas_about.gameObject.SetActive (true);
+			foreach (Transform chu in canvas_about) {
+				if (!check_tat_about) {
 					// The object is activated before its uiTextRun method is called.
 					chu.gameObject.SetActive (true);
 					chu.gameObject.GetComponent <uiTextRun>().goilai_chaychu();
 					yield  return new WaitForSeconds(0.5f);
 				}
 			}
-			if (!oaoao) {
-				coroutine_rac = abc3 (0.2f);
+			if (!check_tat_about) {
+				coroutine_rac = hien_resume (0.2f);
 				StartCoroutine (coroutine_rac);
 			}
 		}
 	}
 
-	IEnumerator abc3 (float times)
+	IEnumerator hien_resume (float times)
 	{
 		yield  return new WaitForSeconds(times);
-		if (!oaoao) {
-			Transform ab4 = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
-			ab4.gameObject.SetActive (true);
+		if (!check_tat_about) {
+			Transform setting_resume_about = GameObject.Find ("setting_about").transform.FindChild ("setting_resume_about").transform;
+			setting_resume_about.gameObject.SetActive (true);
 			// The collider is enabled only when the button shows, so it cannot be tapped earlier.
-			ab4.gameObject.GetComponent<Collider2D> ().enabled = true;
-			iTween.FadeTo (ab4.gameObject, 1, 0.16f);
+			setting_resume_about.gameObject.GetComponent<Collider2D> ().enabled = true;
+			iTween.FadeTo (setting_resume_about.gameObject, 1, 0.16f);
 		}
 	}
 }

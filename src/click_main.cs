@@ -1780,9 +1780,9 @@ public class click_main : MonoBehaviour {
 
 		//-----------------------------
 		if (gameObject.name == "about") {
-			// oaoao is false while the about screen is showing and is set back to true by
+			// check_tat_about is false while the about screen is showing and is set back to true by
 			// "setting_resume_about".
-			auto_text_about.oaoao = false;
+			auto_text_about.check_tat_about = false;
 
 			Transform sound_click_button = GameObject.Find ("sound_click_button").transform;
 			if (!btnSound.sound_pau && !sound_click_button.gameObject.GetComponent<AudioSource> ().isPlaying) {
@@ -1811,13 +1811,13 @@ public class click_main : MonoBehaviour {
 
 			Transform about_click1 = GameObject.Find ("about").transform;
 			about_click1.GetComponent<Collider2D> ().enabled = false;
-			Transform exx_ma = GameObject.Find ("click_setting_main").transform;
-			exx_ma.GetComponent<Collider2D> ().enabled = false;
+			Transform click_setting_main = GameObject.Find ("click_setting_main").transform;
+			click_setting_main.GetComponent<Collider2D> ().enabled = false;
 
 		}
 		//--------------------------
 		if (gameObject.name == "setting_resume_about") {
-			auto_text_about.oaoao = true;
+			auto_text_about.check_tat_about = true;
 
 			controll_main.check_sound_map = true;
 
