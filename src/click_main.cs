@@ -769,7 +769,7 @@ public class click_main : MonoBehaviour {
 				controll_game_demo.stoptime_demo = false;
 				controll_game_demo.sos_sinh_num = 0;
 				controll_game_demo.time_time_sinh = 0;
-				controll_game_demo.xxaas = false;
+				controll_game_demo.da_huongdan_mau = false;
 				controll_game_demo.soluong_die = 0; 
 				controll_game_demo.solansinh = 1;
 				controll_game_demo.check_hientext = 0;
@@ -1045,7 +1045,7 @@ public class click_main : MonoBehaviour {
 				controll_game_demo.stoptime_demo = false;
 				controll_game_demo.sos_sinh_num = 0;
 				controll_game_demo.time_time_sinh = 0;
-				controll_game_demo.xxaas = false;
+				controll_game_demo.da_huongdan_mau = false;
 				controll_game_demo.soluong_die = 0;
 				controll_game_demo.solansinh = 1;
 				controll_game_demo.check_hientext = 0;

@@ -31,7 +31,7 @@ public class controll_game_demo : MonoBehaviour {
 	/// <summary>
 	/// Set when the health step has run, so it runs once a run.
 	/// </summary>
-	public static bool xxaas;
+	public static bool da_huongdan_mau;
 
 	public GameObject[] bay_dep;
 	public GameObject[] thong_bao;
@@ -63,7 +63,7 @@ public class controll_game_demo : MonoBehaviour {
 		check_hientext = 0;
 		soluong_die = 0;
 		solansinh = 1;
-		xxaas = false;
+		da_huongdan_mau = false;
 		// script_char_demo.Start turns the fire off, so it is turned on once every Start has run.
 		Invoke ("bat_dan", 0.5f);
 		sinh_dot ();
@@ -106,9 +106,9 @@ public class controll_game_demo : MonoBehaviour {
 	/// </summary>
 	void sinh_dot(){
 		if (solansinh <= bay_dep.Length) {
-			GameObject a = Instantiate (bay_dep [solansinh - 1]) as GameObject;
-			int so = dem_maybay (a.transform);
-			foreach (Transform child in a.transform) {
+			GameObject dot = Instantiate (bay_dep [solansinh - 1]) as GameObject;
+			int so = dem_maybay (dot.transform);
+			foreach (Transform child in dot.transform) {
 				so = so + dem_maybay (child);
 			}
 			maybay_sinh = maybay_sinh + so;
@@ -179,8 +179,8 @@ public class controll_game_demo : MonoBehaviour {
 	/// does not hold the tutorial once the health box is taken.
 	/// </summary>
 	public void chay_add_hp(){
-		if (!xxaas) {
-			xxaas = true;
+		if (!da_huongdan_mau) {
+			da_huongdan_mau = true;
 			buoc = 1;
 			hien_huongdan ("8");
 			sinh_hop (box_mau);
@@ -277,12 +277,12 @@ public class controll_game_demo : MonoBehaviour {
 		}
 	}
 
-	public void vacham_no_mb(Vector3 a){ 
-		Instantiate (no_vacham, a, Quaternion.identity);
+	public void vacham_no_mb(Vector3 vitri){ 
+		Instantiate (no_vacham, vitri, Quaternion.identity);
 	}
 
-	public void vacham_tenlua(Vector3 a){ 
-		Instantiate (no_tenlua, a, Quaternion.identity);
+	public void vacham_tenlua(Vector3 vitri){ 
+		Instantiate (no_tenlua, vitri, Quaternion.identity);
 		phat ("sound_u sung phat no");
 	}
 }
