@@ -61,13 +61,13 @@ public class scrip_dich_demo : MonoBehaviour {
 		   // index the controller arrays.
 		   if(ma_dich != 0)
 		   {
-		     Transform amthanh = GameObject.Find("game_controll").transform;
-             amthanh.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] ++;
+		     Transform game_controll = GameObject.Find("game_controll").transform;
+             game_controll.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] ++;
 		     // An escape counts toward the same threshold as a kill: escapes plus kills must equal
 		     // dieukien_die exactly, so a total that skips past it never fires.
-		     if(amthanh.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] + amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == dieukien_die)
+		     if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] + game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == dieukien_die)
              { 
-             if(amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 3)
+             if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 3)
              {
                //Khu A
                controll_game_demo.check_hientext = 3;
@@ -75,29 +75,29 @@ public class scrip_dich_demo : MonoBehaviour {
                // the kill count so the threshold can be reached again on a later wave.
                Transform vaokhu = GameObject.Find("game_controll").transform;
                vaokhu.gameObject.GetComponent<controll_game_demo>().thongbao_clgt();
-               amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
+               game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
              }
-               else if(amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 2)
+               else if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 2)
                {
                //Khu B
                controll_game_demo.check_hientext = 2;
                Transform vaokhu = GameObject.Find("game_controll").transform;
                vaokhu.gameObject.GetComponent<controll_game_demo>().thongbao_clgt();
-               amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
+               game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
                }
-               else if(amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 1)
+               else if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 1)
                {
                //Khu C
                controll_game_demo.check_hientext = 1;
                Transform vaokhu = GameObject.Find("game_controll").transform;
                vaokhu.gameObject.GetComponent<controll_game_demo>().thongbao_clgt();
-               amthanh.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
+               game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
                }
                // Escape counts of three or fewer are cleared once the threshold is hit; larger
                // counts keep accumulating.
-               if(amthanh.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] <= 3)
+               if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] <= 3)
                {
-               amthanh.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] = 0;
+               game_controll.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] = 0;
                }
              }
 		   }
@@ -152,34 +152,34 @@ public class scrip_dich_demo : MonoBehaviour {
            }
 		   
 		   // Nhan vat di duong bay
-		   Transform DDB = GameObject.Find("game_controll").transform;
-           DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] ++;
+		   Transform game_controll = GameObject.Find("game_controll").transform;
+           game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] ++;
            
-           if(DDB.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] + DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == dieukien_die)
+           if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_autodie [ma_dich] + game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == dieukien_die)
            { 
-             if(DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 3)
+             if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 3)
              {
                //Khu A
                controll_game_demo.check_hientext = 3;
                Transform vaokhu = GameObject.Find("game_controll").transform;
                vaokhu.gameObject.GetComponent<controll_game_demo>().thongbao_clgt();
-               DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
+               game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
              }
-               else if(DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 2)
+               else if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 2)
                {
                //Khu B
                controll_game_demo.check_hientext = 2;
                Transform vaokhu = GameObject.Find("game_controll").transform;
                vaokhu.gameObject.GetComponent<controll_game_demo>().thongbao_clgt();
-               DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
+               game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
                }
-               else if(DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 1)
+               else if(game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] == 1)
                {
                //Khu C
                controll_game_demo.check_hientext = 1;
                Transform vaokhu = GameObject.Find("game_controll").transform;
                vaokhu.gameObject.GetComponent<controll_game_demo>().thongbao_clgt();
-               DDB.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
+               game_controll.gameObject.GetComponent<controll_game_demo>().ma_duongbay [ma_dich] = 0;
                }
              }
 		   // Scaling to zero hides the plane without destroying it, so the delayed xuathien_tien
