@@ -34,9 +34,9 @@ public class script_game_over_demo : MonoBehaviour {
 			t=t+Time.deltaTime;
 			Transform t_den=GameObject.Find("game_over").transform.FindChild("bg_den");
 			t_den.gameObject.GetComponent<SpriteRenderer>().color=new Color(1,1,1,t/2);
-			// over_onx runs 2.2 seconds after the call, which is a little after the 2-second fade
+			// hien_ketqua runs 2.2 seconds after the call, which is a little after the 2-second fade
 			// ends.
-			Invoke("over_onx",2.2f);}
+			Invoke("hien_ketqua",2.2f);}
 
 			if(check_chay_sound==true && score_SOSRescued.check_tb_cuuSos==true  && score_AnCoins.check_tb_ancoin==true && score_destroyed.check_tb_destroyed==true){
 				check_chay_sound=true;}
@@ -46,52 +46,52 @@ public class script_game_over_demo : MonoBehaviour {
 	/// Times below are measured from when this runs. Each row turns on a label, then its value,
 	/// then its bar and unit, with rows 0.2 seconds apart.
 	/// </summary>
-	void over_onx(){
+	void hien_ketqua(){
 
 		Transform den=GameObject.Find("bg_den").transform.FindChild("texxt_den1");
 		den.gameObject.SetActive(true);
 
-		Invoke("over_on1",1f);
-		Invoke("over_on2",1.2f);
-		Invoke("over_on3",1.4f);
-		Invoke("over_on4",1.6f);
-		Invoke("over_on5",1.8f);
+		Invoke("hien_chu_score",1f);
+		Invoke("hien_so_score",1.2f);
+		Invoke("hien_thanhduoi_1",1.4f);
+		Invoke("hien_chu_coins",1.6f);
+		Invoke("hien_so_coins",1.8f);
 
-		Invoke("over_on6",2f);
-		Invoke("over_on7",2.2f);
-		Invoke("over_on8",2.4f);
-		Invoke("over_on9",2.6f);
-		Invoke("over_on10",2.8f);
-		Invoke("over_on101",3f);
+		Invoke("hien_thanhduoi_2",2f);
+		Invoke("hien_chu_rescued",2.2f);
+		Invoke("hien_so_rescued",2.4f);
+		Invoke("hien_thanhduoi_3",2.6f);
+		Invoke("hien_chu_destroyed",2.8f);
+		Invoke("hien_chu_finalscore",3f);
 
 		// The divider line appears before the destroyed value and the final score value.
-		Invoke("over_on12",3.2f);
-		Invoke("over_on11",3.4f);
-		Invoke("over_on111",3.6f);
+		Invoke("hien_vach_ngang",3.2f);
+		Invoke("hien_so_destroyed",3.4f);
+		Invoke("hien_so_finalscore",3.6f);
 
-		Invoke("over_on13",3.8f);
-		Invoke("over_on14",4f);
-		Invoke("over_on15",4.2f);
-		Invoke("over_on16",4.4f);
-		// over_on17 sets the static-looking end state 0.6 seconds after the completion tune
+		Invoke("hien_replay",3.8f);
+		Invoke("hien_next",4f);
+		Invoke("hien_completed",4.2f);
+		Invoke("chay_nhac_complete",4.4f);
+		// dung_hieuung_win sets the static-looking end state 0.6 seconds after the completion tune
 		// starts.
-		Invoke("over_on17",5f);
+		Invoke("dung_hieuung_win",5f);
 
 		// The buttons become clickable only after every element has appeared, so a click cannot
 		// start a scene change mid-reveal.
 		Invoke("unlocked_box",5.5f);
 	}
 
-	void over_on1(){
+	void hien_chu_score(){
 		Transform t=GameObject.Find("Canvas_game").transform.FindChild("SCORE");
 		t.gameObject.SetActive(true);
 	}
 
-	void over_on2(){
+	void hien_so_score(){
 		Transform t=GameObject.Find("game_over").transform.FindChild("score_main_1");
 		t.gameObject.SetActive(true);
 	}
-	void over_on3(){
+	void hien_thanhduoi_1(){
 		Transform t=GameObject.Find("thanhduoi_main").transform.FindChild("thanhduoi_1");
 		t.gameObject.SetActive(true);
 
@@ -102,15 +102,15 @@ public class script_game_over_demo : MonoBehaviour {
 	}
 
 
-	void over_on4(){
+	void hien_chu_coins(){
 		Transform t=GameObject.Find("Canvas_game").transform.FindChild("COINS");
 		t.gameObject.SetActive(true);
 	}
-	void over_on5(){
+	void hien_so_coins(){
 		Transform t=GameObject.Find("game_over").transform.FindChild("score_main_coins");
 		t.gameObject.SetActive(true);
 	}
-	void over_on6(){
+	void hien_thanhduoi_2(){
 		Transform t=GameObject.Find("thanhduoi_main").transform.FindChild("thanhduoi_2");
 		t.gameObject.SetActive(true);
 
@@ -120,59 +120,59 @@ public class script_game_over_demo : MonoBehaviour {
 		Transform t2=GameObject.Find("game_over").transform.FindChild("score_hien_sos");
 		t2.gameObject.SetActive(true);
 	}
-	void over_on7(){
+	void hien_chu_rescued(){
 		Transform t=GameObject.Find("Canvas_game").transform.FindChild("RESCUED");
 		t.gameObject.SetActive(true);
 	}
-	void over_on8(){
+	void hien_so_rescued(){
 		Transform t=GameObject.Find("game_over").transform.FindChild("score_main_rescued");
 		t.gameObject.SetActive(true);
 	}
-	void over_on9(){
+	void hien_thanhduoi_3(){
 		Transform t=GameObject.Find("thanhduoi_main").transform.FindChild("thanhduoi_3");
 		t.gameObject.SetActive(true);
 
 		Transform t1=GameObject.Find("bg_den").transform.FindChild("donvi_del");
 		t1.gameObject.SetActive(true);
 	}
-	void over_on10(){
+	void hien_chu_destroyed(){
 		Transform t=GameObject.Find("Canvas_game").transform.FindChild("DESTROYED");
 		t.gameObject.SetActive(true);
 	}
-	void over_on11(){
+	void hien_so_destroyed(){
 		Transform t=GameObject.Find("game_over").transform.FindChild("score_main_destroyed");
 		t.gameObject.SetActive(true);
 	}
-	void over_on101(){
+	void hien_chu_finalscore(){
 		Transform t=GameObject.Find("Canvas_game").transform.FindChild("FINALSCORE");
 		t.gameObject.SetActive(true);
 	}
-	void over_on111(){
+	void hien_so_finalscore(){
 		Transform t=GameObject.Find("game_over").transform.FindChild("score_main_2");
 		t.gameObject.SetActive(true);
 	}
 
-	void over_on12(){
+	void hien_vach_ngang(){
 		Transform t1=GameObject.Find("bg_den").transform.FindChild("vach_ngang");
 		t1.gameObject.SetActive(true);
 	}
 
-	void over_on13(){
+	void hien_replay(){
 		Transform t=GameObject.Find("game_over").transform.FindChild("replay");
 		t.gameObject.SetActive(true);
 	}
-	void over_on14(){
+	void hien_next(){
 		Transform t=GameObject.Find("ok_win").transform.FindChild("click_next_game_demo");
 		t.gameObject.SetActive(true);
 	}
-	void over_on15(){
+	void hien_completed(){
 		Transform t=GameObject.Find("ok_win").transform.FindChild("hsadgash_82");
 		t.gameObject.SetActive(true);
 
 		Transform t1=GameObject.Find("ok_win").transform.FindChild("Canvas_COMPLETED");
 		t1.gameObject.SetActive(true);
 	}
-	void over_on16(){
+	void chay_nhac_complete(){
 		Transform t=GameObject.Find("ok_win").transform.FindChild("Canvas_COMPLETED");
 		t.gameObject.SetActive(true);
 		//btnSound chay nhac complice
@@ -188,7 +188,7 @@ public class script_game_over_demo : MonoBehaviour {
 		t2.gameObject.GetComponent<AudioSource>().Pause();
 
 	}
-	void over_on17(){
+	void dung_hieuung_win(){
 		Transform t1=GameObject.Find("ok_win").transform.FindChild("hsadgash_82");
 		// Stops the animator so the sprite stays at full opacity instead of being driven by the
 		// animation.
@@ -208,7 +208,7 @@ public class script_game_over_demo : MonoBehaviour {
 	
 	/// <summary>
 	/// Enables the colliders on the next and replay buttons. Those objects are already active from
-	/// over_on13 and over_on14.
+	/// hien_replay and hien_next.
 	/// </summary>
 	void unlocked_box(){
 		Transform t=GameObject.Find("game_over").transform.FindChild("ok_win").transform.FindChild("click_next_game_demo");
