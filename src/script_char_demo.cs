@@ -48,29 +48,29 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 	}
 
 	/// <summary>
-	/// Fades the glow alpha over `times` seconds in 10 equal steps. num = -1 fades it out, and the
-	/// alpha is then forced to 0. num = 1 first zeroes the alpha and then adds up to maxC. Example:
+	/// Fades the glow alpha over `times` seconds in 10 equal steps. direction = -1 fades it out, and the
+	/// alpha is then forced to 0. direction = 1 first zeroes the alpha and then adds up to maxC. Example:
 	/// maxC 0.49, times 3 gives steps of 0.049 every 0.3 s.
 	/// </summary>
-	IEnumerator changeColorPartical(GameObject p, float times, int num, float maxC) {
+	IEnumerator changeColorPartical(GameObject p, float times, int direction, float maxC) {
 	
-Color32 xxx = (Color32)p.GetComponent<ParticleSystem>().startColor;
-	if (num == -1) {
+Color32 oldColor = (Color32)p.GetComponent<ParticleSystem>().startColor;
+	if (direction == -1) {
 		for(int i =0; i< 10; i ++) {
 		
-			changeeColor(p, maxC/10*num);
+			changeeColor(p, maxC/10*direction);
 			yield return new WaitForSeconds(times/10f);
 		}
 
-		p.GetComponent<ParticleSystem>().startColor = new Color32(xxx.r, xxx.g, xxx.b, 0);
+		p.GetComponent<ParticleSystem>().startColor = new Color32(oldColor.r, oldColor.g, oldColor.b, 0);
 	}
 	else {
 		// Subtracting the current alpha makes the fade-in always start from 0, whatever the
 		// previous fade left behind.
-		p.GetComponent<ParticleSystem>().startColor = (Color)xxx - new Color(0,0,0, xxx.a/255f );
+		p.GetComponent<ParticleSystem>().startColor = (Color)oldColor - new Color(0,0,0, oldColor.a/255f );
 		for(int i =0; i< 10; i ++) {
 		
-			changeeColor(p, maxC/10*num);
+			changeeColor(p, maxC/10*direction);
 			yield return new WaitForSeconds(times/10f);
 		}
 
@@ -272,7 +272,7 @@ public float time_giap_an;
 			Transform hpp_loader5 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
 			hpp_loader5.gameObject.SetActive(true);
 
-			// num = 1 fades the glow in to each system's maxC.
+			// direction = 1 fades the glow in to each system's maxC.
 			StartCoroutine(changeColorPartical(obs[0],3f, 1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f, 1,0.30980393f));
 		StartCoroutine(changeColorPartical(obs[2],3f, 1,1f));
