@@ -339,8 +339,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 				Transform hp_loader212 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 				hp_loader212.gameObject.SetActive(false);
 
-						int asd =other.gameObject.GetComponent<rocket_dich> ().dame_tenlua - giap_nangluong;
-						HP_mau_bi_mat = asd - khien_maybay * 40 / 100;
+						int dame_con_lai =other.gameObject.GetComponent<rocket_dich> ().dame_tenlua - giap_nangluong;
+						HP_mau_bi_mat = dame_con_lai - khien_maybay * 40 / 100;
 						HP_char -= HP_mau_bi_mat;
 						phantram_HP = HP_char * 100 / hp_ould;
 						if (HP_char <= 0) {
