@@ -114,8 +114,8 @@ public float time_giap_an;
 					giap_an = false;
 					giap_nangluong = 0;
 					phantram_Giap = 0;
-					Transform hp_load3555 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-					hp_load3555.gameObject.SetActive(false);
+					Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+					vongtrongiap.gameObject.SetActive(false);
 						vongtron_giap_out();
 				}
 		}
@@ -269,8 +269,8 @@ public float time_giap_an;
 			Transform hpp_loader4 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 			hpp_loader4.gameObject.SetActive(true);
 
-			Transform hpp_loader5 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-			hpp_loader5.gameObject.SetActive(true);
+			Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+			vongtrongiap.gameObject.SetActive(true);
 
 			// direction = 1 fades the glow in to each system's maxC.
 			StartCoroutine(changeColorPartical(obs[0],3f, 1,0.49019608f));
@@ -310,8 +310,8 @@ public float time_giap_an;
 					Transform hp_load3_4 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 					hp_load3_4.gameObject.SetActive(false);
 
-					Transform hp_load3555 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-					hp_load3555.gameObject.SetActive(false);
+					Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+					vongtrongiap.gameObject.SetActive(false);
 
 			StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
@@ -353,8 +353,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 				giap_nangluong = 0;
 				phantram_Giap = 0;
 
-				Transform hp_load123 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-					hp_load123.gameObject.SetActive(false);
+				Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+					vongtrongiap.gameObject.SetActive(false);
 
 			StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
@@ -549,8 +549,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 						Transform hp_load3_4 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 						hp_load3_4.gameObject.SetActive(false);
 
-						Transform hp_load3555 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-						hp_load3555.gameObject.SetActive(false);
+						Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+						vongtrongiap.gameObject.SetActive(false);
 
 			StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
