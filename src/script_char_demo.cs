@@ -184,10 +184,10 @@ public float time_giap_an;
 		if (other.tag == "box_nangcap") {
 			controll_game_demo.stoptime_demo = false;
 			check_andame = true;;
-			Transform sound_bidan = GameObject.Find ("sound_power up").transform;
-			if ((btnSound.sound_pau != true) && (sound_bidan.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
-				sound_bidan.GetComponent<AudioSource> ().volume = 1f;
-				sound_bidan.gameObject.GetComponent<AudioSource> ().Play ();
+			Transform sound_powerup = GameObject.Find ("sound_power up").transform;
+			if ((btnSound.sound_pau != true) && (sound_powerup.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
+				sound_powerup.GetComponent<AudioSource> ().volume = 1f;
+				sound_powerup.gameObject.GetComponent<AudioSource> ().Play ();
 			}
 			dame_dan += 5;
 			check_andame = true;;
@@ -203,10 +203,10 @@ public float time_giap_an;
 			controll_game_demo.stoptime_demo = false;
 			controll_game_demo.soluong_die = 4;
 
-			Transform click_hack_sound = GameObject.Find ("sound_hoimau").transform;
-				if ((btnSound.sound_pau != true) && (click_hack_sound.gameObject.GetComponent<AudioSource> ().isPlaying == false)) {
-					click_hack_sound.gameObject.GetComponent<AudioSource> ().volume = 1f;
-					click_hack_sound.gameObject.GetComponent<AudioSource> ().Play ();
+			Transform sound_hoimau = GameObject.Find ("sound_hoimau").transform;
+				if ((btnSound.sound_pau != true) && (sound_hoimau.gameObject.GetComponent<AudioSource> ().isPlaying == false)) {
+					sound_hoimau.gameObject.GetComponent<AudioSource> ().volume = 1f;
+					sound_hoimau.gameObject.GetComponent<AudioSource> ().Play ();
 				}
 
 
@@ -238,16 +238,16 @@ public float time_giap_an;
 			
 			check_angiap = true;
 			controll_game_demo.soluong_die = 4;
-			Transform click_hack_sound = GameObject.Find ("sound_batkhien").transform;
-			if ((btnSound.sound_pau != true) && (click_hack_sound.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
-				click_hack_sound.gameObject.GetComponent<AudioSource> ().volume = 1f;
-				click_hack_sound.gameObject.GetComponent<AudioSource> ().Play ();
+			Transform sound_batkhien = GameObject.Find ("sound_batkhien").transform;
+			if ((btnSound.sound_pau != true) && (sound_batkhien.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
+				sound_batkhien.gameObject.GetComponent<AudioSource> ().volume = 1f;
+				sound_batkhien.gameObject.GetComponent<AudioSource> ().Play ();
 			}
 
 		// Silences the shield-off sound so it does not overlap the shield-on sound.
-		Transform click_hack_sound2 = GameObject.Find ("sound_tat khien").transform;
-			click_hack_sound2.gameObject.GetComponent<AudioSource> ().volume = 0f;
-					click_hack_sound2.gameObject.GetComponent<AudioSource> ().Pause ();
+		Transform sound_tatkhien = GameObject.Find ("sound_tat khien").transform;
+			sound_tatkhien.gameObject.GetComponent<AudioSource> ().volume = 0f;
+					sound_tatkhien.gameObject.GetComponent<AudioSource> ().Pause ();
 
 
 			giap_nangluong = 200;
@@ -399,20 +399,20 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			check_soundSOS_SL ++;
 			if (check_soundSOS == false) {
 				check_soundSOS = true;
-				Transform mbd_sudung = GameObject.Find( "sound_sosbatdau" ).transform;
-						if(( btnSound.sound_pau != true) && ( mbd_sudung.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
-							mbd_sudung.gameObject.GetComponent<AudioSource> ().volume = 1f;
-						mbd_sudung.gameObject.GetComponent<AudioSource> ().enabled = true;
-																				mbd_sudung.gameObject.GetComponent<AudioSource> ().Play();
+				Transform sound_sosbatdau = GameObject.Find( "sound_sosbatdau" ).transform;
+						if(( btnSound.sound_pau != true) && ( sound_sosbatdau.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
+							sound_sosbatdau.gameObject.GetComponent<AudioSource> ().volume = 1f;
+						sound_sosbatdau.gameObject.GetComponent<AudioSource> ().enabled = true;
+																				sound_sosbatdau.gameObject.GetComponent<AudioSource> ().Play();
 
 						}
 			}
 			if (check_soundSOS == true) {
-				Transform themb_sudung = GameObject.Find( "sound_sosdangcuu" ).transform;
-					if(( btnSound.sound_pau != true) && ( themb_sudung.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
-					themb_sudung.gameObject.GetComponent<AudioSource> ().volume = 1f;
-						themb_sudung.gameObject.GetComponent<AudioSource> ().enabled = true;
-																				themb_sudung.gameObject.GetComponent<AudioSource> ().Play();
+				Transform sound_sosdangcuu = GameObject.Find( "sound_sosdangcuu" ).transform;
+					if(( btnSound.sound_pau != true) && ( sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
+					sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().volume = 1f;
+						sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().enabled = true;
+																				sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().Play();
 
 						}
 			}
@@ -442,9 +442,9 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 		if (other.tag == "box_tien") {
 
 			an_tien++;
-			Transform blooda = GameObject.Find ("score_main").transform;
-			blooda.gameObject.GetComponent<socre_timdiem> ().addScore (2);
-			blooda.gameObject.GetComponent<socre_timdiem> ().changeSprite();
+			Transform score_main = GameObject.Find ("score_main").transform;
+			score_main.gameObject.GetComponent<socre_timdiem> ().addScore (2);
+			score_main.gameObject.GetComponent<socre_timdiem> ().changeSprite();
 				nhac_next_coind = true;
 				time_an_coind = 0;
 
@@ -607,10 +607,10 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			if ((check_soundSOS == true)  && (check_soundSOS_SL == 0)) {
 				check_soundSOS = false;
 				
-				Transform blooda = GameObject.Find ("sound_sosdangcuu").transform;
+				Transform sound_sosdangcuu = GameObject.Find ("sound_sosdangcuu").transform;
 				if (btnSound.sound_pau != true) {
-						blooda.gameObject.GetComponent<AudioSource> ().enabled = false;
-						blooda.gameObject.GetComponent<AudioSource> ().Pause ();
+						sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().enabled = false;
+						sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().Pause ();
 					}
 			}
 
@@ -620,8 +620,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 				lode.gameObject.GetComponent<loading>().loading_this = false;
 
 
-				Transform blooda = GameObject.Find ("sound_vao cuu dong doi").transform;
-			blooda.gameObject.GetComponent<AudioSource> ().enabled = false;
+				Transform sound_vaocuu = GameObject.Find ("sound_vao cuu dong doi").transform;
+			sound_vaocuu.gameObject.GetComponent<AudioSource> ().enabled = false;
 
 
 						Transform lode1 = other.transform.Find("cuu_loading").transform.FindChild("time_loading").transform;
@@ -696,10 +696,10 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 	/// the UI back to the HP bar.
 	/// </summary>
 	void vongtron_giap_out() {
-		Transform click_hack_sound = GameObject.Find ("sound_tat khien").transform;
-		if ((btnSound.sound_pau != true) && (click_hack_sound.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
-			click_hack_sound.gameObject.GetComponent<AudioSource> ().volume = 1f;
-			click_hack_sound.gameObject.GetComponent<AudioSource> ().Play ();
+		Transform sound_tatkhien = GameObject.Find ("sound_tat khien").transform;
+		if ((btnSound.sound_pau != true) && (sound_tatkhien.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
+			sound_tatkhien.gameObject.GetComponent<AudioSource> ().volume = 1f;
+			sound_tatkhien.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 						StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
