@@ -422,13 +422,13 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			// loading_this stops a second entry from restarting a rescue that is already running.
 			if (lode.gameObject.GetComponent<loading>().loading_this != true) {
 				lode.gameObject.GetComponent<loading>().loading_this = true;
-				Transform loch = other.transform.FindChild("cuu_loading").transform;
-					loch.gameObject.SetActive(true);
+				Transform cuu_loading = other.transform.FindChild("cuu_loading").transform;
+					cuu_loading.gameObject.SetActive(true);
 			
 				vacham_sos = true;
 
-				Transform losaddd = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
-				losaddd.gameObject.SetActive(true);
+				Transform cuu_ok = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
+				cuu_ok.gameObject.SetActive(true);
 
 				// Starts the rescue timer on the ally's loader with 40 as its argument and the
 				// ally as its target.
@@ -630,12 +630,12 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 
 			lode.gameObject.GetComponent<loading>().time_life_loading = 0;
 			vacham_sos = false;
-			Transform lodeaa = other.transform.FindChild("cuu_loading").transform;
-			lodeaa.gameObject.SetActive(false);
+			Transform cuu_loading = other.transform.FindChild("cuu_loading").transform;
+			cuu_loading.gameObject.SetActive(false);
 
-			Transform lodead = other.transform.FindChild("cuu_loading").transform.FindChild("loading_liffe").transform;
+			Transform loading_liffe = other.transform.FindChild("cuu_loading").transform.FindChild("loading_liffe").transform;
 			// An x scale of 0 empties the progress bar.
-			lodead.gameObject.transform.localScale = new Vector3(0, 1.65f, 0);
+			loading_liffe.gameObject.transform.localScale = new Vector3(0, 1.65f, 0);
 
 			Transform mbd_khach = other.transform.FindChild("mb_dccuuIM").transform.FindChild("BIEUCAM_MAIN").transform;
 			// Only the child named "BIEUCAM" stays visible. All other emotion children are hidden.
@@ -647,11 +647,11 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 					}
 			}
 
-			Transform losaddd = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
-				losaddd.gameObject.SetActive(false);
+			Transform cuu_ok = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
+				cuu_ok.gameObject.SetActive(false);
 
-			Transform losad = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
-				losad.gameObject.SetActive(false);
+			Transform cuu_loading1 = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
+				cuu_loading1.gameObject.SetActive(false);
 
 			// Both link line endpoints are collapsed to the origin, so no line is drawn.
 			LineRenderer ar=lode.gameObject.GetComponent<LineRenderer>();
@@ -674,10 +674,10 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 		lode.gameObject.GetComponent<loading>().time_life_loading = 0;
 			vacham_sos = false;
 
-			Transform losad = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
-				losad.gameObject.SetActive(false);
-		Transform losad1 = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
-				losad1.gameObject.SetActive(false);
+			Transform cuu_loading1 = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
+				cuu_loading1.gameObject.SetActive(false);
+		Transform cuu_ok = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
+				cuu_ok.gameObject.SetActive(false);
 	}
 
 		public static int check_soundSOS_SL;
