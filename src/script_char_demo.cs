@@ -725,8 +725,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 	/// </summary>
 	void hienthi_thanhmau() {
 			anhien_GiapMau = true;
-			Transform line1 = GameObject.Find ("HP_run").transform ;
-			line1.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+			Transform hp_run = GameObject.Find ("HP_run").transform ;
+			hp_run.localScale = new Vector3(1.2f, 1.2f, 1f);
 				
 
 				Transform line3 = GameObject.Find ("HP_run").transform.FindChild ("HP_loading").transform ;
