@@ -48,29 +48,29 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 	}
 
 	/// <summary>
-	/// Fades the glow alpha over `times` seconds in 10 equal steps. num = -1 fades it out, and the
-	/// alpha is then forced to 0. num = 1 first zeroes the alpha and then adds up to maxC. Example:
+	/// Fades the glow alpha over `times` seconds in 10 equal steps. direction = -1 fades it out, and the
+	/// alpha is then forced to 0. direction = 1 first zeroes the alpha and then adds up to maxC. Example:
 	/// maxC 0.49, times 3 gives steps of 0.049 every 0.3 s.
 	/// </summary>
-	IEnumerator changeColorPartical(GameObject p, float times, int num, float maxC) {
+	IEnumerator changeColorPartical(GameObject p, float times, int direction, float maxC) {
 	
-Color32 xxx = (Color32)p.GetComponent<ParticleSystem>().startColor;
-	if (num == -1) {
+Color32 oldColor = (Color32)p.GetComponent<ParticleSystem>().startColor;
+	if (direction == -1) {
 		for(int i =0; i< 10; i ++) {
 		
-			changeeColor(p, maxC/10*num);
+			changeeColor(p, maxC/10*direction);
 			yield return new WaitForSeconds(times/10f);
 		}
 
-		p.GetComponent<ParticleSystem>().startColor = new Color32(xxx.r, xxx.g, xxx.b, 0);
+		p.GetComponent<ParticleSystem>().startColor = new Color32(oldColor.r, oldColor.g, oldColor.b, 0);
 	}
 	else {
 		// Subtracting the current alpha makes the fade-in always start from 0, whatever the
 		// previous fade left behind.
-		p.GetComponent<ParticleSystem>().startColor = (Color)xxx - new Color(0,0,0, xxx.a/255f );
+		p.GetComponent<ParticleSystem>().startColor = (Color)oldColor - new Color(0,0,0, oldColor.a/255f );
 		for(int i =0; i< 10; i ++) {
 		
-			changeeColor(p, maxC/10*num);
+			changeeColor(p, maxC/10*direction);
 			yield return new WaitForSeconds(times/10f);
 		}
 
@@ -114,8 +114,8 @@ public float time_giap_an;
 					giap_an = false;
 					giap_nangluong = 0;
 					phantram_Giap = 0;
-					Transform hp_load3555 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-					hp_load3555.gameObject.SetActive(false);
+					Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+					vongtrongiap.gameObject.SetActive(false);
 						vongtron_giap_out();
 				}
 		}
@@ -184,10 +184,10 @@ public float time_giap_an;
 		if (other.tag == "box_nangcap") {
 			controll_game_demo.stoptime_demo = false;
 			check_andame = true;;
-			Transform sound_bidan = GameObject.Find ("sound_power up").transform;
-			if ((btnSound.sound_pau != true) && (sound_bidan.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
-				sound_bidan.GetComponent<AudioSource> ().volume = 1f;
-				sound_bidan.gameObject.GetComponent<AudioSource> ().Play ();
+			Transform sound_powerup = GameObject.Find ("sound_power up").transform;
+			if ((btnSound.sound_pau != true) && (sound_powerup.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
+				sound_powerup.GetComponent<AudioSource> ().volume = 1f;
+				sound_powerup.gameObject.GetComponent<AudioSource> ().Play ();
 			}
 			dame_dan += 5;
 			check_andame = true;;
@@ -203,10 +203,10 @@ public float time_giap_an;
 			controll_game_demo.stoptime_demo = false;
 			controll_game_demo.soluong_die = 4;
 
-			Transform click_hack_sound = GameObject.Find ("sound_hoimau").transform;
-				if ((btnSound.sound_pau != true) && (click_hack_sound.gameObject.GetComponent<AudioSource> ().isPlaying == false)) {
-					click_hack_sound.gameObject.GetComponent<AudioSource> ().volume = 1f;
-					click_hack_sound.gameObject.GetComponent<AudioSource> ().Play ();
+			Transform sound_hoimau = GameObject.Find ("sound_hoimau").transform;
+				if ((btnSound.sound_pau != true) && (sound_hoimau.gameObject.GetComponent<AudioSource> ().isPlaying == false)) {
+					sound_hoimau.gameObject.GetComponent<AudioSource> ().volume = 1f;
+					sound_hoimau.gameObject.GetComponent<AudioSource> ().Play ();
 				}
 
 
@@ -238,16 +238,16 @@ public float time_giap_an;
 			
 			check_angiap = true;
 			controll_game_demo.soluong_die = 4;
-			Transform click_hack_sound = GameObject.Find ("sound_batkhien").transform;
-			if ((btnSound.sound_pau != true) && (click_hack_sound.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
-				click_hack_sound.gameObject.GetComponent<AudioSource> ().volume = 1f;
-				click_hack_sound.gameObject.GetComponent<AudioSource> ().Play ();
+			Transform sound_batkhien = GameObject.Find ("sound_batkhien").transform;
+			if ((btnSound.sound_pau != true) && (sound_batkhien.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
+				sound_batkhien.gameObject.GetComponent<AudioSource> ().volume = 1f;
+				sound_batkhien.gameObject.GetComponent<AudioSource> ().Play ();
 			}
 
 		// Silences the shield-off sound so it does not overlap the shield-on sound.
-		Transform click_hack_sound2 = GameObject.Find ("sound_tat khien").transform;
-			click_hack_sound2.gameObject.GetComponent<AudioSource> ().volume = 0f;
-					click_hack_sound2.gameObject.GetComponent<AudioSource> ().Pause ();
+		Transform sound_tatkhien = GameObject.Find ("sound_tat khien").transform;
+			sound_tatkhien.gameObject.GetComponent<AudioSource> ().volume = 0f;
+					sound_tatkhien.gameObject.GetComponent<AudioSource> ().Pause ();
 
 
 			giap_nangluong = 200;
@@ -269,10 +269,10 @@ public float time_giap_an;
 			Transform hpp_loader4 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 			hpp_loader4.gameObject.SetActive(true);
 
-			Transform hpp_loader5 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-			hpp_loader5.gameObject.SetActive(true);
+			Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+			vongtrongiap.gameObject.SetActive(true);
 
-			// num = 1 fades the glow in to each system's maxC.
+			// direction = 1 fades the glow in to each system's maxC.
 			StartCoroutine(changeColorPartical(obs[0],3f, 1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f, 1,0.30980393f));
 		StartCoroutine(changeColorPartical(obs[2],3f, 1,1f));
@@ -310,8 +310,8 @@ public float time_giap_an;
 					Transform hp_load3_4 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 					hp_load3_4.gameObject.SetActive(false);
 
-					Transform hp_load3555 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-					hp_load3555.gameObject.SetActive(false);
+					Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+					vongtrongiap.gameObject.SetActive(false);
 
 			StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
@@ -339,8 +339,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 				Transform hp_loader212 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 				hp_loader212.gameObject.SetActive(false);
 
-						int asd =other.gameObject.GetComponent<rocket_dich> ().dame_tenlua - giap_nangluong;
-						HP_mau_bi_mat = asd - khien_maybay * 40 / 100;
+						int dame_con_lai =other.gameObject.GetComponent<rocket_dich> ().dame_tenlua - giap_nangluong;
+						HP_mau_bi_mat = dame_con_lai - khien_maybay * 40 / 100;
 						HP_char -= HP_mau_bi_mat;
 						phantram_HP = HP_char * 100 / hp_ould;
 						if (HP_char <= 0) {
@@ -353,8 +353,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 				giap_nangluong = 0;
 				phantram_Giap = 0;
 
-				Transform hp_load123 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-					hp_load123.gameObject.SetActive(false);
+				Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+					vongtrongiap.gameObject.SetActive(false);
 
 			StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
@@ -399,20 +399,20 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			check_soundSOS_SL ++;
 			if (check_soundSOS == false) {
 				check_soundSOS = true;
-				Transform mbd_sudung = GameObject.Find( "sound_sosbatdau" ).transform;
-						if(( btnSound.sound_pau != true) && ( mbd_sudung.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
-							mbd_sudung.gameObject.GetComponent<AudioSource> ().volume = 1f;
-						mbd_sudung.gameObject.GetComponent<AudioSource> ().enabled = true;
-																				mbd_sudung.gameObject.GetComponent<AudioSource> ().Play();
+				Transform sound_sosbatdau = GameObject.Find( "sound_sosbatdau" ).transform;
+						if(( btnSound.sound_pau != true) && ( sound_sosbatdau.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
+							sound_sosbatdau.gameObject.GetComponent<AudioSource> ().volume = 1f;
+						sound_sosbatdau.gameObject.GetComponent<AudioSource> ().enabled = true;
+																				sound_sosbatdau.gameObject.GetComponent<AudioSource> ().Play();
 
 						}
 			}
 			if (check_soundSOS == true) {
-				Transform themb_sudung = GameObject.Find( "sound_sosdangcuu" ).transform;
-					if(( btnSound.sound_pau != true) && ( themb_sudung.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
-					themb_sudung.gameObject.GetComponent<AudioSource> ().volume = 1f;
-						themb_sudung.gameObject.GetComponent<AudioSource> ().enabled = true;
-																				themb_sudung.gameObject.GetComponent<AudioSource> ().Play();
+				Transform sound_sosdangcuu = GameObject.Find( "sound_sosdangcuu" ).transform;
+					if(( btnSound.sound_pau != true) && ( sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().isPlaying == false)){
+					sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().volume = 1f;
+						sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().enabled = true;
+																				sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().Play();
 
 						}
 			}
@@ -422,13 +422,13 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			// loading_this stops a second entry from restarting a rescue that is already running.
 			if (lode.gameObject.GetComponent<loading>().loading_this != true) {
 				lode.gameObject.GetComponent<loading>().loading_this = true;
-				Transform loch = other.transform.FindChild("cuu_loading").transform;
-					loch.gameObject.SetActive(true);
+				Transform cuu_loading = other.transform.FindChild("cuu_loading").transform;
+					cuu_loading.gameObject.SetActive(true);
 			
 				vacham_sos = true;
 
-				Transform losaddd = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
-				losaddd.gameObject.SetActive(true);
+				Transform cuu_ok = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
+				cuu_ok.gameObject.SetActive(true);
 
 				// Starts the rescue timer on the ally's loader with 40 as its argument and the
 				// ally as its target.
@@ -442,9 +442,9 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 		if (other.tag == "box_tien") {
 
 			an_tien++;
-			Transform blooda = GameObject.Find ("score_main").transform;
-			blooda.gameObject.GetComponent<socre_timdiem> ().addScore (2);
-			blooda.gameObject.GetComponent<socre_timdiem> ().changeSprite();
+			Transform score_main = GameObject.Find ("score_main").transform;
+			score_main.gameObject.GetComponent<socre_timdiem> ().addScore (2);
+			score_main.gameObject.GetComponent<socre_timdiem> ().changeSprite();
 				nhac_next_coind = true;
 				time_an_coind = 0;
 
@@ -549,8 +549,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 						Transform hp_load3_4 = GameObject.Find ("congcu_hpChar").transform.FindChild ("giap223").transform ;
 						hp_load3_4.gameObject.SetActive(false);
 
-						Transform hp_load3555 = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
-						hp_load3555.gameObject.SetActive(false);
+						Transform vongtrongiap = GameObject.Find ("char_main (1)").transform.FindChild ("vongtrongiap").transform ;
+						vongtrongiap.gameObject.SetActive(false);
 
 			StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
@@ -607,10 +607,10 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 			if ((check_soundSOS == true)  && (check_soundSOS_SL == 0)) {
 				check_soundSOS = false;
 				
-				Transform blooda = GameObject.Find ("sound_sosdangcuu").transform;
+				Transform sound_sosdangcuu = GameObject.Find ("sound_sosdangcuu").transform;
 				if (btnSound.sound_pau != true) {
-						blooda.gameObject.GetComponent<AudioSource> ().enabled = false;
-						blooda.gameObject.GetComponent<AudioSource> ().Pause ();
+						sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().enabled = false;
+						sound_sosdangcuu.gameObject.GetComponent<AudioSource> ().Pause ();
 					}
 			}
 
@@ -620,8 +620,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 				lode.gameObject.GetComponent<loading>().loading_this = false;
 
 
-				Transform blooda = GameObject.Find ("sound_vao cuu dong doi").transform;
-			blooda.gameObject.GetComponent<AudioSource> ().enabled = false;
+				Transform sound_vaocuu = GameObject.Find ("sound_vao cuu dong doi").transform;
+			sound_vaocuu.gameObject.GetComponent<AudioSource> ().enabled = false;
 
 
 						Transform lode1 = other.transform.Find("cuu_loading").transform.FindChild("time_loading").transform;
@@ -630,12 +630,12 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 
 			lode.gameObject.GetComponent<loading>().time_life_loading = 0;
 			vacham_sos = false;
-			Transform lodeaa = other.transform.FindChild("cuu_loading").transform;
-			lodeaa.gameObject.SetActive(false);
+			Transform cuu_loading = other.transform.FindChild("cuu_loading").transform;
+			cuu_loading.gameObject.SetActive(false);
 
-			Transform lodead = other.transform.FindChild("cuu_loading").transform.FindChild("loading_liffe").transform;
+			Transform loading_liffe = other.transform.FindChild("cuu_loading").transform.FindChild("loading_liffe").transform;
 			// An x scale of 0 empties the progress bar.
-			lodead.gameObject.transform.localScale = new Vector3(0, 1.65f, 0);
+			loading_liffe.gameObject.transform.localScale = new Vector3(0, 1.65f, 0);
 
 			Transform mbd_khach = other.transform.FindChild("mb_dccuuIM").transform.FindChild("BIEUCAM_MAIN").transform;
 			// Only the child named "BIEUCAM" stays visible. All other emotion children are hidden.
@@ -647,11 +647,11 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 					}
 			}
 
-			Transform losaddd = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
-				losaddd.gameObject.SetActive(false);
+			Transform cuu_ok = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
+				cuu_ok.gameObject.SetActive(false);
 
-			Transform losad = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
-				losad.gameObject.SetActive(false);
+			Transform cuu_loading1 = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
+				cuu_loading1.gameObject.SetActive(false);
 
 			// Both link line endpoints are collapsed to the origin, so no line is drawn.
 			LineRenderer ar=lode.gameObject.GetComponent<LineRenderer>();
@@ -674,10 +674,10 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 		lode.gameObject.GetComponent<loading>().time_life_loading = 0;
 			vacham_sos = false;
 
-			Transform losad = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
-				losad.gameObject.SetActive(false);
-		Transform losad1 = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
-				losad1.gameObject.SetActive(false);
+			Transform cuu_loading1 = GameObject.Find("cuu_mb").transform.FindChild("cuu_loading1").transform;
+				cuu_loading1.gameObject.SetActive(false);
+		Transform cuu_ok = GameObject.Find("cuu_mb").transform.FindChild("cuu_ok").transform;
+				cuu_ok.gameObject.SetActive(false);
 	}
 
 		public static int check_soundSOS_SL;
@@ -696,10 +696,10 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 	/// the UI back to the HP bar.
 	/// </summary>
 	void vongtron_giap_out() {
-		Transform click_hack_sound = GameObject.Find ("sound_tat khien").transform;
-		if ((btnSound.sound_pau != true) && (click_hack_sound.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
-			click_hack_sound.gameObject.GetComponent<AudioSource> ().volume = 1f;
-			click_hack_sound.gameObject.GetComponent<AudioSource> ().Play ();
+		Transform sound_tatkhien = GameObject.Find ("sound_tat khien").transform;
+		if ((btnSound.sound_pau != true) && (sound_tatkhien.gameObject.GetComponent<AudioSource>().isPlaying == false)) {
+			sound_tatkhien.gameObject.GetComponent<AudioSource> ().volume = 1f;
+			sound_tatkhien.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 						StartCoroutine(changeColorPartical(obs[0],3f,-1,0.49019608f));
 			StartCoroutine(changeColorPartical(obs[1],3f,-1,0.30980393f));
@@ -725,8 +725,8 @@ StartCoroutine(changeColorPartical(obs[3],3f,-1,1f));
 	/// </summary>
 	void hienthi_thanhmau() {
 			anhien_GiapMau = true;
-			Transform line1 = GameObject.Find ("HP_run").transform ;
-			line1.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+			Transform hp_run = GameObject.Find ("HP_run").transform ;
+			hp_run.localScale = new Vector3(1.2f, 1.2f, 1f);
 				
 
 				Transform line3 = GameObject.Find ("HP_run").transform.FindChild ("HP_loading").transform ;
