@@ -217,7 +217,7 @@ public class bos_phu_LV2 : controll_dich {
 
 			// The wreck lingers 6 s so the explosion and the three staggered sounds at 1, 1.5 and
 			// 2 s can finish.
-			Invoke ("sdsa", 6f);
+			Invoke ("tuhuy", 6f);
 			Invoke ("sound_1", 1f);
 			Invoke ("sound_2", 1.5f);
 			Invoke ("sound_3", 2f);
@@ -226,7 +226,7 @@ public class bos_phu_LV2 : controll_dich {
 
 	}
 
-	void sdsa(){
+	void tuhuy(){
 		Destroy (transform.gameObject);
 	}
 

@@ -11,8 +11,8 @@ public class code_roi_free : MonoBehaviour {
 	void Start () {
 		// Clones are told apart by clone name, so renaming a prefab drops its behaviour here.
 		if (this.name == "Explosion1(Clone)") {
-			// Explosion clones remove themselves after ten seconds through hjh.
-			Invoke ("hjh",10f);
+			// Explosion clones remove themselves after ten seconds through tuhuy.
+			Invoke ("tuhuy",10f);
 		}
 		if (this.name == "tructhang_demo(Clone)") {
 			// The speed is static and shared by every clone, and each new clone resets it to 2 for
@@ -77,7 +77,7 @@ public class code_roi_free : MonoBehaviour {
 			this.transform.Translate (Vector3.left * speed * Time.deltaTime);
 		}
 	}
-	void hjh(){
+	void tuhuy(){
 		Destroy (this.gameObject);
 	}
 }

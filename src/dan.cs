@@ -12,7 +12,7 @@ public class dan : MonoBehaviour {
 		rigid = GetComponent<Rigidbody2D>();
 		// Hard lifetime: the bullet removes itself after 12 seconds even if it never leaves the
 		// screen.
-		Invoke("xxxx",12);
+		Invoke("tuhuy",12);
 	}
 	
 	// Update is called once per frame
@@ -71,7 +71,7 @@ public class dan : MonoBehaviour {
 		Destroy(gameObject);
 	}
 
-	void xxxx(){
+	void tuhuy(){
 		Destroy(gameObject);
 	}
 }

@@ -93,7 +93,7 @@ public class danControll : MonoBehaviour {
             Destroy(gameObject);
         }
 	}
-    private void xxxx()
+    private void tuhuy()
     {
         Destroy(gameObject);
     }
