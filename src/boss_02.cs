@@ -19,12 +19,12 @@ public class boss_02 : MonoBehaviour {
 			controll_game.check_mau100=true; //Làm xuất hiện thanh status --> Trả về trang thái cũ (Không bị destroy --> bug)
 			time_game.stoptime=false; //Trả lại thời gian cho thoi gian chay game
 			// The 2-second delay lets the boss's final moments play out before the stage ends.
-			Invoke("sdsa",2);
+			Invoke("hien_game_over",2);
 			
 			}
 	}
 
-	void sdsa(){
+	void hien_game_over(){
 		Destroy(transform.parent.gameObject);
 		Transform t=GameObject.Find("control").transform;
 		t.gameObject.GetComponent<script_char>().enabled=false;

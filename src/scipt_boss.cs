@@ -121,8 +121,8 @@ public class scipt_boss : controll_dich
 			// The sounds play at 1, 1.5 and 2 s. At 2 s the fade starts in Update, and the
 			// teardown happens at 13 s.
 			controll_game.check_mau100 = true;
-			Invoke("aaaaa",2);
-			Invoke ("sdsa",13);
+			Invoke("batdau_lammo",2);
+			Invoke ("hien_game_over",13);
 			Invoke ("sound_1",1);
 			Invoke ("sound_2",1.5f);
 			Invoke ("sound_3",2);
@@ -185,8 +185,8 @@ public class scipt_boss : controll_dich
 				}
 			}
 			controll_game.check_mau100 = true;
-			Invoke("aaaaa",2);
-			Invoke ("sdsa",13);
+			Invoke("batdau_lammo",2);
+			Invoke ("hien_game_over",13);
 			Invoke ("sound_1",1);
 			Invoke ("sound_2",1.5f);
 			Invoke ("sound_3",2);
@@ -235,13 +235,13 @@ public class scipt_boss : controll_dich
 		}
 	}
 
-	void aaaaa()
+	void batdau_lammo()
 	{
 		check_mau = true;
 		script_char.khoadan_main1 = true;
 	}
 
-	void sdsa()
+	void hien_game_over()
 	{
 		// Destroy takes effect at the end of the frame, so the lookups below still run in this
 		// call.

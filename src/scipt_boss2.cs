@@ -30,7 +30,7 @@ public class scipt_boss2 : controll_dich
 	public float t = 1f;
 	public float a = 1.2f;
 	/// <summary>
-	/// Runs only after aaaaa sets check_mau. Fades are per frame, so their speed depends on frame
+	/// Runs only after batdau_lammo sets check_mau. Fades are per frame, so their speed depends on frame
 	/// rate.
 	/// </summary>
 	void Update()
@@ -126,9 +126,9 @@ public class scipt_boss2 : controll_dich
 					}
 				}
 				controll_game.check_mau100 = true;
-				Invoke("aaaaa", 2);
+				Invoke("batdau_lammo", 2);
 				// End screen comes 13 s after a bomb kill but 10 s after a bullet kill.
-				Invoke("sdsa", 13);
+				Invoke("hien_game_over", 13);
 				Invoke("sound_1", 1);
 				Invoke("sound_2", 1.5f);
 				Invoke("sound_3", 2);
@@ -215,8 +215,8 @@ public class scipt_boss2 : controll_dich
 			}
 			// dong cui qua
 			controll_game.check_mau100 = true;
-			Invoke("aaaaa", 2);
-			Invoke("sdsa", 10);
+			Invoke("batdau_lammo", 2);
+			Invoke("hien_game_over", 10);
 			Invoke("sound_1", 1);
 			Invoke("sound_2", 1.5f);
 			Invoke("sound_3", 2);
@@ -227,7 +227,7 @@ public class scipt_boss2 : controll_dich
 	/// <summary>
 	/// Starts the fade in Update and sets script_char.khoadan_main1.
 	/// </summary>
-	void aaaaa()
+	void batdau_lammo()
 	{
 		check_mau = true;
 		script_char.khoadan_main1 = true;
@@ -279,7 +279,7 @@ public class scipt_boss2 : controll_dich
 	/// <summary>
 	/// Disables player control, shows the end screen, saves, then sets the result.
 	/// </summary>
-	void sdsa()
+	void hien_game_over()
 	{
 		// ==========  XU LY KHI HET GIO
 		Transform main_game_pos1 = GameObject.Find("control").transform;

@@ -41,7 +41,7 @@ public class scipt_boss3 : controll_dich {
 	}
 
 	void Update () {
-		// Set by aaaaa two seconds after death; until then the guns keep their colour.
+		// Set by batdau_lammo two seconds after death; until then the guns keep their colour.
 		if (check_mau == true) {
 			// The guard is checked before subtracting, so t can end slightly below 0, which Color
 			// treats as fully transparent.
@@ -133,8 +133,8 @@ public class scipt_boss3 : controll_dich {
 				controll_game.check_mau100 = true;
 				// Ordered by delay: sounds at 1, 1.5 and 2 seconds, the fade starts at 2, and the
 				// game-over screen opens at 10.
-				Invoke("aaaaa", 2f);
-				Invoke("sdsa", 10f);
+				Invoke("batdau_lammo", 2f);
+				Invoke("hien_game_over", 10f);
 				Invoke ("sound_1", 1f);
 				Invoke ("sound_2", 1.5f);
 				Invoke ("sound_3", 2f);
@@ -223,8 +223,8 @@ public class scipt_boss3 : controll_dich {
 			
 			
 			controll_game.check_mau100 = true;
-			Invoke("aaaaa", 2f);
-			Invoke("sdsa", 10f);
+			Invoke("batdau_lammo", 2f);
+			Invoke("hien_game_over", 10f);
 			Invoke ("sound_1", 1f);
 			Invoke ("sound_2", 1.5f);
 			Invoke ("sound_3", 2f);
@@ -256,7 +256,7 @@ public class scipt_boss3 : controll_dich {
 	/// <summary>
 	/// Starts the fade in Update and sets the static script_char.khoadan_main1 flag.
 	/// </summary>
-	void aaaaa()
+	void batdau_lammo()
 	{
 		
 		check_mau = true;
@@ -305,7 +305,7 @@ public class scipt_boss3 : controll_dich {
 	/// Runs 10 seconds after death: it turns off the player script, opens the game-over screen and
 	/// saves.
 	/// </summary>
-	void sdsa ()
+	void hien_game_over ()
 	{
 		Transform jhjh = GameObject.Find ("control").transform ;
 		jhjh.gameObject.GetComponent<script_char>().enabled = false;

@@ -45,7 +45,7 @@ public class scipt_boss_201 : controll_dich
 	
 	// Update is called once per frame
 	void Update () {
-        // check_mau is set by aaaaa, 2 seconds after death, so the fade only runs on a destroyed
+        // check_mau is set by batdau_lammo, 2 seconds after death, so the fade only runs on a destroyed
         // turret.
         if(check_mau)
         {
@@ -139,8 +139,8 @@ public class scipt_boss_201 : controll_dich
                
                 // Fade starts at 2 s and the parent is destroyed at 13 s; the sounds play at 1,
                 // 1.5 and 2 s.
-                this.Invoke("aaaaa", 2f);
-                this.Invoke("sdsa", 13f);
+                this.Invoke("batdau_lammo", 2f);
+                this.Invoke("xoa_boss", 13f);
 
                 this.Invoke("sound_1", 1f);
                 this.Invoke("sound_2", 1.5f);
@@ -206,8 +206,8 @@ public class scipt_boss_201 : controll_dich
                 }
             }
 
-            this.Invoke("aaaaa", 2f);
-            this.Invoke("sdsa", 13f);
+            this.Invoke("batdau_lammo", 2f);
+            this.Invoke("xoa_boss", 13f);
 
             this.Invoke("sound_1", 1f);
             this.Invoke("sound_2", 1.5f);
@@ -258,7 +258,7 @@ public class scipt_boss_201 : controll_dich
         }
     }
 
-    void aaaaa()
+    void batdau_lammo()
     {
         check_mau = true;
         // Raises boss_02.xx by one per turret death, stopping at 2.
@@ -269,7 +269,7 @@ public class scipt_boss_201 : controll_dich
         
     }
 
-    void sdsa()
+    void xoa_boss()
     {
         // Removes the whole parent, this turret included, which also cancels its pending Invokes.
         Destroy(this.transform.parent.gameObject);

@@ -40,7 +40,7 @@ public class scipt_boss_202 : controll_dich
 	
 	// Update is called once per frame
 	void Update () {
-        // Only true from 2 s after death, set by aaaaa.
+        // Only true from 2 s after death, set by batdau_lammo.
         if (check_mau)
         {
             if (t > 0)
@@ -128,8 +128,8 @@ public class scipt_boss_202 : controll_dich
                 }
                 
                 // Timings: sounds at 1, 1.5, 2 s, fade at 2 s, parent destroyed at 13 s.
-                this.Invoke("aaaaa", 2f);
-                this.Invoke("sdsa", 13f);
+                this.Invoke("batdau_lammo", 2f);
+                this.Invoke("xoa_boss", 13f);
 
                 this.Invoke("sound_1", 1f);
                 this.Invoke("sound_2", 1.5f);
@@ -193,8 +193,8 @@ public class scipt_boss_202 : controll_dich
                 }
             }
 
-            this.Invoke("aaaaa", 2f);
-            this.Invoke("sdsa", 13f);
+            this.Invoke("batdau_lammo", 2f);
+            this.Invoke("xoa_boss", 13f);
 
             this.Invoke("sound_1", 1f);
             this.Invoke("sound_2", 1.5f);
@@ -244,7 +244,7 @@ public class scipt_boss_202 : controll_dich
         }
     }
 
-    void aaaaa()
+    void batdau_lammo()
     {
         check_mau = true;
         // Counts turret deaths on boss_02.xx, stopping at 2.
@@ -254,7 +254,7 @@ public class scipt_boss_202 : controll_dich
         }
 
     }
-    void sdsa()
+    void xoa_boss()
     {
         // Destroys the parent with this turret, so later Invokes never fire.
         Destroy(this.transform.parent.gameObject);
