@@ -6,7 +6,7 @@ public class boss_02 : MonoBehaviour {
 	/// The routine runs when this reaches 2; it is reset to 0 at once so it fires only once per
 	/// trigger.
 	/// </summary>
-	public static int xx = 0;
+	public static int soluong_boss_chet = 0;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,8 +14,8 @@ public class boss_02 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(xx==2){
-			xx = 0;
+		if(soluong_boss_chet==2){
+			soluong_boss_chet = 0;
 			controll_game.check_mau100=true; //Làm xuất hiện thanh status --> Trả về trang thái cũ (Không bị destroy --> bug)
 			time_game.stoptime=false; //Trả lại thời gian cho thoi gian chay game
 			// The 2-second delay lets the boss's final moments play out before the stage ends.

@@ -261,10 +261,10 @@ public class scipt_boss_201 : controll_dich
     void batdau_lammo()
     {
         check_mau = true;
-        // Raises boss_02.xx by one per turret death, stopping at 2.
-        if (boss_02.xx < 2)
+        // Raises boss_02.soluong_boss_chet by one per turret death, stopping at 2.
+        if (boss_02.soluong_boss_chet < 2)
         {
-            boss_02.xx++;
+            boss_02.soluong_boss_chet++;
         }
         
     }

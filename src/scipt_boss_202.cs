@@ -247,10 +247,10 @@ public class scipt_boss_202 : controll_dich
     void batdau_lammo()
     {
         check_mau = true;
-        // Counts turret deaths on boss_02.xx, stopping at 2.
-        if (boss_02.xx < 2)
+        // Counts turret deaths on boss_02.soluong_boss_chet, stopping at 2.
+        if (boss_02.soluong_boss_chet < 2)
         {
-            boss_02.xx++;
+            boss_02.soluong_boss_chet++;
         }
 
     }

@@ -220,7 +220,7 @@ public class BossTests
         time_game.solan_sinhsos = 1;
         loading.cuusos_ok = 0;
         time_game.stoptime = controll_dich.time_bom_boss = bos_phu_LV2.boss_2 = false;
-        boss_02.xx = bos_phu_LV2.mbphu_chet = 0;
+        boss_02.soluong_boss_chet = bos_phu_LV2.mbphu_chet = 0;
 
         Lay.Script<controll_loading_game>("save_game_controll");
         foreach (string name in new[] { "nhacnen", "nhacnen_" + level, "sound_boss_no1", "sound_boss_no2", "sound_boss_no3",
