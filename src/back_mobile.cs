@@ -320,7 +320,7 @@ public class back_mobile : MonoBehaviour
                         controll_game_demo.maybay_sinh = 0;
                         script_char_demo.tatdan = false;
                         script_char_demo.an_tien = 0;
-                        code_roi_free.a = 0;
+                        code_roi_free.soluong_tien_roi = 0;
                         // LoadScene is called twice in this branch, before and after the music
                         // handoff; the load only happens at the end of the frame, so the music
                         // code between them still sees the current scene.

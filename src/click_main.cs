@@ -582,7 +582,7 @@ public class click_main : MonoBehaviour {
 				time_loading_bom.time_bom = 0;
 
 				controll_main.check_sound_main1 = false;
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 				script_char.an_tien = 0;
 
 				loading.cuusos_ok = 0;
@@ -716,7 +716,7 @@ public class click_main : MonoBehaviour {
 				time_loading_bom.time_bom = 0;
 
 				controll_main.check_sound_main1 = false;
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 				script_char.an_tien = 0;
 
 				loading.cuusos_ok = 0;
@@ -781,7 +781,7 @@ public class click_main : MonoBehaviour {
 				
 				script_char_demo.an_tien = 0;
 				
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 				loading.cuusos_ok = 0;
 				
 				check_nguyentu = false;
@@ -834,7 +834,7 @@ public class click_main : MonoBehaviour {
 				controll_main.check_sound_main1 = false;
 
 				time_loading_bom.time_bom = 0;
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 				script_char.an_tien = 0;
 				loading.cuusos_ok = 0;
 				score_sos_co.score = 0;
@@ -876,7 +876,7 @@ public class click_main : MonoBehaviour {
 				controll_main.check_sound_main1 = false;
 
 				time_loading_bom.time_bom = 0;
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 				script_char.an_tien = 0;
 				loading.cuusos_ok = 0;
 				score_sos_co.score = 0;
@@ -926,7 +926,7 @@ public class click_main : MonoBehaviour {
 
 			script_char.youaredie = false;
 			time_loading_bom.time_bom = 0;
-			code_roi_free.a = 0;
+			code_roi_free.soluong_tien_roi = 0;
 			script_char.an_tien = 0;
 			script_char_demo.an_tien = 0;
 			loading.cuusos_ok = 0;
@@ -1022,7 +1022,7 @@ public class click_main : MonoBehaviour {
 			gameObject.GetComponent<Collider2D>().enabled = false;
 
 			time_loading_bom.time_bom = 0;
-			code_roi_free.a = 0;
+			code_roi_free.soluong_tien_roi = 0;
 			script_char.an_tien = 0;
 
 			loading.cuusos_ok = 0;
@@ -1057,7 +1057,7 @@ public class click_main : MonoBehaviour {
 				
 				script_char_demo.an_tien = 0;
 				
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 				
 				check_nguyentu = false;
 				scrip_dich_demo.hien_tb_adddame = false;
@@ -1108,7 +1108,7 @@ public class click_main : MonoBehaviour {
 
 				script_char_demo.an_tien = 0;
 
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 
 				SceneManager.LoadScene ("select_dokho");
 
@@ -1140,7 +1140,7 @@ public class click_main : MonoBehaviour {
 				Distances.check_time_duongbay_die = true;
 
 				time_loading_bom.time_bom = 0;
-				code_roi_free.a = 0;
+				code_roi_free.soluong_tien_roi = 0;
 				script_char.an_tien = 0;
 				script_char_demo.an_tien = 0;
 				loading.cuusos_ok = 0;
@@ -1286,7 +1286,7 @@ public class click_main : MonoBehaviour {
 			script_char_demo.tatdan = false;
 
 			script_char_demo.an_tien = 0;
-			code_roi_free.a = 0;
+			code_roi_free.soluong_tien_roi = 0;
 
 			controll_main.check_sound_main1 = true;
 			loading.cuusos_ok = 0;
@@ -1435,7 +1435,7 @@ public class click_main : MonoBehaviour {
 			script_char_demo.tatdan = false;
 
 			script_char_demo.an_tien = 0;
-			code_roi_free.a = 0;
+			code_roi_free.soluong_tien_roi = 0;
 
 			controll_main.check_sound_main1 = true;
 			loading.cuusos_ok = 0;
@@ -1739,7 +1739,7 @@ public class click_main : MonoBehaviour {
 			Distances.check_time_duongbay_die = true;
 
 			time_loading_bom.time_bom = 0;
-			code_roi_free.a = 0;
+			code_roi_free.soluong_tien_roi = 0;
 			script_char.an_tien = 0;
 			script_char_demo.an_tien = 0;
 			loading.cuusos_ok = 0;

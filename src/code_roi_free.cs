@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class code_roi_free : MonoBehaviour {
 	public float speed;
-	public static int a;
+	public static int soluong_tien_roi;
 	public static float speed_demo_tructhang;
 	bool stop_run=false;
 	// Use this for initialization
@@ -22,7 +22,7 @@ public class code_roi_free : MonoBehaviour {
 		if (this.name == "tien(Clone)") {
 			// Static counter grows once per spawned clone of this name and is not reset in this
 			// class.
-			a = a + 1;
+			soluong_tien_roi = soluong_tien_roi + 1;
 
 		}
 		}

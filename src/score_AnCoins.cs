@@ -19,12 +19,12 @@ public class score_AnCoins : MonoBehaviour {
 		// previous level.
 		score = 0;
 		if (SceneManager.GetActiveScene().name == "main1") {
-			Debug.Log(code_roi_free.a + "___tien_sinh__");
+			Debug.Log(code_roi_free.soluong_tien_roi + "___tien_sinh__");
 			Debug.Log(script_char.an_tien + "___tien_an__");
 			// Float division keeps the fraction before truncation. Example: 7 of 9 gives 77.7,
-			// shown as 77. If code_roi_free.a is 0 the result is infinity or NaN and the int cast
+			// shown as 77. If code_roi_free.soluong_tien_roi is 0 the result is infinity or NaN and the int cast
 			// does not give a valid percent.
-			float t = (float)script_char.an_tien / (float)code_roi_free.a * 100;
+			float t = (float)script_char.an_tien / (float)code_roi_free.soluong_tien_roi * 100;
 			int percent = (int)t;
 			// The full-collection flag is only ever set here, never cleared.
 			if(percent == 100){
@@ -36,7 +36,7 @@ public class score_AnCoins : MonoBehaviour {
 		
 		
 		if (SceneManager.GetActiveScene().name == "main_demo") {
-			float t = (float)script_char_demo.an_tien / (float)code_roi_free.a *100;
+			float t = (float)script_char_demo.an_tien / (float)code_roi_free.soluong_tien_roi *100;
 			int percent = (int)t;
 			if(percent == 100){
 				check_tb_ancoin = true;

@@ -325,7 +325,7 @@ public class LevelFlowTests
     {
         socre_timdiem.score = 1234;
         script_char.an_tien = 3;
-        code_roi_free.a = 4;
+        code_roi_free.soluong_tien_roi = 4;
         controll_game.maybay_sinh = 8;
         controll_game.maybay_die = 5;
         loading.cuusos_ok = 3;
