@@ -21,7 +21,7 @@ public class Danxoay : MonoBehaviour {
 	public float _angle;
 	bool check_tru_mau=false;
 	
-	GameObject abc;
+	GameObject cha_dan;
 	
 	public static bool kt_ban=false;
 	public float HP_Phao;
@@ -38,9 +38,9 @@ public class Danxoay : MonoBehaviour {
 			current_Camera = Camera.main;
 		}
 		// The object named "dan_bantron (1)" gets no bullet holder, so its bullets are never
-		// parented; every other instance keeps abc as the parent for its rings.
+		// parented; every other instance keeps cha_dan as the parent for its rings.
 		if (this.name != "dan_bantron (1)") {
-			abc = Instantiate (diembay_dan, transform.position, Quaternion.identity) as GameObject;
+			cha_dan = Instantiate (diembay_dan, transform.position, Quaternion.identity) as GameObject;
 		}
 		kt_ban = true;
 	}
@@ -79,16 +79,16 @@ public class Danxoay : MonoBehaviour {
 			x = r * Mathf.Cos( alpha * Mathf.Deg2Rad ) + transform.position.x;
 			y = r * Mathf.Sin( alpha * Mathf.Deg2Rad ) + transform.position.y;
 			// The extra 90 degrees turns each bullet sprite to face along its outward direction.
-			GameObject obj = Instantiate(danPref, transform.position, Quaternion.Euler(new Vector3(0, 0, alpha+90)))as GameObject;
+			GameObject obj_dan = Instantiate(danPref, transform.position, Quaternion.Euler(new Vector3(0, 0, alpha+90)))as GameObject;
 			
 			// Bullets draw one order above the turret on the same sorting layer, so a ring is not
 			// hidden by the turret sprite.
-			obj.gameObject.GetComponent<SpriteRenderer>().sortingOrder =gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
+			obj_dan.GetComponent<SpriteRenderer>().sortingOrder =gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
 			
-			obj.gameObject.GetComponent<SpriteRenderer>().sortingLayerName =gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
-			obj.GetComponent<dan>().setVel( new Vector3(x, y, 0));
+			obj_dan.GetComponent<SpriteRenderer>().sortingLayerName =gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
+			obj_dan.GetComponent<dan>().setVel( new Vector3(x, y, 0));
 			if (this.name != "dan_bantron (1)") {
-				obj.transform.parent = abc.transform;
+				obj_dan.transform.parent = cha_dan.transform;
 			}
 
 		}
