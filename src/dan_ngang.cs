@@ -54,37 +54,37 @@ public class dan_ngang : MonoBehaviour {
 		if( click_main.check_stop == false ){
 			// The radius is always 10 here, whatever the caller passes.
 			r = 10f;
-			// a takes only 0 and 180, giving two bullets on opposite sides. With r = 10 and the
+			// alpha takes only 0 and 180, giving two bullets on opposite sides. With r = 10 and the
 			// turret at (2, 3), the points are (12, 3) and (-8, 3).
-			for (float a = 0f; a < 360f; a += 180f){
+			for (float alpha = 0f; alpha < 360f; alpha += 180f){
 				// The points use world angles, not the turret's rotation, so the pair always lies
 				// on the horizontal line through the turret.
-				float X = r * Mathf.Cos(a * Mathf.Deg2Rad) +transform.position.x;
-				float Y = r * Mathf.Sin(a * Mathf.Deg2Rad)  +transform.position.y;
-				GameObject g1= Instantiate(danPref, transform.position, Quaternion.Euler( new Vector3(0, 0, a+90))) as GameObject;
+				float X = r * Mathf.Cos(alpha * Mathf.Deg2Rad) +transform.position.x;
+				float Y = r * Mathf.Sin(alpha * Mathf.Deg2Rad)  +transform.position.y;
+				GameObject obj_dan= Instantiate(danPref, transform.position, Quaternion.Euler( new Vector3(0, 0, alpha+90))) as GameObject;
 				// The bullet draws one order above the turret in the same sorting layer.
-				g1.gameObject.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
-				g1.gameObject.GetComponent<SpriteRenderer>().sortingLayerName = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
-				g1.GetComponent<dan>().setVel(  new Vector3( X , Y, 0 ));
+				obj_dan.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
+				obj_dan.GetComponent<SpriteRenderer>().sortingLayerName = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
+				obj_dan.GetComponent<dan>().setVel(  new Vector3( X , Y, 0 ));
 			}
 		}
 	}
 	 void  shot1(){
-		GameObject g1= Instantiate(danPref, transform.position, Quaternion.identity) as GameObject;
-		g1.gameObject.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
-		g1.gameObject.GetComponent<SpriteRenderer>().sortingLayerName = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
-		g1.GetComponent<dan>().setVel(  transform.FindChild("po").position*10);
+		GameObject obj_dan= Instantiate(danPref, transform.position, Quaternion.identity) as GameObject;
+		obj_dan.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
+		obj_dan.GetComponent<SpriteRenderer>().sortingLayerName = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
+		obj_dan.GetComponent<dan>().setVel(  transform.FindChild("po").position*10);
 	 }
-	 IEnumerator  shot(int num)
+	 IEnumerator  shot(int soluong_dan)
     {	
 		yield return new WaitForSeconds(0 );
-		for(int i=0;i<num;i++){
-			// Each of the num bullets waits 0.1 s after the previous one.
+		for(int i=0;i<soluong_dan;i++){
+			// Each of the soluong_dan bullets waits 0.1 s after the previous one.
 			yield return new WaitForSeconds(0.1f  );
-			GameObject g1= Instantiate(danPref, transform.position, Quaternion.identity) as GameObject;
-			g1.gameObject.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
-			g1.gameObject.GetComponent<SpriteRenderer>().sortingLayerName = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
-			g1.GetComponent<dan>().setVel(  transform.FindChild("po").position*10);
+			GameObject obj_dan= Instantiate(danPref, transform.position, Quaternion.identity) as GameObject;
+			obj_dan.GetComponent<SpriteRenderer>().sortingOrder = gameObject.GetComponent<SpriteRenderer>().sortingOrder+1;
+			obj_dan.GetComponent<SpriteRenderer>().sortingLayerName = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
+			obj_dan.GetComponent<dan>().setVel(  transform.FindChild("po").position*10);
 		}
     }
 	public void reduceHP (float hp){
@@ -110,29 +110,29 @@ public class dan_ngang : MonoBehaviour {
 		}
 		if(HP_Phao <= 0){
 			//-- sound ----
-			Transform g_s  =GameObject.Find("sound_small enemies explosion").transform;
+			Transform soundenemies  =GameObject.Find("sound_small enemies explosion").transform;
 			// Plays only when sound is not paused and the clip is not already playing, so deaths
 			// close together don't restart it.
-			if( btnSound.sound_pau ==false && g_s.gameObject.GetComponent<AudioSource>().isPlaying == false  ) {
-				g_s.GetComponent<AudioSource>().volume =1;
-				g_s.gameObject.GetComponent<AudioSource>().Play();
+			if( btnSound.sound_pau ==false && soundenemies.gameObject.GetComponent<AudioSource>().isPlaying == false  ) {
+				soundenemies.GetComponent<AudioSource>().volume =1;
+				soundenemies.gameObject.GetComponent<AudioSource>().Play();
 			}
 			// Disabling the collider and this component stops further hits, spinning and firing.
 			gameObject.GetComponent<Collider2D>().enabled=false;
 			gameObject.GetComponent<dan_ngang>().enabled=false;
 			gameObject.GetComponent<SpriteRenderer>().color= Color.black;
-			GameObject k = Instantiate(khoi, transform.position, Quaternion.identity) as GameObject;
-			k.transform.parent =  transform;
-			GameObject g = Instantiate(no_bum, transform.position, Quaternion.identity) as GameObject;
-			foreach(Transform l in g.transform){
+			GameObject obj_khoi = Instantiate(khoi, transform.position, Quaternion.identity) as GameObject;
+			obj_khoi.transform.parent =  transform;
+			GameObject obj_no = Instantiate(no_bum, transform.position, Quaternion.identity) as GameObject;
+			foreach(Transform child in obj_no.transform){
 				// Every explosion child except ExploLight needs a layer_no and takes the turret's
 				// sorting layer and order.
-				if(l.name !="ExploLight" ){
-					l.gameObject.GetComponent<layer_no>().namelayer = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
-					l.gameObject.GetComponent<layer_no>().Orderlaer = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
+				if(child.name !="ExploLight" ){
+					child.gameObject.GetComponent<layer_no>().namelayer = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
+					child.gameObject.GetComponent<layer_no>().Orderlaer = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
 				}
 			}
-			g.transform.parent = transform;
+			obj_no.transform.parent = transform;
 			// The grandparent's collider is switched on only after this turret dies.
 			transform.parent.parent.gameObject.GetComponent<Collider2D>().enabled= true;
 		}
