@@ -132,7 +132,7 @@ public class Guns : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator shot(int num)
+	IEnumerator shot(int soluong_dan)
 	{
 		if (dich != null && !click_main.check_stop) 
 		{
@@ -143,7 +143,7 @@ public class Guns : MonoBehaviour {
 
 			if(transform.parent!=null && listTarget.Count>0)
 			{
-				for(int i=0;i<num;i++)
+				for(int i=0;i<soluong_dan;i++)
 				{
 					// Each shot in a burst waits 0.2 seconds first, so a 5-shot burst lasts 1
 					// second. If the target dies during the burst, the rest of it is not fired.

@@ -123,7 +123,7 @@ public class Guns_truboss : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator shot(int num)
+	IEnumerator shot(int soluong_dan)
 	{
 		if (dich != null && !click_main.check_stop) 
 		{
@@ -132,7 +132,7 @@ public class Guns_truboss : MonoBehaviour {
 			yield return new WaitForSeconds (0f);
 			if(transform.parent!=null && listTarget.Count>0)
 			{
-				for(int i=0;i<num;i++)
+				for(int i=0;i<soluong_dan;i++)
 				{
 					yield return new WaitForSeconds (0.2f);
 					if(check_manhinh && dich != null)
