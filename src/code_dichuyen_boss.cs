@@ -22,19 +22,16 @@ public class code_dichuyen_boss : MonoBehaviour {
 		}
 	}
 	
-	void randPos(int num=0){
-		if (num==0) {
+	void randPos(int huong=0){
+		if (huong==0) {
 			// Int range is upper-exclusive: -2 to 2.
-			int odd_rand = Random.Range (-2, 3);
-			speed_x = odd_rand;
+			speed_x = Random.Range (-2, 3);
 		}
-		if (num==1) {
-			int odd_rand = Random.Range (-2, 0);
-			speed_x = odd_rand;
+		if (huong==1) {
+			speed_x = Random.Range (-2, 0);
 		}
-		if (num==2) {
-			int odd_rand = Random.Range (0, 3);
-			speed_x = odd_rand;
+		if (huong==2) {
+			speed_x = Random.Range (0, 3);
 		}
 		time_life = 1;
 	}
@@ -55,17 +52,14 @@ public class code_dichuyen_boss : MonoBehaviour {
 				if (transform.localPosition.y >= 6f) {
 					// Inside the vertical band the vertical speed is re-rolled each frame, -1 to
 					// 1, giving a jitter.
-					int odd_rand = Random.Range (-1, 2);
-					speed = odd_rand;
+					speed = Random.Range (-1, 2);
 				}
 			}
 			if (transform.localPosition.y > 11.5f) {
-				int odd_rand = Random.Range (-2, 0);
-				speed = odd_rand;
+				speed = Random.Range (-2, 0);
 			}
 			if (transform.localPosition.y < 6f) {
-				int odd_rand = Random.Range (0, 2);
-				speed = odd_rand;
+				speed = Random.Range (0, 2);
 			}
 			
 			
