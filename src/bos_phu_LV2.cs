@@ -66,18 +66,15 @@ public class bos_phu_LV2 : controll_dich {
 						if (transform.localPosition.x <= 4f) {
 							// Upper bound is exclusive for ints, so inside the band speed_x is 1
 							// or 2.
-							int odd_rand = Random.Range (1, 3);
-							speed_x = odd_rand;
+							speed_x = Random.Range (1, 3);
 						}
 					}
 					if (transform.localPosition.x >= 4f) {
 						// Gives -3 or -2, turning the plane back toward the middle.
-						int odd_rand = Random.Range (-3, -1);
-						speed_x = odd_rand;
+						speed_x = Random.Range (-3, -1);
 					}
 					if (transform.localPosition.x <= -4f) {
-						int odd_rand = Random.Range (2, 4);
-						speed_x = odd_rand;
+						speed_x = Random.Range (2, 4);
 					}
 				}
 				transform.Translate(new Vector3(speed_x,speed,0f)*Time.deltaTime);
@@ -231,28 +228,28 @@ public class bos_phu_LV2 : controll_dich {
 	}
 
 	void sound_1(){
-		Transform game_controll=GameObject.Find("sound_boss_no1").transform;
+		Transform sound=GameObject.Find("sound_boss_no1").transform;
 		// Skipped when sound is muted or the clip is already playing, so overlapping deaths do not
 		// restart it.
-		if (btnSound.sound_pau == false&&game_controll.gameObject.GetComponent<AudioSource>().isPlaying==false) {
-			game_controll.GetComponent<AudioSource>().volume=1;
-			game_controll.gameObject.GetComponent<AudioSource> ().Play ();
+		if (btnSound.sound_pau == false&&sound.gameObject.GetComponent<AudioSource>().isPlaying==false) {
+			sound.GetComponent<AudioSource>().volume=1;
+			sound.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 	}
 
 	void sound_2(){
-		Transform game_controll=GameObject.Find("sound_boss_no2").transform;
-		if (btnSound.sound_pau == false&&game_controll.gameObject.GetComponent<AudioSource>().isPlaying==false) {
-			game_controll.GetComponent<AudioSource>().volume=1;
-			game_controll.gameObject.GetComponent<AudioSource> ().Play ();
+		Transform sound=GameObject.Find("sound_boss_no2").transform;
+		if (btnSound.sound_pau == false&&sound.gameObject.GetComponent<AudioSource>().isPlaying==false) {
+			sound.GetComponent<AudioSource>().volume=1;
+			sound.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 	}
 
 	void sound_3(){
-		Transform game_controll=GameObject.Find("sound_boss_no3").transform;
-		if (btnSound.sound_pau == false&&game_controll.gameObject.GetComponent<AudioSource>().isPlaying==false) {
-			game_controll.GetComponent<AudioSource>().volume=1;
-			game_controll.gameObject.GetComponent<AudioSource> ().Play ();
+		Transform sound=GameObject.Find("sound_boss_no3").transform;
+		if (btnSound.sound_pau == false&&sound.gameObject.GetComponent<AudioSource>().isPlaying==false) {
+			sound.GetComponent<AudioSource>().volume=1;
+			sound.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 	}
 
@@ -275,9 +272,9 @@ public class bos_phu_LV2 : controll_dich {
 			}
 		}
 		// Explosion effect is parented to the plane so it moves with it.
-		Transform lolo2=transform.FindChild("GameObject").transform.FindChild ("trusung_0 (1)").transform;
-		GameObject fds=Instantiate(dfd,lolo2.transform.position,Quaternion.identity)as GameObject;
-		fds.transform.parent = transform;
+		Transform trusung=transform.FindChild("GameObject").transform.FindChild ("trusung_0 (1)").transform;
+		GameObject cloneExplosion=Instantiate(dfd,trusung.position,Quaternion.identity)as GameObject;
+		cloneExplosion.transform.parent = transform;
 	}
 
 	public void lolo1(){
@@ -294,9 +291,9 @@ public class bos_phu_LV2 : controll_dich {
 				transform.GetComponent<Collider2D> ().enabled = true;
 			}
 		}
-		Transform lolo2=transform.FindChild("GameObject (2)").transform.FindChild ("trusung_0 (2)").transform;
-		GameObject fds=Instantiate(dfd,new Vector3(lolo2.transform.position.x-1f,lolo2.transform.position.y,1f),Quaternion.identity)as GameObject;
-		fds.transform.parent = transform;
+		Transform trusung=transform.FindChild("GameObject (2)").transform.FindChild ("trusung_0 (2)").transform;
+		GameObject cloneExplosion=Instantiate(dfd,new Vector3(trusung.position.x-1f,trusung.position.y,1f),Quaternion.identity)as GameObject;
+		cloneExplosion.transform.parent = transform;
 	}
 
 	public void lolo2(){
@@ -313,8 +310,8 @@ public class bos_phu_LV2 : controll_dich {
 				transform.GetComponent<Collider2D> ().enabled = true;
 			}
 		}
-		Transform lolo2=transform.FindChild("GameObject (1)").transform.FindChild ("trusung_0 (3)").transform;
-		GameObject fds=Instantiate(dfd,new Vector3(lolo2.transform.position.x+1f,lolo2.transform.position.y,1f),Quaternion.identity)as GameObject;
-		fds.transform.parent = transform;
+		Transform trusung=transform.FindChild("GameObject (1)").transform.FindChild ("trusung_0 (3)").transform;
+		GameObject cloneExplosion=Instantiate(dfd,new Vector3(trusung.position.x+1f,trusung.position.y,1f),Quaternion.identity)as GameObject;
+		cloneExplosion.transform.parent = transform;
 	}
 }
