@@ -41,30 +41,28 @@ public class controll_dich : MonoBehaviour
         if (gameObject.name != "tructhang_DUONGBAY(Clone)" && gameObject.name != "mb2(Clone)" && gameObject.name != "tructhang_DUONGBAY")
         {
              // Both branches below run the same call, so RD_Dan_sinh has no effect on timing here.
-             int abc=Random.Range(3,5);
+             int time_ban_dau=Random.Range(3,5);
             if (RD_Dan_sinh == 0)
             {
 
               
-                InvokeRepeating("dan_sinh", abc, tocdo_dan);
+                InvokeRepeating("dan_sinh", time_ban_dau, tocdo_dan);
                 
             }
             else
             {
-                InvokeRepeating("dan_sinh", abc, tocdo_dan);
+                InvokeRepeating("dan_sinh", time_ban_dau, tocdo_dan);
             }
         }
         if (gameObject.name == "tructhang_DUONGBAY(Clone)")
         {
             // First shot comes after 1 or 2 seconds, then repeats every tocdo_dan seconds.
-            int a = Random.Range(1, 3);
-            InvokeRepeating("dan_sinh", a, tocdo_dan);
+            InvokeRepeating("dan_sinh", Random.Range(1, 3), tocdo_dan);
         }
         if (gameObject.name == "tructhang_DUONGBAY")
         {
             // Range(2, 3) can only return 2, so this first shot is always at 2 seconds.
-            int a = Random.Range(2, 3);
-            InvokeRepeating("dan_sinh", a, tocdo_dan);
+            InvokeRepeating("dan_sinh", Random.Range(2, 3), tocdo_dan);
         }
         if (gameObject.name == "mb2(Clone)")
         {
@@ -452,14 +450,14 @@ public class controll_dich : MonoBehaviour
                 // Zero scale hides the sprite at once while the explosion plays.
                 transform.localScale = new Vector3(0, 0, 0);
                 GameObject no = (GameObject)Instantiate(no_bum, transform.position, transform.rotation);
-                foreach (Transform C in no.transform)
+                foreach (Transform child in no.transform)
                 {
-                    if (C.gameObject.GetComponent<layer_no>() != null)
+                    if (child.gameObject.GetComponent<layer_no>() != null)
                     {
                         // Each explosion child takes the enemy's sorting order and sorting layer,
                         // so the blast draws at the same depth as the enemy.
-                        C.gameObject.GetComponent<layer_no>().Orderlaer = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
-                        C.gameObject.GetComponent<layer_no>().namelayer = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
+                        child.gameObject.GetComponent<layer_no>().Orderlaer = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
+                        child.gameObject.GetComponent<layer_no>().namelayer = gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
                     }
                 }
                 // Coins drop and the object is destroyed 0.5 s later, which gives the explosion
@@ -479,19 +477,19 @@ public class controll_dich : MonoBehaviour
                 HP_dich -= hp;
             }
             //cho load truPhao thanh phan tram mau
-            Transform nosung = transform.FindChild("load_truphao").transform;
-            nosung.gameObject.SetActive(true);
+            Transform load_truphao = transform.FindChild("load_truphao").transform;
+            load_truphao.gameObject.SetActive(true);
             // The bar shows remaining health in whole percent. For example, 85 of 170 HP gives 50.
             // A ratio under 1% truncates to 0 and hides the bar.
             if ((int)((HP_dich / hp_bandau) * 100) > 0)
             {
-                nosung.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)((HP_dich / hp_bandau) * 100);
+                load_truphao.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)((HP_dich / hp_bandau) * 100);
             //cap nhat lai hinh anh load truphao
-                nosung.gameObject.GetComponent<loading_truphao>().run_HPTruP();
+                load_truphao.gameObject.GetComponent<loading_truphao>().run_HPTruP();
             }
             if ((int)((HP_dich / hp_bandau) * 100) <= 0)
             {
-                nosung.gameObject.SetActive(false);
+                load_truphao.gameObject.SetActive(false);
             }
             // Clamped to 0 so the percentage never goes negative. These types do not update the
             // wave counters.
