@@ -194,12 +194,12 @@ public class controll_phao : MonoBehaviour {
 				// FindChild does find inactive children, whereas GameObject.Find only finds active
 				// ones.
 				if(scipt_boss2.soluong_trusung == 3){
-					Transform a = GameObject.Find("u_sung_1").transform.FindChild("tru_phao2").transform;
-					a.gameObject.SetActive(true);
-					Transform b = GameObject.Find("u_sung_2").transform.FindChild("tru_phao2").transform;
-					b.gameObject.SetActive(true);
-					Transform c = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("sung_xoay_boss02").transform;
-					c.gameObject.SetActive(true);
+					Transform trusung1 = GameObject.Find("u_sung_1").transform.FindChild("tru_phao2");
+					trusung1.gameObject.SetActive(true);
+					Transform trusung2 = GameObject.Find("u_sung_2").transform.FindChild("tru_phao2");
+					trusung2.gameObject.SetActive(true);
+					Transform sung_xoay = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("sung_xoay_boss02");
+					sung_xoay.gameObject.SetActive(true);
 				}
 				if(scipt_boss2.soluong_trusung == 0){
 					Transform aaa_boss = GameObject.Find("aaa_boss2").transform;
@@ -221,8 +221,8 @@ public class controll_phao : MonoBehaviour {
 				gameObject.GetComponent<controll_phao>().enabled = false;
 				// Hides the first child and freezes the parent's animation so the dead gun stops
 				// rotating.
-				Transform a = gameObject.transform.GetChild(0).transform;
-				a.gameObject.SetActive(false);
+				Transform child = gameObject.transform.GetChild(0);
+				child.gameObject.SetActive(false);
 				transform.parent.gameObject.GetComponent<Animator>().enabled = false;
 
 				if(scipt_boss2.soluong_trusung == 0){
@@ -268,16 +268,16 @@ public class controll_phao : MonoBehaviour {
 				// Reaching 5 activates the remaining four turrets and the rotating gun for this
 				// boss, the same staged unlock as at 195.
 				if(scipt_boss3.soluong_trusung == 5){
-					Transform a = GameObject.Find("u_sung_3").transform.FindChild("tru_phao3").transform;
-					a.gameObject.SetActive(true);
-					Transform b = GameObject.Find("u_sung_4").transform.FindChild("tru_phao3").transform;
-					b.gameObject.SetActive(true);
-					Transform c = GameObject.Find("u_sung_5").transform.FindChild("tru_phao3").transform;
-					c.gameObject.SetActive(true);
-					Transform d = GameObject.Find("u_sung_6").transform.FindChild("tru_phao3").transform;
-					d.gameObject.SetActive(true);
-					Transform e = GameObject.Find("MiG_15").transform.FindChild("sung_xoay_boss3").transform;
-					e.gameObject.SetActive(true);
+					Transform trusung3 = GameObject.Find("u_sung_3").transform.FindChild("tru_phao3");
+					trusung3.gameObject.SetActive(true);
+					Transform trusung4 = GameObject.Find("u_sung_4").transform.FindChild("tru_phao3");
+					trusung4.gameObject.SetActive(true);
+					Transform trusung5 = GameObject.Find("u_sung_5").transform.FindChild("tru_phao3");
+					trusung5.gameObject.SetActive(true);
+					Transform trusung6 = GameObject.Find("u_sung_6").transform.FindChild("tru_phao3");
+					trusung6.gameObject.SetActive(true);
+					Transform sung_xoay = GameObject.Find("MiG_15").transform.FindChild("sung_xoay_boss3");
+					sung_xoay.gameObject.SetActive(true);
 				}
 				if(scipt_boss3.soluong_trusung == 0){
 					Transform aaa_boss = GameObject.Find("aaa_boss3").transform;
@@ -298,8 +298,8 @@ public class controll_phao : MonoBehaviour {
 				khoi2.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 				khoi2.transform.parent = transform;
 				gameObject.GetComponent<controll_phao>().enabled = false;
-				Transform a = gameObject.transform.GetChild(0).transform;
-				a.gameObject.SetActive(false);
+				Transform child = gameObject.transform.GetChild(0);
+				child.gameObject.SetActive(false);
 				transform.parent.gameObject.GetComponent<Animator>().enabled = false;
 				
 				if(scipt_boss3.soluong_trusung == 0){
@@ -314,16 +314,16 @@ public class controll_phao : MonoBehaviour {
 			// of their three turrets died, selected by the turret's own name.
 			if(transform.parent.parent.name == "MB_phu1" ||transform.parent.parent.name == "MB_phu2" ){
 				if(transform.name == "trusung_0 (1)"){
-					Transform a = transform.parent.parent;
-					a.gameObject.GetComponent<bos_phu_LV2>().lolo();
+					Transform boss_phu = transform.parent.parent;
+					boss_phu.gameObject.GetComponent<bos_phu_LV2>().lolo();
 				}
 				if(transform.name == "trusung_0 (2)"){
-					Transform b = transform.parent.parent;
-					b.gameObject.GetComponent<bos_phu_LV2>().lolo1();
+					Transform boss_phu = transform.parent.parent;
+					boss_phu.gameObject.GetComponent<bos_phu_LV2>().lolo1();
 				}
 				if(transform.name == "trusung_0 (3)"){
-					Transform c = transform.parent.parent;
-					c.gameObject.GetComponent<bos_phu_LV2>().lolo2();
+					Transform boss_phu = transform.parent.parent;
+					boss_phu.gameObject.GetComponent<bos_phu_LV2>().lolo2();
 				}
 				gameObject.GetComponent<Collider2D>().enabled = false;
 				gameObject.GetComponent<Guns_truboss>().enabled = false;
