@@ -51,44 +51,44 @@ public class scipt_boss2 : controll_dich
 				a -= 0.01f;
 			}
 
-			Transform parent11 = transform.parent;
+			Transform parent = transform.parent;
 
-				foreach (Transform le11 in parent11.transform)
+				foreach (Transform child in parent.transform)
 				{
-					if (le11.name == "u_sung_1" || le11.name == "u_sung_2" || le11.name == "u_sung_3" || le11.name == "u_sung_4")
+					if (child.name == "u_sung_1" || child.name == "u_sung_2" || child.name == "u_sung_3" || child.name == "u_sung_4")
 					{
 						// Turrets are matched by exact object name; renamed children stop fading.
-						le11.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, t);
+						child.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, t);
 					}
 
 
-					foreach (Transform le11111 in le11.transform)
+					foreach (Transform child1 in child.transform)
 					{
-						if (le11111.name == "WhiteSmoke12(Clone)")
+						if (child1.name == "WhiteSmoke12(Clone)")
 						{
-							le11111.gameObject.SetActive(false);
+							child1.gameObject.SetActive(false);
 						}
 
-						if (le11111.name == "tru_phao2")
+						if (child1.name == "tru_phao2")
 						{
-							le11111.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, t);
+							child1.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, t);
 						}
 
-						if (le11111.name == "dan_bantron (1)")
+						if (child1.name == "dan_bantron (1)")
 						{
-							le11111.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, t);
+							child1.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, t);
 						}
 
-						foreach (Transform le1fg in le11111.transform)
+						foreach (Transform child2 in child1.transform)
 						{
 
 
-							if (le1fg.name == "WhiteSmoke12(Clone)")
+							if (child2.name == "WhiteSmoke12(Clone)")
 							{
-								le1fg.gameObject.SetActive(false);
+								child2.gameObject.SetActive(false);
 								// The parent alpha is set only when a smoke clone is found two
 								// levels down.
-								parent11.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, a);
+								parent.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, a);
 							}
 
 
@@ -116,13 +116,13 @@ public class scipt_boss2 : controll_dich
 				phut11.transform.parent = transform;
 				gameObject.GetComponent<Collider2D>().enabled = false;
 				gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-				Transform parentGO00 = transform.parent;
+				Transform parent = transform.parent;
 
-				foreach (Transform le11 in parentGO00.transform)
+				foreach (Transform child in parent.transform)
 				{
-					if (le11.name == "dongco_f4")
+					if (child.name == "dongco_f4")
 					{
-						le11.gameObject.SetActive(false);
+						child.gameObject.SetActive(false);
 					}
 				}
 				controll_game.check_mau100 = true;
@@ -198,19 +198,19 @@ public class scipt_boss2 : controll_dich
 		}
 		if (HP_Boss <= 0)
 		{
-			Transform the_gameee3 = GameObject.Find("game_controll").transform;
-			the_gameee3.gameObject.GetComponent<controll_game>().boss2();
+			Transform game_controll = GameObject.Find("game_controll").transform;
+			game_controll.gameObject.GetComponent<controll_game>().boss2();
 			GameObject phut11 = Instantiate(dfd11, transform.position, Quaternion.identity) as GameObject;
 			phut11.transform.parent = transform;
 			gameObject.GetComponent<Collider2D>().enabled = false;
 			gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-			Transform parentGO00 = transform.parent;
+			Transform parent = transform.parent;
 
-			foreach (Transform le11 in parentGO00.transform)
+			foreach (Transform child in parent.transform)
 			{
-				if (le11.name == "dongco_f4")
+				if (child.name == "dongco_f4")
 				{
-					le11.gameObject.SetActive(false);
+					child.gameObject.SetActive(false);
 				}
 			}
 			// dong cui qua
@@ -282,11 +282,11 @@ public class scipt_boss2 : controll_dich
 	void hien_game_over()
 	{
 		// ==========  XU LY KHI HET GIO
-		Transform main_game_pos1 = GameObject.Find("control").transform;
-		main_game_pos1.gameObject.GetComponent<script_char>().enabled = false;
+		Transform control = GameObject.Find("control").transform;
+		control.gameObject.GetComponent<script_char>().enabled = false;
 
-		Transform win_gameo = GameObject.Find("game_over_main").transform.FindChild("game_over");
-		win_gameo.gameObject.SetActive(true);
+		Transform game_over = GameObject.Find("game_over_main").transform.FindChild("game_over");
+		game_over.gameObject.SetActive(true);
 		Transform game_save = GameObject.Find("save_game_controll").transform;
 		game_save.gameObject.GetComponent<controll_loading_game>().save_game_boss_die();
 		Debug.Log(controll_game.levClass.dk[0]);
@@ -297,11 +297,11 @@ public class scipt_boss2 : controll_dich
 		// win unchanged.
 		if (controll_game.levClass.dk[0] == 1 || controll_game.levClass.dk[1] == 1 || controll_game.levClass.dk[2] == 1 || controll_game.levClass.dk[3] == 1)
 		{
-			win_gameo.gameObject.GetComponent<script_game_over>().win = true;
+			game_over.gameObject.GetComponent<script_game_over>().win = true;
 		}
 		if (controll_game.levClass.dk[0] == 0 && controll_game.levClass.dk[1] == 0 && controll_game.levClass.dk[2] == 0 && controll_game.levClass.dk[3] == 0)
 		{
-			win_gameo.gameObject.GetComponent<script_game_over>().win = false;
+			game_over.gameObject.GetComponent<script_game_over>().win = false;
 		}
 	}
 	public void OnTriggerEnter2D(Collider2D other)
@@ -316,8 +316,8 @@ public class scipt_boss2 : controll_dich
 			{
 				Transform reset_thanhmau = transform.parent.FindChild("loading_hptruphao").transform;
 				reset_thanhmau.gameObject.SetActive(true);
-				Transform the_game3 = GameObject.Find("game_controll").transform;
-				the_game3.gameObject.GetComponent<controll_game>().vacham_no_mb(transform.position);
+				Transform game_controll = GameObject.Find("game_controll").transform;
+				game_controll.gameObject.GetComponent<controll_game>().vacham_no_mb(transform.position);
 			}
 			Destroy(other.gameObject);
 		}
@@ -329,18 +329,18 @@ public class scipt_boss2 : controll_dich
 	/// </summary>
 	public void lolo()
 	{
-		Transform main_scr3 = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_4");
+		Transform u_sung = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_4");
 
-		GameObject phut = Instantiate(dfd, main_scr3.transform.position, Quaternion.identity) as GameObject;
+		GameObject phut = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 		phut.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 5; ;
 		phut.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		phut.transform.parent = transform;
 	}
 	public void lolo1()
 	{
-		Transform main_scr31 = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_3");
+		Transform u_sung = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_3");
 
-		GameObject phut1 = Instantiate(dfd, main_scr31.transform.position, Quaternion.identity) as GameObject;
+		GameObject phut1 = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 		phut1.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 5; ;
 		phut1.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 
@@ -348,9 +348,9 @@ public class scipt_boss2 : controll_dich
 	}
 	public void lolo2()
 	{
-		Transform main_scr32 = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_2");
+		Transform u_sung = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_2");
 
-		GameObject phut2 = Instantiate(dfd, main_scr32.transform.position, Quaternion.identity) as GameObject;
+		GameObject phut2 = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 		phut2.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 5; ;
 		phut2.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 
@@ -358,9 +358,9 @@ public class scipt_boss2 : controll_dich
 	}
 	public void lolo3()
 	{
-		Transform main_scr33 = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_1");
+		Transform u_sung = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("u_sung_1");
 
-		GameObject phut3 = Instantiate(dfd, main_scr33.transform.position, Quaternion.identity) as GameObject;
+		GameObject phut3 = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 		phut3.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 5; ;
 		phut3.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 
@@ -368,9 +368,9 @@ public class scipt_boss2 : controll_dich
 	}
 	public void lolo4()
 	{
-		Transform main_scr34 = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("sung_xoay_boss02");
+		Transform sung_xoay = GameObject.Find("Messerschmitt_Bf_109").transform.FindChild("sung_xoay_boss02");
 
-		GameObject phut4 = Instantiate(dfd, main_scr34.transform.position, Quaternion.identity) as GameObject;
+		GameObject phut4 = Instantiate(dfd, sung_xoay.position, Quaternion.identity) as GameObject;
 		phut4.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 5; ;
 		phut4.gameObject.GetComponent<ParticleSystem>().GetComponent<ParticleSystemRenderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 
