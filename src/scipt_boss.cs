@@ -43,27 +43,27 @@ public class scipt_boss : controll_dich
 			{
 				a -= 0.01f;
 			}
-			Transform aaaa = this.transform.parent;
-			foreach (Transform boss in aaaa.transform) 
+			Transform parent = this.transform.parent;
+			foreach (Transform child in parent.transform) 
 			{
-				foreach (Transform aaaa1 in boss.transform) 
+				foreach (Transform child1 in child.transform) 
 				{	
-					if(aaaa1.name =="WhiteSmoke12(Clone)")
+					if(child1.name =="WhiteSmoke12(Clone)")
 					{
-						aaaa1.gameObject.SetActive(false);
+						child1.gameObject.SetActive(false);
 					}
-					if(aaaa1.name == "tru_phao")
+					if(child1.name == "tru_phao")
 					{
-						aaaa1.gameObject.GetComponent<SpriteRenderer>().color = new Color(0,0,0,t);
+						child1.gameObject.GetComponent<SpriteRenderer>().color = new Color(0,0,0,t);
 					}
-					foreach (Transform boss1 in aaaa1.transform) 
+					foreach (Transform child2 in child1.transform) 
 					{
-						if(boss1.name =="WhiteSmoke12(Clone)")
+						if(child2.name =="WhiteSmoke12(Clone)")
 						{
-							boss1.gameObject.SetActive(false);
+							child2.gameObject.SetActive(false);
 							// The parent's tint uses alpha a, so it fades more slowly than the
 							// tru_phao children, which use t.
-							aaaa.gameObject.GetComponent<SpriteRenderer>().color = new Color(0,0,0,a);
+							parent.gameObject.GetComponent<SpriteRenderer>().color = new Color(0,0,0,a);
 						}
 					}
 				}
@@ -110,12 +110,12 @@ public class scipt_boss : controll_dich
 			this.gameObject.GetComponent<Collider2D>().enabled = false;
 			this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color=Color.black;
 
-			Transform a = this.transform.parent;
-			foreach (Transform boss in a.transform) 
+			Transform parent = this.transform.parent;
+			foreach (Transform child in parent.transform) 
 			{
-				if(boss.name =="dongco_f4")
+				if(child.name =="dongco_f4")
 				{
-					boss.gameObject.SetActive(false);
+					child.gameObject.SetActive(false);
 				}
 			}
 			// The sounds play at 1, 1.5 and 2 s. At 2 s the fade starts in Update, and the
@@ -176,12 +176,12 @@ public class scipt_boss : controll_dich
 			this.gameObject.GetComponent<Collider2D>().enabled = false;
 			this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color=Color.black;
 
-			Transform a = this.transform.parent;
-			foreach (Transform boss in a.transform) 
+			Transform parent = this.transform.parent;
+			foreach (Transform child in parent.transform) 
 			{
-				if(boss.name =="dongco_f4")
+				if(child.name =="dongco_f4")
 				{
-					boss.gameObject.SetActive(false);
+					child.gameObject.SetActive(false);
 				}
 			}
 			controll_game.check_mau100 = true;
@@ -272,14 +272,14 @@ public class scipt_boss : controll_dich
 			over.gameObject.GetComponent<script_game_over>().win = false;
 		}
 
-		Transform aaa = GameObject.Find("aaaa").transform.FindChild("char_main (1)").transform;
-		aaa.gameObject.GetComponent<Collider2D>().enabled=false;
+		Transform char_main = GameObject.Find("aaaa").transform.FindChild("char_main (1)");
+		char_main.gameObject.GetComponent<Collider2D>().enabled=false;
 	}
 
 	public void lolo()
 	{
-		Transform asd = GameObject.Find("boss").transform.FindChild("u_sung_1").transform;
-		GameObject obj = Instantiate(dfd, asd.transform.position, Quaternion.identity) as GameObject;
+		Transform u_sung = GameObject.Find("boss").transform.FindChild("u_sung_1");
+		GameObject obj = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 		
 		// Each muzzle effect draws one order above the parent sprite, on the same sorting layer,
 		// so it appears in front of the boss.
@@ -289,10 +289,10 @@ public class scipt_boss : controll_dich
 	}
 	public void lolo1()
 	{
-		Transform asd = GameObject.Find("boss").transform.FindChild("u_sung_2").transform;
+		Transform u_sung = GameObject.Find("boss").transform.FindChild("u_sung_2");
 		// Gun points 2 to 5 are nudged by one unit and placed at z = 1, while gun point 1 keeps
 		// its exact position.
-		GameObject obj = Instantiate(dfd, new Vector3 (asd.transform.position.x -1, asd.transform.position.y, 1), Quaternion.identity) as GameObject;
+		GameObject obj = Instantiate(dfd, new Vector3 (u_sung.position.x -1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 		
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -300,8 +300,8 @@ public class scipt_boss : controll_dich
 	}
 	public void lolo2()
 	{
-		Transform asd = GameObject.Find("boss").transform.FindChild("u_sung_3").transform;
-		GameObject obj = Instantiate(dfd, new Vector3 (asd.transform.position.x +1, asd.transform.position.y, 1), Quaternion.identity) as GameObject;
+		Transform u_sung = GameObject.Find("boss").transform.FindChild("u_sung_3");
+		GameObject obj = Instantiate(dfd, new Vector3 (u_sung.position.x +1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 		
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -309,8 +309,8 @@ public class scipt_boss : controll_dich
 	}
 	public void lolo3()
 	{
-		Transform asd = GameObject.Find("boss").transform.FindChild("u_sung_4").transform;
-		GameObject obj = Instantiate(dfd, new Vector3 (asd.transform.position.x -1, asd.transform.position.y -1, 1), Quaternion.identity) as GameObject;
+		Transform u_sung = GameObject.Find("boss").transform.FindChild("u_sung_4");
+		GameObject obj = Instantiate(dfd, new Vector3 (u_sung.position.x -1, u_sung.position.y -1, 1), Quaternion.identity) as GameObject;
 		
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.transform.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -318,8 +318,8 @@ public class scipt_boss : controll_dich
 	}
 	public void lolo4()
 	{
-		Transform asd = GameObject.Find("boss").transform.FindChild("u_sung_5").transform;
-		GameObject obj = Instantiate(dfd, new Vector3 (asd.transform.position.x +1, asd.transform.position.y +1, 1), Quaternion.identity) as GameObject;
+		Transform u_sung = GameObject.Find("boss").transform.FindChild("u_sung_5");
+		GameObject obj = Instantiate(dfd, new Vector3 (u_sung.position.x +1, u_sung.position.y +1, 1), Quaternion.identity) as GameObject;
 		
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
 		obj.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
