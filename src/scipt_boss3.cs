@@ -50,8 +50,8 @@ public class scipt_boss3 : controll_dich {
 			if(a>0)
 			{	a = a -0.01f;}
 			
-			Transform s = this.transform.parent ;
-			foreach (Transform item in s)
+			Transform parent = this.transform.parent ;
+			foreach (Transform item in parent)
 			{
 				// Only these six named children fade; other siblings are still searched for smoke
 				// and cannon parts below.
@@ -89,7 +89,7 @@ public class scipt_boss3 : controll_dich {
 							item3.gameObject.SetActive(false);
 							// The parent sprite fades only while a smoke clone sits two levels
 							// deep; it is disabled here, so later frames may not find it again.
-							s.gameObject.GetComponent<SpriteRenderer>().color = new Color (0f, 0f, 0f, a);
+							parent.gameObject.GetComponent<SpriteRenderer>().color = new Color (0f, 0f, 0f, a);
 						}
 					}
 				}
@@ -119,8 +119,8 @@ public class scipt_boss3 : controll_dich {
 				cloneExplosion.transform.parent = this.transform ;
 				gameObject.GetComponent<Collider2D>().enabled = false ;
 				gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black ;
-				Transform adad =  transform.parent ;
-				foreach (Transform item in adad)
+				Transform parent =  transform.parent ;
+				foreach (Transform item in parent)
 				{
 					if (item.name == "dongco_f4")
 					{
@@ -211,8 +211,8 @@ public class scipt_boss3 : controll_dich {
 			cloneExplosion.transform.parent = this.transform ;
 			gameObject.GetComponent<Collider2D>().enabled = false ;
 			gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black ;
-			Transform adad =  transform.parent ;
-			foreach (Transform item in adad)
+			Transform parent =  transform.parent ;
+			foreach (Transform item in parent)
 			{
 				if (item.name == "dongco_f4")
 				{
@@ -307,8 +307,8 @@ public class scipt_boss3 : controll_dich {
 	/// </summary>
 	void hien_game_over ()
 	{
-		Transform jhjh = GameObject.Find ("control").transform ;
-		jhjh.gameObject.GetComponent<script_char>().enabled = false;
+		Transform control = GameObject.Find ("control").transform ;
+		control.gameObject.GetComponent<script_char>().enabled = false;
 		Transform game_over = GameObject.Find("game_over_main").transform.FindChild("game_over").transform;
 		game_over.gameObject.SetActive(true) ;
 		Transform save_game_controll = GameObject.Find ("save_game_controll").transform;
@@ -362,8 +362,8 @@ public class scipt_boss3 : controll_dich {
 	/// </summary>
 	public void lolo () {
 		
-		Transform c = GameObject.Find("MiG_15").transform.FindChild("u_sung_1").transform;
-		GameObject cloneExplosion = Instantiate (dfd , c.transform.position, Quaternion.identity) as GameObject ;
+		Transform u_sung = GameObject.Find("MiG_15").transform.FindChild("u_sung_1");
+		GameObject cloneExplosion = Instantiate (dfd , u_sung.position, Quaternion.identity) as GameObject ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder +1 ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		
@@ -373,8 +373,8 @@ public class scipt_boss3 : controll_dich {
 	
 	public void lolo1 () {
 		
-		Transform c = GameObject.Find("MiG_15").transform.FindChild("u_sung_2").transform;
-		GameObject cloneExplosion = Instantiate (dfd , c.transform.position, Quaternion.identity) as GameObject ;
+		Transform u_sung = GameObject.Find("MiG_15").transform.FindChild("u_sung_2");
+		GameObject cloneExplosion = Instantiate (dfd , u_sung.position, Quaternion.identity) as GameObject ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder +1 ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		
@@ -383,8 +383,8 @@ public class scipt_boss3 : controll_dich {
 	
 	public void lolo2 () {
 		
-		Transform c = GameObject.Find("MiG_15").transform.FindChild("u_sung_3").transform;
-		GameObject cloneExplosion = Instantiate (dfd , c.transform.position, Quaternion.identity)as GameObject ;
+		Transform u_sung = GameObject.Find("MiG_15").transform.FindChild("u_sung_3");
+		GameObject cloneExplosion = Instantiate (dfd , u_sung.position, Quaternion.identity)as GameObject ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder +1 ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		
@@ -392,24 +392,24 @@ public class scipt_boss3 : controll_dich {
 	}
 	public void lolo3 () {
 		
-		Transform c = GameObject.Find("MiG_15").transform.FindChild("u_sung_4").transform;
-		GameObject cloneExplosion = Instantiate (dfd , c.transform.position, Quaternion.identity)as GameObject ;
+		Transform u_sung = GameObject.Find("MiG_15").transform.FindChild("u_sung_4");
+		GameObject cloneExplosion = Instantiate (dfd , u_sung.position, Quaternion.identity)as GameObject ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder +1 ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		cloneExplosion.transform.parent = this.transform ;
 	}
 	public void lolo4 () {
 		
-		Transform c = GameObject.Find("MiG_15").transform.FindChild("u_sung_5").transform;
-		GameObject cloneExplosion = Instantiate (dfd , c.transform.position, Quaternion.identity)as GameObject ;
+		Transform u_sung = GameObject.Find("MiG_15").transform.FindChild("u_sung_5");
+		GameObject cloneExplosion = Instantiate (dfd , u_sung.position, Quaternion.identity)as GameObject ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder +1 ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		cloneExplosion.transform.parent = this.transform ;
 	}
 	public void lolo5 () {
 		
-		Transform c = GameObject.Find("MiG_15").transform.FindChild("u_sung_6").transform;
-		GameObject cloneExplosion = Instantiate (dfd , c.transform.position, Quaternion.identity)as GameObject ;
+		Transform u_sung = GameObject.Find("MiG_15").transform.FindChild("u_sung_6");
+		GameObject cloneExplosion = Instantiate (dfd , u_sung.position, Quaternion.identity)as GameObject ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder +1 ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		cloneExplosion.transform.parent = this.transform ;
@@ -417,8 +417,8 @@ public class scipt_boss3 : controll_dich {
 	public void lolo6 () {
 		
 		// The rotating gun uses the dfd11 effect, not dfd.
-		Transform c = GameObject.Find("MiG_15").transform.FindChild("sung_xoay_boss3").transform;
-		GameObject cloneExplosion = Instantiate (dfd11 , c.transform.position, Quaternion.identity)as GameObject ;
+		Transform sung_xoay = GameObject.Find("MiG_15").transform.FindChild("sung_xoay_boss3");
+		GameObject cloneExplosion = Instantiate (dfd11 , sung_xoay.position, Quaternion.identity)as GameObject ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder +1 ;
 		cloneExplosion.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
 		cloneExplosion.transform.parent = this.transform ;
