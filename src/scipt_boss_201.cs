@@ -100,8 +100,8 @@ public class scipt_boss_201 : controll_dich
             // The bar and hit effect show only when this hit would not bring HP to 0.
             if (HP_Boss > other.gameObject.GetComponent<danControll>().dame)
             {
-                Transform a = this.transform.parent.FindChild("loading_hptruphao").transform;
-                a.gameObject.SetActive(true);
+                Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
+                loading_hptruphao.gameObject.SetActive(true);
                 Transform oj = GameObject.Find("game_controll").transform;
                 oj.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
             }
@@ -126,8 +126,8 @@ public class scipt_boss_201 : controll_dich
                 exp3.transform.parent = this.transform;
                 this.gameObject.GetComponent<Collider2D>().enabled = false;
                 this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-                Transform a = this.transform.parent;
-                foreach (Transform child in a.transform)
+                Transform parent = this.transform.parent;
+                foreach (Transform child in parent.transform)
                 {
 
                     if (child.name == "dongco_f4")
@@ -195,8 +195,8 @@ public class scipt_boss_201 : controll_dich
             exp3.transform.parent = this.transform;
             this.gameObject.GetComponent<Collider2D>().enabled = false;
             this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-            Transform a = this.transform.parent;
-            foreach (Transform child in a.transform)
+            Transform parent = this.transform.parent;
+            foreach (Transform child in parent.transform)
             {
 
                 if (child.name == "dongco_f4")

@@ -91,8 +91,8 @@ public class scipt_boss_202 : controll_dich
             // Bar and hit effect show only if this hit leaves HP above 0.
             if (HP_Boss > other.gameObject.GetComponent<danControll>().dame)
             {
-                Transform a = this.transform.parent.FindChild("loading_hptruphao").transform;
-                a.gameObject.SetActive(true);
+                Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
+                loading_hptruphao.gameObject.SetActive(true);
                 Transform oj = GameObject.Find("game_controll").transform;
                 oj.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
             }
@@ -116,8 +116,8 @@ public class scipt_boss_202 : controll_dich
                 exp3.transform.parent = this.transform;
                 this.gameObject.GetComponent<Collider2D>().enabled = false;
                 this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-                Transform a = this.transform.parent;
-                foreach (Transform child in a.transform)
+                Transform parent = this.transform.parent;
+                foreach (Transform child in parent.transform)
                 {
 
                     if (child.name == "dongco_f4")
@@ -182,8 +182,8 @@ public class scipt_boss_202 : controll_dich
             exp3.transform.parent = this.transform;
             this.gameObject.GetComponent<Collider2D>().enabled = false;
             this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-            Transform a = this.transform.parent;
-            foreach (Transform child in a.transform)
+            Transform parent = this.transform.parent;
+            foreach (Transform child in parent.transform)
             {
 
                 if (child.name == "dongco_f4")
