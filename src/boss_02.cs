@@ -26,8 +26,8 @@ public class boss_02 : MonoBehaviour {
 
 	void hien_game_over(){
 		Destroy(transform.parent.gameObject);
-		Transform t=GameObject.Find("control").transform;
-		t.gameObject.GetComponent<script_char>().enabled=false;
+		Transform control=GameObject.Find("control").transform;
+		control.gameObject.GetComponent<script_char>().enabled=false;
 
 		Transform t_gover=GameObject.Find("game_over_main").transform.FindChild("game_over");
 		t_gover.gameObject.SetActive(true);
