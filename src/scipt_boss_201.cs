@@ -102,8 +102,8 @@ public class scipt_boss_201 : controll_dich
             {
                 Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
                 loading_hptruphao.gameObject.SetActive(true);
-                Transform oj = GameObject.Find("game_controll").transform;
-                oj.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
+                Transform game_controll = GameObject.Find("game_controll").transform;
+                game_controll.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
             }
             Destroy(other.gameObject);
         }
@@ -154,8 +154,8 @@ public class scipt_boss_201 : controll_dich
                 {
                     float x = Random.Range(-3f, 3f);
                     float y = Random.Range(-3f, 3f);
-                    Transform oj = GameObject.Find("boss").transform;
-                    GameObject tien1 = Instantiate(tien[0], new Vector3(oj.transform.localPosition.x + x, oj.transform.localPosition.y + y, 0), Quaternion.identity) as GameObject;
+                    Transform boss = GameObject.Find("boss").transform;
+                    GameObject tien1 = Instantiate(tien[0], new Vector3(boss.localPosition.x + x, boss.localPosition.y + y, 0), Quaternion.identity) as GameObject;
 
                 }
 
@@ -177,17 +177,17 @@ public class scipt_boss_201 : controll_dich
 		if (HP_Boss < 0) {
 			HP_Boss = 0;
 		}
-        Transform        oj         = this.transform.parent.FindChild("loading_hptruphao").transform;
+        Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
         // Percent is cut to an int, so 0.5% left counts as 0 and hides the bar before HP is really
         // 0.
         if ((int)((HP_Boss / hp_bandau) * 100) > 0)
         {
-            oj.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)(((HP_Boss / hp_bandau) * 100));
-            oj.gameObject.GetComponent<loading_truphao>().run_HPPhao_boss();
+            loading_hptruphao.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)(((HP_Boss / hp_bandau) * 100));
+            loading_hptruphao.gameObject.GetComponent<loading_truphao>().run_HPPhao_boss();
         }
         if ((int)(((HP_Boss / hp_bandau) * 100)) <= 0)
         {
-            oj.gameObject.SetActive(false);
+            loading_hptruphao.gameObject.SetActive(false);
         }
         if (HP_Boss <= 0)
         {
@@ -217,8 +217,8 @@ public class scipt_boss_201 : controll_dich
             {
                 float x = Random.Range(-3f, 3f);
                 float y = Random.Range(-3f, 3f);
-                Transform oj1 = GameObject.Find("boooosss_01").transform.FindChild("boss").transform;
-                GameObject tien1 = Instantiate(tien[0], new Vector3(oj1.transform.position.x + x, oj1.transform.position.y + y, 0), Quaternion.identity) as GameObject;
+                Transform boss = GameObject.Find("boooosss_01").transform.FindChild("boss").transform;
+                GameObject tien1 = Instantiate(tien[0], new Vector3(boss.position.x + x, boss.position.y + y, 0), Quaternion.identity) as GameObject;
 
             }
 
@@ -282,8 +282,8 @@ public class scipt_boss_201 : controll_dich
     /// </summary>
     public void lolo()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_1").transform;
-        GameObject exp3 = Instantiate(dfd, oj.transform.position, Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_1");
+        GameObject exp3 = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 
         // One above the parent sprite on the same layer, so the smoke draws over the turret.
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
@@ -293,8 +293,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo1()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_2").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x - 1, oj.transform.position.y, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_2");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x - 1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -302,8 +302,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo2()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_3").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x + 1, oj.transform.position.y, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_3");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x + 1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -311,8 +311,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo3()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_4").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x - 1, oj.transform.position.y - 1, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_4");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x - 1, u_sung.position.y - 1, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -320,8 +320,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo4()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_5").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x + 1, oj.transform.position.y + 1, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_5");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x + 1, u_sung.position.y + 1, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;

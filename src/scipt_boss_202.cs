@@ -93,8 +93,8 @@ public class scipt_boss_202 : controll_dich
             {
                 Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
                 loading_hptruphao.gameObject.SetActive(true);
-                Transform oj = GameObject.Find("game_controll").transform;
-                oj.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
+                Transform game_controll = GameObject.Find("game_controll").transform;
+                game_controll.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
             }
             Destroy(other.gameObject);
         }
@@ -142,8 +142,8 @@ public class scipt_boss_202 : controll_dich
                 {
                     float x = Random.Range(-3f, 3f);
                     float y = Random.Range(-3f, 3f);
-                    Transform oj = GameObject.Find("boss").transform;
-                    GameObject tien1 = Instantiate(tien[0], new Vector3(oj.transform.localPosition.x + x, oj.transform.localPosition.y + y, 0), Quaternion.identity) as GameObject;
+                    Transform boss = GameObject.Find("boss").transform;
+                    GameObject tien1 = Instantiate(tien[0], new Vector3(boss.localPosition.x + x, boss.localPosition.y + y, 0), Quaternion.identity) as GameObject;
 
                 }
 
@@ -165,16 +165,16 @@ public class scipt_boss_202 : controll_dich
 			HP_Boss = 0;
 		}
 
-        Transform        oj         = this.transform.parent.FindChild("loading_hptruphao").transform;
+        Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
         // Int cut: 0.9% gives 0, so the bar hides while a little HP is still left.
         if ((int)((HP_Boss / hp_bandau) * 100) > 0)
         {
-            oj.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)(((HP_Boss / hp_bandau) * 100));
-            oj.gameObject.GetComponent<loading_truphao>().run_HPPhao_boss();
+            loading_hptruphao.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)(((HP_Boss / hp_bandau) * 100));
+            loading_hptruphao.gameObject.GetComponent<loading_truphao>().run_HPPhao_boss();
         }
         if ((int)(((HP_Boss / hp_bandau) * 100)) <= 0)
         {
-            oj.gameObject.SetActive(false);
+            loading_hptruphao.gameObject.SetActive(false);
         }
         if (HP_Boss <= 0)
         {
@@ -204,8 +204,8 @@ public class scipt_boss_202 : controll_dich
             {
                 float x = Random.Range(-3f, 3f);
                 float y = Random.Range(-3f, 3f);
-                Transform oj1 = GameObject.Find("boooosss_02").transform.FindChild("boss").transform;
-                GameObject tien1 = Instantiate(tien[0], new Vector3(oj1.transform.position.x + x, oj1.transform.position.y + y, 0), Quaternion.identity) as GameObject;
+                Transform boss = GameObject.Find("boooosss_02").transform.FindChild("boss").transform;
+                GameObject tien1 = Instantiate(tien[0], new Vector3(boss.position.x + x, boss.position.y + y, 0), Quaternion.identity) as GameObject;
 
             }
 
@@ -266,8 +266,8 @@ public class scipt_boss_202 : controll_dich
     /// </summary>
     public void lolo()
     {
-        Transform oj = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_1").transform;
-        GameObject exp3 = Instantiate(dfd, oj.transform.position, Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_1");
+        GameObject exp3 = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 
         // Sorted one step over the parent sprite in its layer.
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
@@ -277,8 +277,8 @@ public class scipt_boss_202 : controll_dich
     }
     public void lolo1()
     {
-        Transform oj = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_2").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x - 1, oj.transform.position.y, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_2");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x - 1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -286,8 +286,8 @@ public class scipt_boss_202 : controll_dich
     }
     public void lolo2()
     {
-        Transform oj = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_3").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x + 1, oj.transform.position.y, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_3");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x + 1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -295,8 +295,8 @@ public class scipt_boss_202 : controll_dich
     }
     public void lolo3()
     {
-        Transform oj = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_4").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x - 1, oj.transform.position.y - 1, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_4");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x - 1, u_sung.position.y - 1, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -304,8 +304,8 @@ public class scipt_boss_202 : controll_dich
     }
     public void lolo4()
     {
-        Transform oj = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_5").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x + 1, oj.transform.position.y + 1, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_02").transform.FindChild("boss").FindChild("u_sung_5");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x + 1, u_sung.position.y + 1, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
