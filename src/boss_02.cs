@@ -6,7 +6,7 @@ public class boss_02 : MonoBehaviour {
 	/// The routine runs when this reaches 2; it is reset to 0 at once so it fires only once per
 	/// trigger.
 	/// </summary>
-	public static int xx = 0;
+	public static int soluong_boss_chet = 0;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,20 +14,20 @@ public class boss_02 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(xx==2){
-			xx = 0;
+		if(soluong_boss_chet==2){
+			soluong_boss_chet = 0;
 			controll_game.check_mau100=true; //Làm xuất hiện thanh status --> Trả về trang thái cũ (Không bị destroy --> bug)
 			time_game.stoptime=false; //Trả lại thời gian cho thoi gian chay game
 			// The 2-second delay lets the boss's final moments play out before the stage ends.
-			Invoke("sdsa",2);
+			Invoke("hien_game_over",2);
 			
 			}
 	}
 
-	void sdsa(){
+	void hien_game_over(){
 		Destroy(transform.parent.gameObject);
-		Transform t=GameObject.Find("control").transform;
-		t.gameObject.GetComponent<script_char>().enabled=false;
+		Transform control=GameObject.Find("control").transform;
+		control.gameObject.GetComponent<script_char>().enabled=false;
 
 		Transform t_gover=GameObject.Find("game_over_main").transform.FindChild("game_over");
 		t_gover.gameObject.SetActive(true);

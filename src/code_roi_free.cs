@@ -4,15 +4,15 @@ using UnityEngine.SceneManagement;
 
 public class code_roi_free : MonoBehaviour {
 	public float speed;
-	public static int a;
+	public static int soluong_tien_roi;
 	public static float speed_demo_tructhang;
 	bool stop_run=false;
 	// Use this for initialization
 	void Start () {
 		// Clones are told apart by clone name, so renaming a prefab drops its behaviour here.
 		if (this.name == "Explosion1(Clone)") {
-			// Explosion clones remove themselves after ten seconds through hjh.
-			Invoke ("hjh",10f);
+			// Explosion clones remove themselves after ten seconds through tuhuy.
+			Invoke ("tuhuy",10f);
 		}
 		if (this.name == "tructhang_demo(Clone)") {
 			// The speed is static and shared by every clone, and each new clone resets it to 2 for
@@ -22,7 +22,7 @@ public class code_roi_free : MonoBehaviour {
 		if (this.name == "tien(Clone)") {
 			// Static counter grows once per spawned clone of this name and is not reset in this
 			// class.
-			a = a + 1;
+			soluong_tien_roi = soluong_tien_roi + 1;
 
 		}
 		}
@@ -77,7 +77,7 @@ public class code_roi_free : MonoBehaviour {
 			this.transform.Translate (Vector3.left * speed * Time.deltaTime);
 		}
 	}
-	void hjh(){
+	void tuhuy(){
 		Destroy (this.gameObject);
 	}
 }

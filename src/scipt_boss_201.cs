@@ -45,7 +45,7 @@ public class scipt_boss_201 : controll_dich
 	
 	// Update is called once per frame
 	void Update () {
-        // check_mau is set by aaaaa, 2 seconds after death, so the fade only runs on a destroyed
+        // check_mau is set by batdau_lammo, 2 seconds after death, so the fade only runs on a destroyed
         // turret.
         if(check_mau)
         {
@@ -100,10 +100,10 @@ public class scipt_boss_201 : controll_dich
             // The bar and hit effect show only when this hit would not bring HP to 0.
             if (HP_Boss > other.gameObject.GetComponent<danControll>().dame)
             {
-                Transform a = this.transform.parent.FindChild("loading_hptruphao").transform;
-                a.gameObject.SetActive(true);
-                Transform oj = GameObject.Find("game_controll").transform;
-                oj.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
+                Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
+                loading_hptruphao.gameObject.SetActive(true);
+                Transform game_controll = GameObject.Find("game_controll").transform;
+                game_controll.gameObject.GetComponent<controll_game>().vacham_no_mb(this.transform.position);
             }
             Destroy(other.gameObject);
         }
@@ -126,8 +126,8 @@ public class scipt_boss_201 : controll_dich
                 exp3.transform.parent = this.transform;
                 this.gameObject.GetComponent<Collider2D>().enabled = false;
                 this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-                Transform a = this.transform.parent;
-                foreach (Transform child in a.transform)
+                Transform parent = this.transform.parent;
+                foreach (Transform child in parent.transform)
                 {
 
                     if (child.name == "dongco_f4")
@@ -139,8 +139,8 @@ public class scipt_boss_201 : controll_dich
                
                 // Fade starts at 2 s and the parent is destroyed at 13 s; the sounds play at 1,
                 // 1.5 and 2 s.
-                this.Invoke("aaaaa", 2f);
-                this.Invoke("sdsa", 13f);
+                this.Invoke("batdau_lammo", 2f);
+                this.Invoke("xoa_boss", 13f);
 
                 this.Invoke("sound_1", 1f);
                 this.Invoke("sound_2", 1.5f);
@@ -154,8 +154,8 @@ public class scipt_boss_201 : controll_dich
                 {
                     float x = Random.Range(-3f, 3f);
                     float y = Random.Range(-3f, 3f);
-                    Transform oj = GameObject.Find("boss").transform;
-                    GameObject tien1 = Instantiate(tien[0], new Vector3(oj.transform.localPosition.x + x, oj.transform.localPosition.y + y, 0), Quaternion.identity) as GameObject;
+                    Transform boss = GameObject.Find("boss").transform;
+                    GameObject tien1 = Instantiate(tien[0], new Vector3(boss.localPosition.x + x, boss.localPosition.y + y, 0), Quaternion.identity) as GameObject;
 
                 }
 
@@ -177,17 +177,17 @@ public class scipt_boss_201 : controll_dich
 		if (HP_Boss < 0) {
 			HP_Boss = 0;
 		}
-        Transform        oj         = this.transform.parent.FindChild("loading_hptruphao").transform;
+        Transform loading_hptruphao = this.transform.parent.FindChild("loading_hptruphao").transform;
         // Percent is cut to an int, so 0.5% left counts as 0 and hides the bar before HP is really
         // 0.
         if ((int)((HP_Boss / hp_bandau) * 100) > 0)
         {
-            oj.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)(((HP_Boss / hp_bandau) * 100));
-            oj.gameObject.GetComponent<loading_truphao>().run_HPPhao_boss();
+            loading_hptruphao.gameObject.GetComponent<loading_truphao>().time_hp_loading = (int)(((HP_Boss / hp_bandau) * 100));
+            loading_hptruphao.gameObject.GetComponent<loading_truphao>().run_HPPhao_boss();
         }
         if ((int)(((HP_Boss / hp_bandau) * 100)) <= 0)
         {
-            oj.gameObject.SetActive(false);
+            loading_hptruphao.gameObject.SetActive(false);
         }
         if (HP_Boss <= 0)
         {
@@ -195,8 +195,8 @@ public class scipt_boss_201 : controll_dich
             exp3.transform.parent = this.transform;
             this.gameObject.GetComponent<Collider2D>().enabled = false;
             this.gameObject.transform.parent.GetComponent<SpriteRenderer>().color = Color.black;
-            Transform a = this.transform.parent;
-            foreach (Transform child in a.transform)
+            Transform parent = this.transform.parent;
+            foreach (Transform child in parent.transform)
             {
 
                 if (child.name == "dongco_f4")
@@ -206,8 +206,8 @@ public class scipt_boss_201 : controll_dich
                 }
             }
 
-            this.Invoke("aaaaa", 2f);
-            this.Invoke("sdsa", 13f);
+            this.Invoke("batdau_lammo", 2f);
+            this.Invoke("xoa_boss", 13f);
 
             this.Invoke("sound_1", 1f);
             this.Invoke("sound_2", 1.5f);
@@ -217,8 +217,8 @@ public class scipt_boss_201 : controll_dich
             {
                 float x = Random.Range(-3f, 3f);
                 float y = Random.Range(-3f, 3f);
-                Transform oj1 = GameObject.Find("boooosss_01").transform.FindChild("boss").transform;
-                GameObject tien1 = Instantiate(tien[0], new Vector3(oj1.transform.position.x + x, oj1.transform.position.y + y, 0), Quaternion.identity) as GameObject;
+                Transform boss = GameObject.Find("boooosss_01").transform.FindChild("boss").transform;
+                GameObject tien1 = Instantiate(tien[0], new Vector3(boss.position.x + x, boss.position.y + y, 0), Quaternion.identity) as GameObject;
 
             }
 
@@ -258,18 +258,18 @@ public class scipt_boss_201 : controll_dich
         }
     }
 
-    void aaaaa()
+    void batdau_lammo()
     {
         check_mau = true;
-        // Raises boss_02.xx by one per turret death, stopping at 2.
-        if (boss_02.xx < 2)
+        // Raises boss_02.soluong_boss_chet by one per turret death, stopping at 2.
+        if (boss_02.soluong_boss_chet < 2)
         {
-            boss_02.xx++;
+            boss_02.soluong_boss_chet++;
         }
         
     }
 
-    void sdsa()
+    void xoa_boss()
     {
         // Removes the whole parent, this turret included, which also cancels its pending Invokes.
         Destroy(this.transform.parent.gameObject);
@@ -282,8 +282,8 @@ public class scipt_boss_201 : controll_dich
     /// </summary>
     public void lolo()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_1").transform;
-        GameObject exp3 = Instantiate(dfd, oj.transform.position, Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_1");
+        GameObject exp3 = Instantiate(dfd, u_sung.position, Quaternion.identity) as GameObject;
 
         // One above the parent sprite on the same layer, so the smoke draws over the turret.
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
@@ -293,8 +293,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo1()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_2").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x - 1, oj.transform.position.y, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_2");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x - 1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -302,8 +302,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo2()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_3").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x + 1, oj.transform.position.y, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_3");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x + 1, u_sung.position.y, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -311,8 +311,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo3()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_4").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x - 1, oj.transform.position.y - 1, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_4");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x - 1, u_sung.position.y - 1, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
@@ -320,8 +320,8 @@ public class scipt_boss_201 : controll_dich
     }
     public void lolo4()
     {
-        Transform oj = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_5").transform;
-        GameObject exp3 = Instantiate(dfd, new Vector3(oj.transform.position.x + 1, oj.transform.position.y + 1, 1), Quaternion.identity) as GameObject;
+        Transform u_sung = GameObject.Find("boooosss_01").transform.FindChild("boss").FindChild("u_sung_5");
+        GameObject exp3 = Instantiate(dfd, new Vector3(u_sung.position.x + 1, u_sung.position.y + 1, 1), Quaternion.identity) as GameObject;
 
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingOrder + 1;
         exp3.gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.transform.parent.gameObject.GetComponent<SpriteRenderer>().sortingLayerName;
