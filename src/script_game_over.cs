@@ -64,22 +64,22 @@ public class script_game_over : MonoBehaviour {
 
 
 		Invoke ("hien_chu_score", 1f);
-		Invoke ("hien_score_main_1", 1.2f);
+		Invoke ("hien_so_score", 1.2f);
 		Invoke ("hien_thanhduoi_1", 1.4f);
 		Invoke ("hien_chu_coins", 1.6f);
-		Invoke ("hien_score_main_coins", 1.8f);
+		Invoke ("hien_so_coins", 1.8f);
 
 		Invoke ("hien_thanhduoi_2", 2f);
 		Invoke ("hien_chu_rescued", 2.2f);
-		Invoke ("hien_score_main_rescued", 2.4f);
+		Invoke ("hien_so_rescued", 2.4f);
 		Invoke ("hien_thanhduoi_3", 2.6f);
 		Invoke ("hien_chu_destroyed", 2.8f);
 
-		// hien_score_main_destroyed is not scheduled here. hien_chu_destroyed queues it 1.2 s after itself, which is 4.0 s
+		// hien_so_destroyed is not scheduled here. hien_chu_destroyed queues it 1.2 s after itself, which is 4.0 s
 		// after this call.
 		Invoke ("hien_chu_finalscore", 3f);
 		Invoke ("hien_update_over", 3.2f);
-		Invoke ("hien_score_main_2", 3.4f);
+		Invoke ("hien_so_finalscore", 3.4f);
 		// Runs at 3.5 s, so the divider appears between the final score and the replay prompt.
 		Invoke ("hien_vach_ngang", 3.5f);
 
@@ -98,7 +98,7 @@ public class script_game_over : MonoBehaviour {
 		Transform SCORE=GameObject.Find ("Canvas_game").transform.FindChild ("SCORE").transform;
 		SCORE.gameObject.SetActive (true);
 	}
-	void hien_score_main_1(){
+	void hien_so_score(){
 		Transform score_main_lever1=GameObject.Find ("game_over").transform.FindChild ("score_main_1").transform;
 		score_main_lever1.gameObject.SetActive (true);
 	}
@@ -113,7 +113,7 @@ public class script_game_over : MonoBehaviour {
 		Transform COINS=GameObject.Find ("Canvas_game").transform.FindChild ("COINS").transform;
 		COINS.gameObject.SetActive (true);
 	}
-	void hien_score_main_coins(){
+	void hien_so_coins(){
 		Transform score_main_coins=GameObject.Find ("game_over").transform.FindChild ("score_main_coins").transform;
 		score_main_coins.gameObject.SetActive (true);
 	}
@@ -129,7 +129,7 @@ public class script_game_over : MonoBehaviour {
 		Transform RESCUED=GameObject.Find ("Canvas_game").transform.FindChild ("RESCUED").transform;
 		RESCUED.gameObject.SetActive (true);
 	}
-	void hien_score_main_rescued(){
+	void hien_so_rescued(){
 		Transform score_main_rescued_sos=GameObject.Find ("game_over").transform.FindChild ("score_main_rescued").transform;
 		score_main_rescued_sos.gameObject.SetActive (true);
 	}
@@ -142,9 +142,9 @@ public class script_game_over : MonoBehaviour {
 	void hien_chu_destroyed(){
 		Transform DESTROYED=GameObject.Find ("Canvas_game").transform.FindChild ("DESTROYED").transform;
 		DESTROYED.gameObject.SetActive (true);
-		Invoke ("hien_score_main_destroyed", 1.2f);
+		Invoke ("hien_so_destroyed", 1.2f);
 	}
-	void hien_score_main_destroyed(){
+	void hien_so_destroyed(){
 		Transform score_main_destroyed=GameObject.Find ("game_over").transform.FindChild ("score_main_destroyed").transform;
 		score_main_destroyed.gameObject.SetActive (true);
 	}
@@ -152,7 +152,7 @@ public class script_game_over : MonoBehaviour {
 		Transform FINALSCORE=GameObject.Find ("Canvas_game").transform.FindChild ("FINALSCORE").transform;
 		FINALSCORE.gameObject.SetActive (true);
 	}
-	void hien_score_main_2(){
+	void hien_so_finalscore(){
 		Transform score_main_2_final=GameObject.Find ("game_over").transform.FindChild ("score_main_2").transform;
 		score_main_2_final.gameObject.SetActive (true);
 	}

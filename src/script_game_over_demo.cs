@@ -71,11 +71,11 @@ public class script_game_over_demo : MonoBehaviour {
 
 		Invoke("hien_replay",3.8f);
 		Invoke("hien_next",4f);
-		Invoke("hien_completed",4.2f);
-		Invoke("chay_nhac_complete",4.4f);
-		// dung_hieuung_win sets the static-looking end state 0.6 seconds after the completion tune
+		Invoke("hien_sao_ketqua",4.2f);
+		Invoke("phat_nhac_ketqua",4.4f);
+		// dung_sao sets the static-looking end state 0.6 seconds after the completion tune
 		// starts.
-		Invoke("dung_hieuung_win",5f);
+		Invoke("dung_sao",5f);
 
 		// The buttons become clickable only after every element has appeared, so a click cannot
 		// start a scene change mid-reveal.
@@ -165,14 +165,14 @@ public class script_game_over_demo : MonoBehaviour {
 		Transform t=GameObject.Find("ok_win").transform.FindChild("click_next_game_demo");
 		t.gameObject.SetActive(true);
 	}
-	void hien_completed(){
+	void hien_sao_ketqua(){
 		Transform t=GameObject.Find("ok_win").transform.FindChild("hsadgash_82");
 		t.gameObject.SetActive(true);
 
 		Transform t1=GameObject.Find("ok_win").transform.FindChild("Canvas_COMPLETED");
 		t1.gameObject.SetActive(true);
 	}
-	void chay_nhac_complete(){
+	void phat_nhac_ketqua(){
 		Transform t=GameObject.Find("ok_win").transform.FindChild("Canvas_COMPLETED");
 		t.gameObject.SetActive(true);
 		//btnSound chay nhac complice
@@ -188,7 +188,7 @@ public class script_game_over_demo : MonoBehaviour {
 		t2.gameObject.GetComponent<AudioSource>().Pause();
 
 	}
-	void dung_hieuung_win(){
+	void dung_sao(){
 		Transform t1=GameObject.Find("ok_win").transform.FindChild("hsadgash_82");
 		// Stops the animator so the sprite stays at full opacity instead of being driven by the
 		// animation.
