@@ -67,7 +67,7 @@ public class Giap_loading_scrip : MonoBehaviour
      /// rounds of 40 while the value is below script_char.phantram_Giap and above 0 and the
      /// component is active.
      /// </summary>
-     public IEnumerator hack_time(int t, GameObject abcxyz)
+     public IEnumerator hack_time(int t, GameObject dong_doi)
     {
         float time_buoc = (1f / t);
      
@@ -90,7 +90,7 @@ public class Giap_loading_scrip : MonoBehaviour
         }
         if (Giap_load < script_char.phantram_Giap && Giap_load > 0 && isActiveAndEnabled)
         {
-            StartCoroutine(hack_time(40, abcxyz));
+            StartCoroutine(hack_time(40, dong_doi));
         }
 
     }

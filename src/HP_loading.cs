@@ -57,7 +57,7 @@ public class HP_loading : MonoBehaviour
         line.sortingLayerName = "vat";
 	}
 
-	 public IEnumerator hack_time(int t, GameObject abcxyz)
+	 public IEnumerator hack_time(int t, GameObject dong_doi)
 	{
 		float time_buoc = (1f / t);
 	 
@@ -80,7 +80,7 @@ public class HP_loading : MonoBehaviour
 		// script_char.phantram_HP.
 		if (HP_load < script_char.HP_char && HP_load > 0 && isActiveAndEnabled)
 		{
-			StartCoroutine(hack_time(40, abcxyz));
+			StartCoroutine(hack_time(40, dong_doi));
 		}
 
 	}
